@@ -120,4 +120,30 @@ namespace Selvetix.dorviRo.WinPc.Entity
 		Multiterm = 201
 	}
 
+	/// <summary>
+	/// thing 数据类型, 存于 tbThing.ThingType: 文件夹为 0, 事情为 51.
+	/// </summary>
+	public enum emThingType
+	{
+		Folder = 0,
+		Thing = 51,
+		Diary = 52,
+		MssageType = 53,
+		BoxFolder = 54,
+		/// <summary>
+		/// 只用于计数, 不存储
+		/// </summary>
+		All = 255
+	}
+
+	/// <summary>
+	/// Thing.Flag 的各个位
+	/// </summary>
+	public static class FlagBit
+	{
+		public const int SPEECH = 1;
+		public const int ALARM = 2;
+		public const int REMARK = 4;
+	}
+
 }

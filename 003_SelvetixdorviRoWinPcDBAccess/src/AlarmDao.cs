@@ -108,7 +108,7 @@ namespace Selvetix.dorviRo.WinPc.DBAccess
 			// time does. AlarmTime at the minimum date means no time is set and is excluded.
 			string sql = "select a.* from " + ALARM_TB + " as a inner join tbThing as e on a."
 					+ THING_ID_FD + "=e.ThingId and a." + THING_RID_FD + "=e.RecurId where e.IsDel=0 and e.Status=" 
-					+ ((int)emThingStatus.NotFinish).ToString("D") + " and e.RecurRule='' and a." + LAST_ALARM_FD
+					+ ((int)emThingStatus.Todo).ToString("D") + " and e.RecurRule='' and a." + LAST_ALARM_FD
 					+ '<' + "a." + ALARM_TIME_FD + " and a." + ALARM_TIME_FD + ">'0001-01-01T00:00:00' and a." + ALARM_TIME_FD
 					+ "<='" + DateTimeSys.ToISOString(d) + "';";
 

@@ -24,13 +24,30 @@ namespace Selvetix.dorviRo.WinPc.DBAccess
         private static string _connStr = "";
 
         /// <summary>
+        /// ExecNonQuery 改动一行时的返回值
+        /// </summary>
+        public const int SUCCESS = 1;
+
+        /// <summary>
         /// Must be set before any other member here is used, since every helper reads _connStr when
         /// it builds its connection.
         /// </summary>
         public static string ConnStr
         {
             get { return _connStr; }
-            set { _connStr = value; }
+            set {
+                _connStr = value;
+                // 数据库文件不存在时, 按 schema.sql 建立
+                string path = new SQLiteConnectionStringBuilder(value).DataSource;
+                if (string.IsNullOrEmpty(path) || System.IO.File.Exists(path)) { return; }
+                string dir = System.IO.Path.GetDirectoryName(System.IO.Path.GetFullPath(path));
+                System.IO.Directory.CreateDirectory(dir);
+                using (var s = typeof(DAHelper).Assembly.GetManifestResourceStream("schema.sql"))
+                using (var sr = new System.IO.StreamReader(s))
+                {
+                    ExecNonQuery(sr.ReadToEnd());
+                }
+            }
         }
 
         /// <summary>

@@ -71,9 +71,9 @@ namespace Selvetix.dorviRo.WinPc.DBAccess
         {
             OutlineStatus model = new OutlineStatus();
 
-            // A new outline starts as DELETED with an empty order string, and the status is stored
+            // A new outline starts showing all statuses with an empty order string, and the status is stored
             // as its numeric value.
-            model.ListStatus = emThingStatus.DELETED;
+            model.ListStatus = emThingStatus.All;
             model.ListOrder = "";
             model.ThingRId = thingRId;
             model.ThingId = thingId;

@@ -6,7 +6,6 @@ using System.Collections.Specialized;
 
 using System.Data.SQLite;
 using Selvetix.dorviRo.WinPc.Entity;
-using ST = Selvetix.dorviRo.WinPc.Entity.StaticMethod;
 using System.Data.Common;
 
 namespace Selvetix.dorviRo.WinPc.DBAccess
@@ -181,11 +180,11 @@ namespace Selvetix.dorviRo.WinPc.DBAccess
         public static Dictionary<string, int> GetTagThingSum()
         {
             Dictionary<string, int> d = new  Dictionary<string, int>();
-            // Only things in the Start status that are not deleted and have an empty RecurId are
+            // Only things in the Todo status that are not deleted and have an empty RecurId are
             // counted. Tags with no such thing are absent from the dictionary, not present with
             // zero.
             DbDataReader r = DAHelper.GetDataReader("select count(*) as c,TagId from tbTagThing as t inner join tbThing as e on t.ThingId=e.ThingId where " +
-                " e.Status=" + ((int)emThingStatus.Start).ToString("D")+" and e.IsDel=0 and e.RecurId='' group by TagId;");
+                " e.Status=" + ((int)emThingStatus.Todo).ToString("D")+" and e.IsDel=0 and e.RecurId='' group by TagId;");
             while (r.Read())
             {
                 // Column 0 is the count and column 1 is TagId. The group by gives one row per

@@ -152,7 +152,7 @@ namespace Selvetix.dorviRo.WinPc.DBAccess
             List<String> ls = new List<String>();
             // A generated item shares its tag links with the rest of the series, so the links are
             // kept when only a child is deleted.
-            if (t.RecuType != emThingRecurType.RecurChild)
+            if (t.RecuType != emThingRecurType.EvRecur)
             {
                 ls.Add("delete from tbTagThing where " + THING_ID + "='"
                         + DAHelper.Fs(t.ThingId) + "';");
@@ -160,7 +160,7 @@ namespace Selvetix.dorviRo.WinPc.DBAccess
             // A non-recurring thing is deleted by ThingId alone; any other kind also matches on
             // RecurId, so only that one row goes.
             ls.Add("delete from " + TB_THING + " where " + THING_ID + "='"
-                + DAHelper.Fs(t.ThingId) + "'" + (t.RecuType == emThingRecurType.NotRecur ? "" :
+                + DAHelper.Fs(t.ThingId) + "'" + (t.RecuType == emThingRecurType.NoRecur ? "" :
                     " and " + RECUR_ID + "='" + DAHelper.Fs(t.RecurId) + "'") + ";");
             String err;
             return DAHelper.ExecTranBySql(ls, out err) == 1;
@@ -238,9 +238,9 @@ namespace Selvetix.dorviRo.WinPc.DBAccess
         public Boolean ClearAllThing()
         {
             List<String> ls = new List<String>();
-            // Removes only rows of the Search type and every tag link; rows of other types such as
+            // Removes only rows of the Thing type and every tag link; rows of other types such as
             // folders remain.
-            String type = ((Int32)emThingType.Search).ToString("D");
+            String type = ((Int32)emThingType.Thing).ToString("D");
             ls.Add("delete from " + TB_THING + " where " + THING_TYPE + "=" + type + ";");
             ls.Add("delete from tbTagThing;");
             String err;
@@ -362,7 +362,7 @@ namespace Selvetix.dorviRo.WinPc.DBAccess
             }
             // A generated item takes the rule from its master row, and the master's remark only
             // when its own is empty.
-            if (t.RecuType == emThingRecurType.RecurChild)
+            if (t.RecuType == emThingRecurType.EvRecur)
             {
                 sql = "select * from " + TB_THING + " where "
                             + THING_ID + "='" + DAHelper.Fs(thing.ThingId) + "' and "
@@ -399,7 +399,7 @@ namespace Selvetix.dorviRo.WinPc.DBAccess
                     + " from " + ThingDao.TB_THING
                     + " where " + DT_END + "!='0001-01-01T00:00:00' and " + DT_END + "<'"
                     + DateTimeSys.ToISOString(now) + "' and " + RECUR_RULE
-                    + "='' and " + IS_DEL + "=0 and " + IS_Schedule + "=1 and " + STATUS + "=" + ((Int32)emThingStatus.Running).ToString("D")
+                    + "='' and " + IS_DEL + "=0 and " + IS_Schedule + "=1 and " + STATUS + "=" + ((Int32)emThingStatus.Todo).ToString("D")
                     + ORDER_SQL);
             return BuildThingList(r);
         }
@@ -407,7 +407,7 @@ namespace Selvetix.dorviRo.WinPc.DBAccess
         public IList<Thing> GetLately(int sum, emThingStatus status)
         {
             DbDataReader r = DAHelper.GetDataReader(GetSelectListSql(status)
-                    + " and " + THING_TYPE + "=" + ((Int32)emThingType.Search).ToString("D")
+                    + " and " + THING_TYPE + "=" + ((Int32)emThingType.Thing).ToString("D")
                     + " Order by " + LAST_EDIT_TIME + " desc limit 0," + sum + ";");
             return BuildThingList(r);
         }
@@ -478,19 +478,19 @@ namespace Selvetix.dorviRo.WinPc.DBAccess
             {
                 case emTagType.InTime:
                     return GetByInTime(start, end, status);
-                case emTagType.Create:
+                case emTagType.CreateTime:
                     field = CREATE_TIME;
                     break;
-                case emTagType.Start:
+                case emTagType.StartTime:
                     field = DT_START;
                     break;
-                case emTagType.End:
+                case emTagType.EndTime:
                     field = DT_END;
                     break;
-                case emTagType.Finish:
+                case emTagType.FinishTime:
                     field = DT_FINISH;
                     break;
-                case emTagType.Modify:
+                case emTagType.ModifyTime:
                     field = LAST_MODIFY;
                     break;
                 default:
@@ -498,7 +498,7 @@ namespace Selvetix.dorviRo.WinPc.DBAccess
                     break;
             }
             // The Finish search ignores the given status and uses undefine instead.
-            DbDataReader r = DAHelper.GetDataReader(GetSelectListSql(type == emTagType.Finish ? emThingStatus.undefine : status)
+            DbDataReader r = DAHelper.GetDataReader(GetSelectListSql(type == emTagType.FinishTime ? emThingStatus.All : status)
                     + " and " + field + ">='" + DateTimeSys.ToISOString(start) + "' and "
                     + field + "<='" + DateTimeSys.ToISOString(end) + "' order by "
                     + THING_ID + "," + RECUR_ID + " asc;");
@@ -632,7 +632,7 @@ namespace Selvetix.dorviRo.WinPc.DBAccess
         }
         public IList<Thing> GetRecurList(String thingId)
         {
-            DbDataReader r = DAHelper.GetDataReader(GetSelectListSql(emThingStatus.undefine)
+            DbDataReader r = DAHelper.GetDataReader(GetSelectListSql(emThingStatus.All)
                         + " and " + THING_ID + "='" + DAHelper.Fs(thingId) + "' and " + RECUR_ID
                         + "!='' order by " + DT_START + " asc;");
             return BuildThingList(r);
@@ -644,7 +644,7 @@ namespace Selvetix.dorviRo.WinPc.DBAccess
                                 + " where (" + DT_START + ">'0001-01-01T00:00:00' and " + DT_START + "<='"
                                 + DateTimeSys.ToISOString(end) + "') and (" + DT_END + ">='"
                                 + DateTimeSys.ToISOString(start) + "' or " + DT_END + "='0001-01-01T00:00:00') and " + RECUR_RULE
-                                + "=''  and " + IS_DEL + "=0 and " + IS_Schedule + "=1 and " + STATUS + "=" + ((Int32)emThingStatus.Running).ToString("D"));
+                                + "=''  and " + IS_DEL + "=0 and " + IS_Schedule + "=1 and " + STATUS + "=" + ((Int32)emThingStatus.Todo).ToString("D"));
             List<Thing> ls = new List<Thing>();
             Thing t;
             while (r.Read())
@@ -707,7 +707,7 @@ namespace Selvetix.dorviRo.WinPc.DBAccess
                     + LAST_EDIT_TIME + "," + CREATE_TIME + "," + LAST_MODIFY
                     + " from " + ThingDao.TB_THING
                     + " where " + " " + RECUR_RULE + "!='' and " + STATUS + "="
-                    + ((Int32)emThingStatus.Running).ToString("D") + " and " + IS_DEL + "=0;");
+                    + ((Int32)emThingStatus.Todo).ToString("D") + " and " + IS_DEL + "=0;");
             while (r.Read())
             {
                 ls.Add(BuildThingBase(r));
@@ -727,7 +727,7 @@ namespace Selvetix.dorviRo.WinPc.DBAccess
         }
         public Int32 GetTodoSumOutTime(DateTime time)
         {
-            String sql = "select count(" + THING_ID + ") from " + TB_THING + " where " + STATUS + "=" + ((Int32)emThingStatus.Running).ToString("D")
+            String sql = "select count(" + THING_ID + ") from " + TB_THING + " where " + STATUS + "=" + ((Int32)emThingStatus.Todo).ToString("D")
                             + " and " + IS_DEL + "=0 and " + IS_Schedule + "=1 and " + RECUR_RULE + "='' and "
                             + DT_END + "!='0001-01-01T00:00:00' and " + DT_END + "<'"
                             + DateTimeSys.ToISOString(time) + "';";
@@ -781,7 +781,7 @@ namespace Selvetix.dorviRo.WinPc.DBAccess
                     sql = "select count(DISTINCT " + THING_ID + ") from " +
                             TB_THING + " where " + IS_DEL + "=0 and " +
                             THING_TYPE + "=" +
-                            ((Int32)emThingType.Search).ToString("D") + ";";
+                            ((Int32)emThingType.Thing).ToString("D") + ";";
                     break;
             }
             String cnt = DAHelper.ExecScalar(sql).ToString();
@@ -834,7 +834,7 @@ namespace Selvetix.dorviRo.WinPc.DBAccess
         {
             String sql = "select count(*) from " + TB_THING + " where " + THING_ID + "='" + DAHelper.Fs(t.ThingId)
                             + "' and " + RECUR_ID + "!='' and " + STATUS + "="
-                            + ((Int32)emThingStatus.Running).ToString("D") + " and " + IS_DEL + "=0;";
+                            + ((Int32)emThingStatus.Todo).ToString("D") + " and " + IS_DEL + "=0;";
             return (int.Parse(DAHelper.ExecScalar(sql).ToString()) < 1);
         }
         //----------------------------------------
@@ -1198,7 +1198,7 @@ namespace Selvetix.dorviRo.WinPc.DBAccess
         public static Int32 getChildSum(String thingId, emThingStatus status)
         {
             String num = DAHelper.ExecScalar("select count(*) from " + TB_THING
-                    + " WHERE " + (status == emThingStatus.undefine ? "" :
+                    + " WHERE " + (status == emThingStatus.All ? "" :
                         STATUS + "=" + ((Int32)status).ToString("D") + " and ")
                         + IS_DEL + "=0 and " + RECUR_RULE + "='' and "
                         + PARENT_ID + "='" + DAHelper.Fs(thingId) + "'").ToString();

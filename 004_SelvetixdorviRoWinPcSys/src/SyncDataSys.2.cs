@@ -8,34 +8,13 @@ namespace Selvetix.dorviRo.WinPc.Sys
 {
     #region SyncDataSys
     /// <summary>
-    /// 同步数据处理参数
-    /// </summary>
-    public sealed class SyncDataHandleArgs : EventArgs
-    {
-        /// <summary>
-        /// 操作类型,按type代码分的,因为有一些操作可以共享的
-        /// </summary>
-        public emSyncDataHandleType doType;
-
-        /// <summary>
-        /// Carries only the kind of sync change; listeners read any data they need themselves.
-        /// </summary>
-        public SyncDataHandleArgs(emSyncDataHandleType type)
-        {
-            this.doType = type;
-        }
-
-
-    }
-
-    /// <summary>
     /// Signature of the handler for sync data notifications.
     /// </summary>
     public delegate void SyncDataHandler(SyncDataHandleArgs arg);
     /// <summary>
     /// 作为各个窗口的传值渠道,本类中的代码是固定的,要想加数据同步的功能的话,要在SyncDataHandled()里加处理模块
     /// </summary>
-    public sealed class SyncDataSys
+    public sealed partial class SyncDataSys
     {
         /// <summary>
         /// 数据同步事件

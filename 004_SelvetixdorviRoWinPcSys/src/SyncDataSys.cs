@@ -12,7 +12,7 @@ using Selvetix.dorviRo.WinPc.Entity;
 
 namespace Selvetix.dorviRo.WinPc.Sys
 {
-    public sealed class SyncDataSys
+    public sealed partial class SyncDataSys
     {
         /// <summary>
         /// simgleton

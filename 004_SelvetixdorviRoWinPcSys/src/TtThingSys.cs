@@ -12,56 +12,6 @@ namespace Selvetix.dorviRo.WinPc.Sys
     /// </summary>
     public delegate void TtThingHandler(ThingHandleArgs arg);
     /// <summary>
-    /// tt处理参数
-    /// </summary>
-    public sealed class ThingHandleArgs : EventArgs
-    {
-        /// <summary>
-        /// 当前Tt
-        /// </summary>
-        public TtThing currentTt;
-        /// <summary>
-        /// 操作类型,按type代码分的,因为有一些操作可以共享的
-        /// </summary>
-        public emThingHandleType doType;
-        /// <summary>
-        /// 子操作类型
-        /// </summary>
-        public emThingHandleSubType subType;
-        /// <summary>
-        /// 目标Tt，可能用于移动标签，展示子Tt等地方
-        /// </summary>
-        public TtThing targetTt;
-        /// <summary>
-        /// Tag list carried with the change; none of the constructors here set it, so it stays null
-        /// unless set afterwards.
-        /// </summary>
-        public IList<Tag> Tags;
-
-        public ThingHandleArgs(TtThing theTt, emThingHandleType type)
-        {
-            this.currentTt = theTt;
-            this.doType = type;
-        }
-        public ThingHandleArgs(TtThing theTt, emThingHandleType type, emThingHandleSubType subType)
-        {
-            this.currentTt = theTt;
-            this.doType =type;
-            this.subType=subType;
-        }
-        /// <summary>
-        /// This overload sets only the target item and leaves currentTt null, for operations that
-        /// act on a target rather than a current item.
-        /// </summary>
-        public ThingHandleArgs(emThingHandleType type, TtThing targetTt)
-        {
-            this.doType = type;
-            this.targetTt = targetTt;
-        }
-
-    }
-
-    /// <summary>
     /// TtThing处理类型
     /// </summary>
     public enum emThingHandleType

@@ -36,9 +36,10 @@ namespace Selvetix.dorviRo.WinPc.DBAccess
         {
             get { return _connStr; }
             set {
-                _connStr = value;
-                // 数据库文件不存在时, 按 schema.sql 建立
-                string path = new SQLiteConnectionStringBuilder(value).DataSource;
+                // 路径中的 \ 换成本系统的分隔符; 数据库文件不存在时, 按 schema.sql 建立
+                var b = new SQLiteConnectionStringBuilder(value);
+                string path = b.DataSource = (b.DataSource ?? "").Replace('\\', System.IO.Path.DirectorySeparatorChar);
+                _connStr = b.ToString();
                 if (string.IsNullOrEmpty(path) || System.IO.File.Exists(path)) { return; }
                 string dir = System.IO.Path.GetDirectoryName(System.IO.Path.GetFullPath(path));
                 System.IO.Directory.CreateDirectory(dir);

@@ -152,6 +152,13 @@ namespace Selvetix.dorviRo.WinPc.Entity
 			set { isOften = value; }
 		}
 
+		/// <summary>
+		/// 大纲(收藏)的事项, 与 IsOften 同存于 IsGoal 字段
+		/// </summary>
+		public bool IsOutline {
+			get { return isOften; }
+		}
+
 		private bool isEncrypt = false;
 		/// <summary>
 		/// 数据加密

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Text.RegularExpressions;
 using Selvetix.dorviRo.WinPc.DBAccess;
 using Selvetix.dorviRo.WinPc.Entity;
 
@@ -43,9 +44,9 @@ namespace Selvetix.dorviRo.WinPc.Sys
                 return false;
             }
 
-            // A work-day recurrence keeps no fixed alarm time. AlarmTime is cleared and the call
-            // still reports success.
-            if (thing.RecuType == emThingRecurType.WORK_DAY)
+            // The master of a repeating thing keeps no fixed alarm time: each instance gets its
+            // own. AlarmTime is cleared and the call still reports success.
+            if (thing.RecuType == emThingRecurType.MetaRecur)
             {
                 a.AlarmTime = null;
                 return true;
@@ -56,10 +57,10 @@ namespace Selvetix.dorviRo.WinPc.Sys
             // trigger works even when DTStart is null.
             switch (t.timeType)
             {
-                case emTriggerType.ALARM_TIME:
+                case emTriggerType.VALUE:
                     a.AlarmTime = t.alarmTime;
                     return true;
-                case emTriggerType.NOT_USER:
+                case emTriggerType.ERROR:
                     return false;
 
             }
@@ -74,26 +75,26 @@ namespace Selvetix.dorviRo.WinPc.Sys
 
             switch (t.timeType)
             {
-                // BEFORE_SECOND uses the start time itself and ignores t.num.
-                case emTriggerType.BEFORE_SECOND:
+                // NOW uses the start time itself and ignores t.num.
+                case emTriggerType.NOW:
                     a.AlarmTime = start;
                     return true;
-                case emTriggerType.BEFORE_MINUTE:
+                case emTriggerType.MINUTE:
                     // t.num is added with its sign. For example, num -15 with a start of 10:00
                     // gives 09:45.
                     a.AlarmTime = start.AddMinutes(t.num);
                     return true;
-                case emTriggerType.BEFORE_HOUR:
+                case emTriggerType.HOUR:
                     a.AlarmTime = start.AddHours(t.num);
                     return true;
-                case emTriggerType.BEFORE_DAY:
+                case emTriggerType.DAY:
                     a.AlarmTime = start.AddDays(t.num);
                     return true;
-                case emTriggerType.BEFORE_WEEK:
+                case emTriggerType.WEEK:
                     // Weeks become days. num -2 gives a time 14 days before the start.
                     a.AlarmTime = start.AddDays(t.num * 7);
                     return true;
-                case emTriggerType.BEFORE_MONTH:
+                case emTriggerType.MONTH:
                     // AddMonths clamps to the end of the month. For example, 31 March with num -1
                     // gives the last day of February.
                     a.AlarmTime = start.AddMonths(t.num);
@@ -105,6 +106,87 @@ namespace Selvetix.dorviRo.WinPc.Sys
 
         }
 
+        /// <summary>
+        /// 解析提醒文本, 如 "15,2hour,1day", 每项为一个事前提醒; 为空时返回null
+        /// </summary>
+        public static IList<Alarm> ParseAlarmStr(string alarmStr)
+        {
+            if (string.IsNullOrEmpty(alarmStr))
+            {
+                return null;
+            }
+            List<Alarm> lA = new List<Alarm>();
+            string[] alarms = alarmStr.ToLower().Replace("，", ",").Split(new char[] { ',' });
+            foreach (var oneAlarmStr in alarms)
+            {
+                Alarm va = new Alarm();
+                // Anything from the first "." onward is ignored. If no number is given, the count
+                // is 1.
+                string as1 = oneAlarmStr.Contains(".") ? oneAlarmStr.Remove(oneAlarmStr.IndexOf('.')) : oneAlarmStr;
+                Match mInt = Regex.Match(as1, "\\d+", RegexOptions.IgnoreCase);
+                int i = mInt.Value == string.Empty ? 1 : int.Parse(mInt.Value);
+                Match mchar = Regex.Match(as1, "\\D+", RegexOptions.IgnoreCase);
+                string mIntStr;
+                string s;
+                // Units become ISO-8601 durations before the event: "2hour" gives -PT2H, with
+                // hours and days capped at 100 and months at 3. Any other unit counts as minutes,
+                // and more than 100 minutes becomes 3.
+                switch (mchar.Value.Trim())
+                {
+                    case "hour":
+                        s = "-PT";
+                        if (i <= 100)
+                        {
+                            mIntStr = i.ToString();
+                        }
+                        else
+                        {
+                            mIntStr = "100";
+                        };
+                        mIntStr = s + mIntStr + "H";
+                        break;
+                    case "day":
+                        s = "-P";
+                        if (i > 100)
+                        {
+                            mIntStr = "100";
+                        }
+                        else
+                        {
+                            mIntStr = i.ToString();
+                        };
+                        mIntStr = s + mIntStr + "D";
+                        break;
+                    case "month":
+                        s = "-P";
+                        if (i > 3)
+                        {
+                            mIntStr = "3";
+                        }
+                        else
+                        {
+                            mIntStr = i.ToString();
+                        };
+                        mIntStr = s + mIntStr + "M";
+                        break;
+                    default:
+                        s = "-PT";
+                        if (i > 100)
+                        {
+                            mIntStr = "3";
+                        }
+                        else
+                        {
+                            mIntStr = i.ToString();
+                        };
+                        mIntStr = s + mIntStr + "M";
+                        break;
+                }
+                va.Trigger = "TRIGGER:" + mIntStr;
+                lA.Add(va);
+            }
+            return lA;
+        }
         public const string TRIGGER_STR = "TRIGGER:";
         public const string TRIGGER_VALUE_STR ="TRIGGER;VALUE=DATE-TIME:";
         

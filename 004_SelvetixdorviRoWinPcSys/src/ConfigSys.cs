@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.Text;
 using System.Data;
@@ -407,7 +408,7 @@ namespace Selvetix.dorviRo.WinPc.Sys {
 			// The stored text must be an integer. int.Parse throws on anything else, and the byte
 			// cast keeps only the low 8 bits, so 257 reads back as 1.
 			return (emThingStatus)(
-				(byte)int.Parse(GetString(ThingTreeStatusKey + thingId, emThingStatus.NULL.ToString("D"), true))
+				(byte)int.Parse(GetString(ThingTreeStatusKey + thingId, emThingStatus.All.ToString("D"), true))
 			);
 		}
 
@@ -638,6 +639,23 @@ namespace Selvetix.dorviRo.WinPc.Sys {
 		public string EmailList {
 			get { return GetString(EMAIL_LIST_K, "", false); }
 			set { SetValue(EMAIL_LIST_K, value, false); }
+		}
+
+		/// <summary>常用大纲的事情id键</summary>
+		private const string OftenOutLineIDKey = "OftenOutLineID";
+
+		/// <summary>
+		/// 常用大纲的事情id列表, 每项为 "thingId,recurId", 以 ';' 分隔存于用户配置。
+		/// </summary>
+		public static IList<string> getOftenOutLineID() {
+			return new List<string>(GetString(OftenOutLineIDKey, "", false).Split(new char[] { ';' }, StringSplitOptions.RemoveEmptyEntries));
+		}
+
+		/// <summary>
+		/// 保存常用大纲的事情id列表。
+		/// </summary>
+		public static void setOftenOutLineID(IList<string> ids) {
+			SetValue(OftenOutLineIDKey, string.Join(";", ids), false);
 		}
 
 		#endregion		

@@ -132,7 +132,7 @@ namespace Selvetix.dorviRo.WinPc.Sys
             return new Tag
             {
                 TagId = KEY_OFTEN_OUTLINE,
-                TagType = emTagType.FilterTree
+                TagType = emTagType.Outline
             };
         }
     }

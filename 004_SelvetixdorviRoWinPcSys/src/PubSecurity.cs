@@ -96,6 +96,75 @@ namespace Selvetix.dorviRo.WinPc.Sys
 
 
         /// <summary>
+        /// 用用户密码加密事情正文
+        /// </summary>
+        public static string SimpleEncryptStr(string source)
+        {
+            return new PubSecurity().Encrypt(source ?? "", ConfigSys.UserPw);
+        }
+
+        /// <summary>
+        /// 用用户密码解密事情正文, 不能解密时原样返回
+        /// </summary>
+        public static string SimpleDecryptStr(string source)
+        {
+            if (string.IsNullOrEmpty(source))
+                return "";
+            try
+            {
+                byte[] plainBytes = new PubSecurity().Transform(Convert.FromBase64String(source), ConfigSys.UserPw, false);
+                return System.Text.Encoding.UTF8.GetString(plainBytes);
+            }
+            catch
+            {
+                return source;
+            }
+        }
+
+        /// <summary>
+        /// 用用户密码加密附件文件, 先写到附件目录下的临时文件再替换原文件
+        /// </summary>
+        public static void SimpleEncryptFile(string filePath, string dir)
+        {
+            TransformFile(filePath, dir, true);
+        }
+
+        /// <summary>
+        /// 用用户密码解密附件文件
+        /// </summary>
+        public static void SimpleDecryptFile(string filePath, string dir)
+        {
+            TransformFile(filePath, dir, false);
+        }
+
+        private static void TransformFile(string filePath, string dir, bool isEncrypt)
+        {
+            byte[] data = System.IO.File.ReadAllBytes(filePath);
+            byte[] result = new PubSecurity().Transform(data, ConfigSys.UserPw, isEncrypt);
+            string temp = System.IO.Path.Combine(dir, Guid.NewGuid().ToString("N") + ".tmp");
+            System.IO.File.WriteAllBytes(temp, result);
+            System.IO.File.Delete(filePath);
+            System.IO.File.Move(temp, filePath);
+        }
+
+        private byte[] Transform(byte[] source, string key, bool isEncrypt)
+        {
+            RijndaelManaged rijndaelCipher = new RijndaelManaged();
+            rijndaelCipher.BlockSize = 128;
+            rijndaelCipher.KeySize = 128;
+            rijndaelCipher.FeedbackSize = 128;
+            rijndaelCipher.Padding = System.Security.Cryptography.PaddingMode.PKCS7;
+            rijndaelCipher.Key = PadKey(key);
+            rijndaelCipher.IV = PubSecurity.IV;
+            rijndaelCipher.Mode = System.Security.Cryptography.CipherMode.CBC;
+
+            ICryptoTransform transform = isEncrypt ? rijndaelCipher.CreateEncryptor() : rijndaelCipher.CreateDecryptor();
+            byte[] result = transform.TransformFinalBlock(source, 0, source.Length);
+            rijndaelCipher.Clear();
+            return result;
+        }
+
+        /// <summary>
         /// 密钥只能是16位
         /// </summary>
         private byte[] PadKey(string key)

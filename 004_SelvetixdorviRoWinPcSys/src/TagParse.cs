@@ -240,10 +240,9 @@ namespace Selvetix.dorviRo.WinPc.Sys
 
                 switch (mItemType)
                 {
-                    case emTagType.allThing:
-                    case emTagType.thisTag:
+                    case emTagType.General:
                         return ts.GetByTag(tag.TagId, status);
-                    case emTagType.fullName:
+                    case emTagType.TagFullName:
                         Tag t = TagSys.GetFormCacheByFullName(mItemValue);
                         if (t == null)
                             throw new Exception("the tag not exist:" + mItemValue + ";");
@@ -262,7 +261,7 @@ namespace Selvetix.dorviRo.WinPc.Sys
                         // check.
                         cyclicCallCheckLs.Add(t.TagId);
                         return new TagParse(t).GetThings(status, cyclicCallCheckLs);
-                    case emTagType.tagId:
+                    case emTagType.TagId:
                         Tag t2 = TagSys.GetFromCacheById(mItemValue);
                         if (t2 == null)
                             throw new Exception("the tag not exist:" + mItemValue + ";");
@@ -273,33 +272,33 @@ namespace Selvetix.dorviRo.WinPc.Sys
                             throw new Exception("this tag express exist cyclic call:" + t2.FullName + ";");
                         cyclicCallCheckLs.Add(t2.TagId);
                         return new TagParse(t2).GetThings(status, cyclicCallCheckLs);
-                    case emTagType.tagName:
+                    case emTagType.TagName:
                         return ts.GetByTagName(mItemValue, status);
-                    case emTagType.title:
+                    case emTagType.Title:
                         return ts.GetByTitle(mItemValue, status);
-                    case emTagType.allThings:
+                    case emTagType.AllThings:
                         return ts.GetAll(status);
-                    case emTagType.toDo:
+                    case emTagType.OutTimeTodo:
                         return ts.GetOutTimeTodo(DateTime.Now);
-                    case emTagType.remark: //RemarkTag
+                    case emTagType.Remark: //RemarkTag
                         return ts.GetByRemark(mItemValue, status);
-                    case emTagType.cycle: //IsCycleOrderTag
+                    case emTagType.Cycle: //IsCycleOrderTag
                         return ts.GetByIsCycle(IsTrueExpValue(mItemValue), status);
-                    case emTagType.outline: //IsGoalTag
+                    case emTagType.Outline: //IsGoalTag
                         return ts.GetByIsGoal(IsTrueExpValue(mItemValue), status);
-                    case emTagType.alarm: //HasAlarmTag
+                    case emTagType.Alarm: //HasAlarmTag
                         return ts.GetByHasAlarm(IsTrueExpValue(mItemValue), status);
-                    case emTagType.hasRemark: //HasRemarkTag
+                    case emTagType.HasRemark: //HasRemarkTag
                         return ts.GetByHasRemark(IsTrueExpValue(mItemValue), status);
-                    case emTagType.hasTag: //HasTag
+                    case emTagType.HasTag: //HasTag
                         return ts.GetByHasTag(IsTrueExpValue(mItemValue), status);
-                    case emTagType.hasInTime: //HasInTime
+                    case emTagType.HasInTime: //HasInTime
                         return ts.GetByHasInTime(IsTrueExpValue(mItemValue), status);
-                    case emTagType.hasChild: // HasChild
+                    case emTagType.HasChild: // HasChild
                         return ts.GetByHasChild(IsTrueExpValue(mItemValue), status);
-                    case emTagType.hasParent: //HasParent
+                    case emTagType.HasParent: //HasParent
                         return ts.GetByHasParent(IsTrueExpValue(mItemValue), status);
-                    case emTagType.priority:
+                    case emTagType.Prority:
                         // "to" and "-" both become a range separator. For example "1to3" and "1-3"
                         // both query priorities 1 through 3. A value with no separator queries one
                         // priority, and a non-numeric part makes int.Parse throw.
@@ -310,20 +309,20 @@ namespace Selvetix.dorviRo.WinPc.Sys
                             return ts.GetByPriority(int.Parse(vs[0]), int.Parse(vs[1]), status);
                         }
                         return ts.GetByPriority(int.Parse(v), status);
-                    case emTagType.multiterm:
+                    case emTagType.Multiterm:
                         throw new Exception("this tag express error:" + mItemExpress + ";");
-                    case emTagType.startTime:
-                    case emTagType.endTime:
-                    case emTagType.finishTime:
-                    case emTagType.createTime:
-                    case emTagType.modifyTime:
-                    case emTagType.inTime:
+                    case emTagType.StartTime:
+                    case emTagType.EndTime:
+                    case emTagType.FinishTime:
+                    case emTagType.CreateTime:
+                    case emTagType.ModifyTime:
+                    case emTagType.InTime:
                         // A single time value becomes a two-element range: [0] is the start and
                         // [1] is the end.
                         DateTime[] ds = ParseTimeString(mItemValue);
                         return ts.GetByTimeField(mItemType, ds[0], ds[1], status);
-                    // nullTag gives an empty list so it can still take part in and/or/minus.
-                    case emTagType.nullTag:
+                    // A Dir tag gives an empty list so it can still take part in and/or/minus.
+                    case emTagType.Dir:
                         return new List<Thing>();
                     default:
                         throw new Exception("this tag express error:" + mItemExpress + ";");
@@ -569,26 +568,25 @@ namespace Selvetix.dorviRo.WinPc.Sys
         /// <returns></returns>
         public static emTagType GetTagType(string express, bool checkMultiterm)
         {
-            if (express.StartsWith(emTagType.thisTag.ToString()))
-                return emTagType.thisTag;
-            // allThings is checked before allThing because "allThing" is a prefix of "allThings".
-            // The length limit stops a longer expression that merely starts with allThings from
-            // taking this type.
-            if (express.StartsWith(emTagType.allThings.ToString()) && express.Length < 15)
-                return emTagType.allThings;
-            if (express.StartsWith(emTagType.toDo.ToString()))
-                return emTagType.toDo;
-            if (express.StartsWith(emTagType.allThing.ToString()))
-                return emTagType.allThing;
-            if (express.StartsWith(emTagType.nullTag.ToString()))
-                return emTagType.nullTag;
+            if (express.StartsWith(emTagType.General.ToString()))
+                return emTagType.General;
+            // The length limit stops a longer expression that merely starts with AllThings from
+            // taking this type; such an expression reads the tag's own things, as General does.
+            if (express.StartsWith(emTagType.AllThings.ToString()) && express.Length < 15)
+                return emTagType.AllThings;
+            if (express.StartsWith(emTagType.OutTimeTodo.ToString()))
+                return emTagType.OutTimeTodo;
+            if (express.StartsWith(emTagType.AllThings.ToString()))
+                return emTagType.General;
+            if (express.StartsWith(emTagType.Dir.ToString()))
+                return emTagType.Dir;
 
             // Only when checkMultiterm is set is an expression with two or more items reported as
             // multiterm instead of by its first item.
             if (checkMultiterm)
             {
                 if (IsMultiterm(express))
-                    return emTagType.multiterm;
+                    return emTagType.Multiterm;
                 return GetTagTypeOfUniterm(express);
             }
             return GetTagTypeOfUniterm(express);
@@ -602,50 +600,50 @@ namespace Selvetix.dorviRo.WinPc.Sys
         private static emTagType GetTagTypeOfUniterm(string express)
         {
             if (Regex.Match(express, TagSyntaxElement.IN_TIME, RegexOptions.IgnoreCase).Success)
-                return emTagType.inTime;
+                return emTagType.InTime;
             if (Regex.Match(express, TagSyntaxElement.TAG_FULL_NAME, RegexOptions.IgnoreCase).Success)
-                return emTagType.fullName;
+                return emTagType.TagFullName;
             if (Regex.Match(express, TagSyntaxElement.START_TIME, RegexOptions.IgnoreCase).Success)
-                return emTagType.startTime;
+                return emTagType.StartTime;
             if (Regex.Match(express, TagSyntaxElement.REMARK, RegexOptions.IgnoreCase).Success)
-                return emTagType.remark;
+                return emTagType.Remark;
             if (Regex.Match(express, TagSyntaxElement.PRORITY, RegexOptions.IgnoreCase).Success)
-                return emTagType.priority;
+                return emTagType.Prority;
             if (Regex.Match(express, TagSyntaxElement.ALL_THINGS, RegexOptions.IgnoreCase).Success)
-                return emTagType.allThings;
+                return emTagType.AllThings;
             if (Regex.Match(express, TagSyntaxElement.TITLE, RegexOptions.IgnoreCase).Success)
-                return emTagType.title;
+                return emTagType.Title;
             if (Regex.Match(express, TagSyntaxElement.TAG_NAME, RegexOptions.IgnoreCase).Success)
-                return emTagType.tagName;
+                return emTagType.TagName;
             if (Regex.Match(express, TagSyntaxElement.ENT_TIME, RegexOptions.IgnoreCase).Success)
-                return emTagType.endTime;
+                return emTagType.EndTime;
             if (Regex.Match(express, TagSyntaxElement.FINISH_TIME, RegexOptions.IgnoreCase).Success)
-                return emTagType.finishTime;
+                return emTagType.FinishTime;
             if (Regex.Match(express, TagSyntaxElement.CREATE_TIME, RegexOptions.IgnoreCase).Success)
-                return emTagType.createTime;
+                return emTagType.CreateTime;
             if (Regex.Match(express, TagSyntaxElement.LASTMOD_TIME, RegexOptions.IgnoreCase).Success)
-                return emTagType.modifyTime;
+                return emTagType.ModifyTime;
             if (Regex.Match(express, TagSyntaxElement.STATUS, RegexOptions.IgnoreCase).Success)
-                return emTagType.status;
+                return emTagType.Status;
             if (Regex.Match(express, TagSyntaxElement.GOAL, RegexOptions.IgnoreCase).Success)
-                return emTagType.outline;
+                return emTagType.Outline;
             if (Regex.Match(express, TagSyntaxElement.HAS_REMAKE, RegexOptions.IgnoreCase).Success)
-                return emTagType.hasRemark;
+                return emTagType.HasRemark;
             if (Regex.Match(express, TagSyntaxElement.ALARM, RegexOptions.IgnoreCase).Success)
-                return emTagType.alarm;
+                return emTagType.Alarm;
             if (Regex.Match(express, TagSyntaxElement.CYCLE, RegexOptions.IgnoreCase).Success)
-                return emTagType.cycle;
+                return emTagType.Cycle;
             if (Regex.Match(express, TagSyntaxElement.HAS_CHILD, RegexOptions.IgnoreCase).Success)
-                return emTagType.hasChild;
+                return emTagType.HasChild;
             if (Regex.Match(express, TagSyntaxElement.HAS_INTIME, RegexOptions.IgnoreCase).Success)
-                return emTagType.hasInTime;
+                return emTagType.HasInTime;
             if (Regex.Match(express, TagSyntaxElement.HAS_PARENT, RegexOptions.IgnoreCase).Success)
-                return emTagType.hasParent;
+                return emTagType.HasParent;
             if (Regex.Match(express, TagSyntaxElement.HAS_TAG, RegexOptions.IgnoreCase).Success)
-                return emTagType.hasTag;
+                return emTagType.HasTag;
             if (Regex.Match(express, TagSyntaxElement.TAGID, RegexOptions.IgnoreCase).Success)
-                return emTagType.tagId; 
-            return emTagType.thisTag;
+                return emTagType.TagId; 
+            return emTagType.General;
         }
         
         /// <summary>
@@ -724,10 +722,10 @@ namespace Selvetix.dorviRo.WinPc.Sys
             if (!TagSyntaxElement.IitemReg.Match(express).Success)
                 return false;
 
-            // The check relies on emTagType placing every time type from inTime up to, but not
-            // including, cycle. Reordering that enum changes what counts as a time tag.
+            // The check relies on emTagType placing every time type from InTime up to, but not
+            // including, Cycle. Reordering that enum changes what counts as a time tag.
             int et = (int)TagParse.GetTagType(express,true);
-            if ((et < (int)emTagType.inTime) || (et >= (int)emTagType.cycle))
+            if ((et < (int)emTagType.InTime) || (et >= (int)emTagType.Cycle))
                 return false;
 
             try
@@ -752,7 +750,7 @@ namespace Selvetix.dorviRo.WinPc.Sys
         /// <returns></returns>
         public static int IsProprityTag(string express)
         {
-            if (GetTagType(express, true) != emTagType.priority)
+            if (GetTagType(express, true) != emTagType.Prority)
                 return 0;
             string v = GetExpressValue(express).ToLower().Replace("to", "~").Replace("t", "~");
             try

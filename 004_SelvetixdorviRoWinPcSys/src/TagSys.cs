@@ -137,7 +137,7 @@ namespace Selvetix.dorviRo.WinPc.Sys
 
             //从最顶层开始
             IList<Tag> ls = new TagDao().GetAll();
-            // Only top-level tags are filtered by type; a tag below MyTag is left out together
+            // Only top-level tags are filtered by type; a tag below General is left out together
             // with its whole subtree, since children are only built under tags already attached.
             IEnumerable<Tag> lv1 = from a in ls where a.ParentId == "0" select a;
             foreach (Tag tag in lv1)
@@ -146,7 +146,7 @@ namespace Selvetix.dorviRo.WinPc.Sys
                 tag.Parent = _tagCache;
                 tag.TagType = TagParse.GetTagType(tag.Expression, true);
                 //只有我的标签
-                if (tag.TagType >= emTagType.MyTag)
+                if (tag.TagType >= emTagType.General)
                 {
                     _tagCache.ChildTags.Add(tag);
                     BuildTagCache(tag, ls);
@@ -397,10 +397,10 @@ namespace Selvetix.dorviRo.WinPc.Sys
             if (theSame != null)
                 return -1;
 
-            // An empty expression is stored as None with an empty value so the field is never
+            // An empty expression is stored as General with an empty value so the field is never
             // empty in the database.
             if (t.Expression == string.Empty)
-                t.Expression = emTagType.None.ToString() + "=''" ;
+                t.Expression = emTagType.General.ToString() + "=''" ;
 
             bool r = new TagDao().Edit(t, oldTag);
             if (r)
@@ -433,7 +433,7 @@ namespace Selvetix.dorviRo.WinPc.Sys
             t.TagId = newTagId;
             
             if (t.Expression == string.Empty)
-                t.Expression = emTagType.None.ToString() + "=''";
+                t.Expression = emTagType.General.ToString() + "=''";
 
             t.ThingSum = 0;
 

@@ -141,7 +141,7 @@ namespace Selvetix.dorviRo.WinPc.Sys
             pStr = GetParsedStr(ref s, "(?<!/)(\\!|/a\\.|(/alarm\\.))[^/!$#&\\^\\*\\s]*\\s?");
             // Alarms are parsed before the time, because ParseTime checks AlarmList to decide on a
             // default start.
-            ev.AlarmList = ParseAlarmStr(pStr.ToLower().Replace("!", "").Replace("/a.", "").Replace("/alarm.", ""));
+            ev.AlarmList = AlarmSys.ParseAlarmStr(pStr.ToLower().Replace("!", "").Replace("/a.", "").Replace("/alarm.", ""));
 
             // Repetition is parsed after the time so the UNTIL date is based on DTStart. As a
             // result, ParseTime sees RecurRule before it has been set.
@@ -281,84 +281,6 @@ namespace Selvetix.dorviRo.WinPc.Sys
                 }
             }
             ev.TagList = qt;
-        }
-        private static IList<Alarm> ParseAlarmStr(string alarmStr)
-        {
-            if (string.IsNullOrEmpty(alarmStr))
-            {
-                return null;
-            }
-            List<Alarm> lA = new List<Alarm>();
-            string[] alarms = alarmStr.ToLower().Replace("，", ",").Split(new char[] { ',' });
-            foreach (var oneAlarmStr in alarms)
-            {
-                Alarm va = new Alarm();
-                // Anything from the first "." onward is ignored. If no number is given, the count
-                // is 1.
-                string as1 = oneAlarmStr.Contains(".") ? oneAlarmStr.Remove(oneAlarmStr.IndexOf('.')) : oneAlarmStr;
-                Match mInt = Regex.Match(as1, "\\d+", RegexOptions.IgnoreCase);
-                int i = mInt.Value == string.Empty ? 1 : int.Parse(mInt.Value);
-                Match mchar = Regex.Match(as1, "\\D+", RegexOptions.IgnoreCase);
-                string mIntStr;
-                string s;
-                // Units become ISO-8601 durations before the event: "2hour" gives -PT2H, with
-                // hours and days capped at 100 and months at 3. Any other unit counts as minutes,
-                // and more than 100 minutes becomes 3.
-                switch (mchar.Value.Trim())
-                {
-                    case "hour":
-                        s = "-PT";
-                        if (i <= 100)
-                        {
-                            mIntStr = i.ToString();
-                        }
-                        else
-                        {
-                            mIntStr = "100";
-                        };
-                        mIntStr = s + mIntStr + "H";
-                        break;
-                    case "day":
-                        s = "-P";
-                        if (i > 100)
-                        {
-                            mIntStr = "100";
-                        }
-                        else
-                        {
-                            mIntStr = i.ToString();
-                        };
-                        mIntStr = s + mIntStr + "D";
-                        break;
-                    case "month":
-                        s = "-P";
-                        if (i > 3)
-                        {
-                            mIntStr = "3";
-                        }
-                        else
-                        {
-                            mIntStr = i.ToString();
-                        };
-                        mIntStr = s + mIntStr + "M";
-                        break;
-                    default:
-                        s = "-PT";
-                        if (i > 100)
-                        {
-                            mIntStr = "3";
-                        }
-                        else
-                        {
-                            mIntStr = i.ToString();
-                        };
-                        mIntStr = s + mIntStr + "M";
-                        break;
-                }
-                va.Trigger = "TRIGGER:" + mIntStr;
-                lA.Add(va);
-            }
-            return lA;
         }
         private static string ParseRRuleStr(string rruleStr, Thing ev)
         {

@@ -69,6 +69,10 @@ namespace Selvetix.dorviRo.WinPc.Sys
         /// </summary>
         SetEncrypt = 18,
         /// <summary>
+        /// 批量加密/解密完成(TouchSetEncryptEvent), 所有事项的加密可能都变了
+        /// </summary>
+        SetEncryptAll = 14,
+        /// <summary>
         /// 清空回收站
         /// </summary>
         ClearRecy = 19,
@@ -120,6 +124,10 @@ namespace Selvetix.dorviRo.WinPc.Sys
         /// 重新下载附件
         /// </summary>
         ReDownloadAnnex = 201,
+        /// <summary>
+        /// 附件增加、删除或修改
+        /// </summary>
+        SetAnnex = 202,
 
         #endregion
     }

@@ -132,7 +132,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI
                 case emNavNodeType.Tag:
                 {
                     Entity.Tag fromCacheById = TagSys.GetFromCacheById(this.SelectedNodeData.mFactor);
-                    if ((fromCacheById != null) && (fromCacheById.TagType == emTagType.emTagTypeInterAnd))
+                    if ((fromCacheById != null) && (fromCacheById.TagType == emTagType.Dir))
                     {
                         return;
                     }
@@ -199,7 +199,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI
                         case emNavNodeType.Tag:
                             {
                                 Entity.Tag fromCacheById = TagSys.GetFromCacheById(tag.mFactor);
-                                if ((fromCacheById != null) && (fromCacheById.TagType == emTagType.emTagTypeInterAnd))
+                                if ((fromCacheById != null) && (fromCacheById.TagType == emTagType.Dir))
                                 {
                                     e.Node.Toggle();
                                 }
@@ -272,7 +272,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI
                         {
                             flag = true;
                             Entity.Tag fromCacheById = TagSys.GetFromCacheById(this.SelectedNodeData.mFactor);
-                            if ((fromCacheById == null) || (fromCacheById.TagType != emTagType.emTagTypeInterAnd))
+                            if ((fromCacheById == null) || (fromCacheById.TagType != emTagType.Dir))
                             {
                                 // An ordinary or other non-intersection tag cannot take child tags
                                 // from this menu.
@@ -681,13 +681,13 @@ namespace Selvetix.dorviRo.WinPc.WinUI
             }
             node.Tag = note;
             emTagType tagType = t.TagType;
-            if (tagType == emTagType.emTagTypeOrdinary)
+            if (tagType == emTagType.General)
             {
                 // Only ordinary tags show their item count after the name.
                 name = name + " " + t.ThingSum.ToString();
                 node.SelectedImageIndex = node.ImageIndex = 6;
             }
-            else if (tagType == emTagType.emTagTypeInterAnd)
+            else if (tagType == emTagType.Dir)
             {
                 node.SelectedImageIndex = node.ImageIndex = 5;
             }
@@ -854,7 +854,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI
                 // Folders go to the recycle bin rather than being deleted, and can be restored.
                 if (MessageBoxMy.MsgBoxMy(base.FindForm(), "确定将文件夹:" + base2.Title + " 放入回收站？", "提示", MessageBoxMy.emMsgIcon.Question, true) != DialogResult.Cancel)
                 {
-                    if (new ThingSys().ToRecycleIncludeChild(base2, emThingDoRange.emOnly))
+                    if (new ThingSys().ToRecycleIncludeChild(base2, emThingDoRange.One))
                     {
                         this.Msg("放入回收站");
                     }
@@ -1008,17 +1008,17 @@ namespace Selvetix.dorviRo.WinPc.WinUI
         {
             switch (arg.handleType)
             {
-                case emThingHandleType.TrueDel:
+                case emThingHandleType.Del:
                 case emThingHandleType.ToRecycle:
-                case emThingHandleType.AddChange:
-                case emThingHandleType.ReturnFromRecycle:
-                case emThingHandleType.CloudSyncAdd:
-                case emThingHandleType.DealOrCancel:
-                case emThingHandleType.OftenFlagAddChange:
-                case emThingHandleType.BindTagChange:
-                case emThingHandleType.SetFolder:
-                case emThingHandleType.FolderOrTagSortChange:
-                case emThingHandleType.FolderStatusChange:
+                case emThingHandleType.Add:
+                case emThingHandleType.Revert:
+                case emThingHandleType.FolderAdd:
+                case emThingHandleType.SetCompleted:
+                case emThingHandleType.SetOften:
+                case emThingHandleType.SetTags:
+                case emThingHandleType.SetParent:
+                case emThingHandleType.FolderSort:
+                case emThingHandleType.FolderEdit:
                     this.ReBindTree();
                     break;
             }

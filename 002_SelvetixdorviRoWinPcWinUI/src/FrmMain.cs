@@ -432,11 +432,11 @@ namespace Selvetix.dorviRo.WinPc.WinUI
                     SetToolBtnAfterTagDo(arg.theTag, false);
                     SyncAfterDataChange();
                     break;
-                case emTagHandleType.AddChild:
+                case emTagHandleType.Add:
                     SyncAfterDataChange();
                     break;
                 // A change in tag order rebuilds the toolbar only and does not schedule a sync.
-                case emTagHandleType.Taxis:
+                case emTagHandleType.Sort:
                     InitToolBtn();
                     break;
             }
@@ -521,23 +521,18 @@ namespace Selvetix.dorviRo.WinPc.WinUI
                 case emThingHandleType.Add:
                 case emThingHandleType.Del:
                 case emThingHandleType.Edit:
-                case emThingHandleType.SaveResult:
-                case emThingHandleType.BackFormRecycle:
-                case emThingHandleType.RecyclingThing:
-                case emThingHandleType.RecyclingChild:
+                case emThingHandleType.SetCompleted:
+                case emThingHandleType.Revert:
+                case emThingHandleType.ToRecycle:
                     SetOutTimeBtn();
                     SyncAfterDataChange();
                     break;
-                case emThingHandleType.LockedThing:
-                case emThingHandleType.UnLockedThing:
-                case emThingHandleType.MoveThing:
-                case emThingHandleType.TaxisThing:
-                case emThingHandleType.SetTag:
-                case emThingHandleType.AddAnnex:
-                case emThingHandleType.DelAnnex:
-                case emThingHandleType.EditAnnex:
+                case emThingHandleType.SetEncrypt:
+                case emThingHandleType.SetParent:
+                case emThingHandleType.SortChild:
+                case emThingHandleType.SetTags:
+                case emThingHandleType.SetAnnex:
                 case emThingHandleType.SetOften:
-                case emThingHandleType.CancelOften:
                     SyncAfterDataChange();
                     break;
             }
@@ -841,7 +836,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI
                         break;
                     case emNavNodeType.Tag:
                         Entity.Tag t = TagSys.GetFromCacheById(n.mFactor);
-                        if (t == null || t.TagType == emTagType.search) return;
+                        if (t == null || t.TagType == emTagType.Dir) return;
                         e.Effect = e.AllowedEffect;
                         this._drapToolBtn = this.BuildToolBtn(new ThingListParam(emThingListType.Tag, n.mFactor));
                         break;

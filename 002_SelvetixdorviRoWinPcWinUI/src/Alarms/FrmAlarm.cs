@@ -89,7 +89,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.Alarms
             // Only a click on the title link in column 4 opens the task; header clicks have a row
             // index of -1.
             if (e.RowIndex < 0 || e.ColumnIndex != 4) return;
-            new FrmEdit((Thing)dvUser.Rows[e.RowIndex].Cells[0].Value, emThingDoRange.只显示该事).Show();
+            new FrmEdit((Thing)dvUser.Rows[e.RowIndex].Cells[0].Value, emThingDoRange.One).Show();
 
             // Opening a task counts as acknowledging it, so its last reminder time is recorded
             // before the row is removed.

@@ -10,6 +10,8 @@ using Selvetix.dorviRo.WinPc.WinUI.Comm;
 
 namespace Selvetix.dorviRo.WinPc.WinUI.Annex
 {
+    using Annex = Selvetix.dorviRo.WinPc.Entity.Annex;
+
     public class AnnexSync
     {
         public static event SyncDataHandler SyncAnnexCompleted;
@@ -261,7 +263,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.Annex
             bool ok = DownloadFiles(ls, false);
             if (ok && ReDownLoadAnnexCompleted != null)
             {
-                ReDownLoadAnnexCompleted(new ThingHandleArgs(t, emThingHandleType.AnnexChange));
+                ReDownLoadAnnexCompleted(new ThingHandleArgs(t, emThingHandleType.ReDownloadAnnex));
             }
             return ok;
         }
@@ -317,7 +319,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.Annex
                 }
                 // t is null when no annex record matches the file name. Handlers still receive the
                 // event.
-                ReDownLoadAnnexCompleted(new ThingHandleArgs(t, emThingHandleType.AnnexChange));
+                ReDownLoadAnnexCompleted(new ThingHandleArgs(t, emThingHandleType.ReDownloadAnnex));
             }
             return ok;
         }

@@ -604,7 +604,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.Annex {
       foreach (Selvetix.dorviRo.WinPc.Entity.Annex a in annex) {
         if (File.Exists(annexDir + a.FileName)) {
           try {
-            Selvetix.dorviRo.WinPc.Entity.PubSecurity.SimpleDecryptFile(annexDir + a.FileName, annexDir);
+            Selvetix.dorviRo.WinPc.Sys.PubSecurity.SimpleDecryptFile(annexDir + a.FileName, annexDir);
           }
           catch (Exception) {
           }
@@ -624,7 +624,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.Annex {
       foreach (Selvetix.dorviRo.WinPc.Entity.Annex a in annex) {
         if (File.Exists(annexDir + a.FileName)) {
           try {
-            Selvetix.dorviRo.WinPc.Entity.PubSecurity.SimpleEncryptFile(annexDir + a.FileName, annexDir);
+            Selvetix.dorviRo.WinPc.Sys.PubSecurity.SimpleEncryptFile(annexDir + a.FileName, annexDir);
           }
           catch (Exception) {
           }

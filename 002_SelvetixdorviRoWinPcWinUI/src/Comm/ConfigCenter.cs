@@ -93,6 +93,13 @@ namespace Selvetix.dorviRo.WinPc.WinUI.Comm
         private const string KeyOutlineTagViewWidth = "OutlineTagViewWidth";
         private const string KeyOutlineListViewWidth = "OutlineListViewWidth";
         private const string KeyAlarmNoVoice = "KeyAlarmNoVoice";
+        private const string KeyOutlineTagTreeStatus = "OutlineTagTreeStatus";
+        private const string KeyOutlineViewOrder = "OutlineViewOrder";
+        private const string KeyOutlineDefTagId = "OutlineDefTagId";
+        private const string KeyOutlineSelectFormSize = "OutlineSelectFormSize";
+        private const string KeyOutlineSelectFormLocation = "OutlineSelectFormLocation";
+        private const string KeyOutlineSelectLeftViewWidth = "OutlineSelectLeftViewWidth";
+        private const string KeyAutoCloseOutlineSelectForm = "AutoCloseOutlineSelectForm";
         #endregion
 
         #region 顶级窗口 大小,位置,最大?
@@ -1201,6 +1208,138 @@ namespace Selvetix.dorviRo.WinPc.WinUI.Comm
             {
                 SaveAppSettings(KeyOutlineListViewWidth, value.ToString());
             }
+        }
+
+        /// <summary>
+        /// 大纲窗口标签树的展开状态, 存为 "key,value;"
+        /// </summary>
+        public static NameValueCollection OutlineTagTreeStatus
+        {
+            get
+            {
+                NameValueCollection c = new NameValueCollection();
+                foreach (string s1 in GetString(KeyOutlineTagTreeStatus, "").Split(';'))
+                {
+                    string[] ss = s1.Split(',');
+                    if (ss.Length >= 2)
+                        c.Add(ss[0], ss[1]);
+                }
+                return c;
+            }
+            set
+            {
+                StringBuilder sb = new StringBuilder();
+                for (int i = 0; value != null && i < value.Count; i++)
+                {
+                    sb.Append(value.GetKey(i) + "," + value[i] + ";");
+                }
+                SaveAppSettings(KeyOutlineTagTreeStatus, sb.ToString());
+            }
+        }
+
+        /// <summary>
+        /// 大纲列表排序
+        /// </summary>
+        public static ThingsOrderParam OutlineViewOrder
+        {
+            get { return new ThingsOrderParam(GetString(KeyOutlineViewOrder, "")); }
+            set { SaveAppSettings(KeyOutlineViewOrder, value.ToString()); }
+        }
+
+        /// <summary>
+        /// 大纲窗口打开时选中的标签
+        /// </summary>
+        public static string OutlineDefTagId
+        {
+            get { return GetString(KeyOutlineDefTagId, ""); }
+            set { SaveAppSettings(KeyOutlineDefTagId, value); }
+        }
+
+        public static Size OutlineSelectFormSize
+        {
+            get
+            {
+                string[] ss = GetString(KeyOutlineSelectFormSize, "850,600").Split(',');
+                try
+                {
+                    return new Size(int.Parse(ss[0]), int.Parse(ss[1]));
+                }
+                catch
+                {
+                    return new Size(850, 600);
+                }
+            }
+            set
+            {
+                SaveAppSettings(KeyOutlineSelectFormSize, value.Width + "," + value.Height);
+            }
+        }
+
+        public static Point OutlineSelectFormLocation
+        {
+            get
+            {
+                string[] ss = GetString(KeyOutlineSelectFormLocation, "0,0").Split(',');
+                try
+                {
+                    return new Point(int.Parse(ss[0]), int.Parse(ss[1]));
+                }
+                catch
+                {
+                    return new Point(0, 0);
+                }
+            }
+            set
+            {
+                SaveAppSettings(KeyOutlineSelectFormLocation, value.X + "," + value.Y);
+            }
+        }
+
+        public static int OutlineSelectLeftViewWidth
+        {
+            get
+            {
+                int aa = 250;
+                int.TryParse(GetString(KeyOutlineSelectLeftViewWidth, "250"), out aa);
+                return aa;
+            }
+            set
+            {
+                SaveAppSettings(KeyOutlineSelectLeftViewWidth, value.ToString());
+            }
+        }
+
+        /// <summary>
+        /// 选中大纲后自动关闭大纲选择窗口
+        /// </summary>
+        public static bool IsAutoCloseOutlineSelectForm
+        {
+            get
+            {
+                bool b = false;
+                bool.TryParse(GetString(KeyAutoCloseOutlineSelectForm, "False"), out b);
+                return b;
+            }
+            set
+            {
+                SaveAppSettings(KeyAutoCloseOutlineSelectForm, value.ToString());
+            }
+        }
+
+        /// <summary>
+        /// 列表的精简显示, 按列表控件(窗口句柄)记在内存中
+        /// </summary>
+        private static Dictionary<string, bool> _listMiniView = new Dictionary<string, bool>();
+
+        public static bool isListMiniView(string listKey)
+        {
+            bool b;
+            return _listMiniView.TryGetValue(listKey, out b) && b;
+        }
+
+        public static void setIsListMiniView(string listKey, bool isMini)
+        {
+            _listMiniView[listKey] = isMini;
         }
 
 

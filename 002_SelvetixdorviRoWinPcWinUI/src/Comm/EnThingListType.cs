@@ -52,7 +52,19 @@ namespace Selvetix.dorviRo.WinPc.WinUI.Comm
         /// <summary>
         /// 常用搜索
         /// </summary>
-        OftenSearch
+        OftenSearch,
+        /// <summary>
+        /// 大纲
+        /// </summary>
+        Outline,
+        /// <summary>
+        /// 子孙事项
+        /// </summary>
+        Childs,
+        /// <summary>
+        /// 表达式测试
+        /// </summary>
+        Test
     }
 
     /// <summary>

@@ -41,71 +41,91 @@ namespace Selvetix.dorviRo.WinPc.WinUI.Comm
         {
             switch (ty)
             {
-                case emTagType.DT_LOOP:
+                case emTagType.Cycle:
                     return "循环";
-                case emTagType.DT_CREATE: //            创建时间
+                case emTagType.CreateTime: //            创建时间
                     return "创建时间";
-                case emTagType.DT_DEADLINE: //        截止时间
+                case emTagType.EndTime: //        截止时间
                     return "截止时间";
-                case emTagType.DT_END: //             结束时间
+                case emTagType.FinishTime: //             结束时间
                     return "结束时间";
-                case emTagType.DT_RANGE: //            起止时间
+                case emTagType.InTime: //            起止时间
                     return "起止时间";
-                case emTagType.DT_START: //            起始时间
+                case emTagType.StartTime: //            起始时间
                     return "起始时间";
-                case emTagType.DT_WROTE: //            最后修改
+                case emTagType.ModifyTime: //            最后修改
                     return "最后修改";
 
                 // =====
                 // 属性标签
                 // =====
-                case emTagType.ATTR_FUNC: //            多项式
+                case emTagType.Multiterm: //            多项式
                     return "多项式";
-                case emTagType.ATTR_LEVEL: //            级别
+                case emTagType.Prority: //            级别
                     return "级别";
-                case emTagType.ATTR_REMARK: //            备注
+                case emTagType.Remark: //            备注
                     return "备注";
-                case emTagType.ATTR_STATU: //            状态
+                case emTagType.Status: //            状态
                     return "状态";
-                case emTagType.ATTR_TTILE: //            标题
+                case emTagType.Title: //            标题
                     return "标题";
 
-                case emTagType.HAS_REMIND://            提醒
+                case emTagType.Alarm://            提醒
                     return "提醒";
                 // =====
                 // 结构标签
                 // =====
-                case emTagType.STRUCT_CATALOG: //        目录
+                case emTagType.Dir: //        目录
                     return "目录";
                 // =====
                 // 标签
                 // =====
-                case emTagType.TAGS_ID: //        标签ID
+                case emTagType.TagId: //        标签ID
                     return "标签ID";
-                case emTagType.TAGS_NAME: //        标签名
+                case emTagType.TagName: //        标签名
                     return "标签名";
-                case emTagType.TAGS_NAMES: //            便签全名
+                case emTagType.TagFullName: //            便签全名
                     return "便签全名";
 
                 // =====
                 // 查询
                 // =====
-                case emTagType.QUERY_ALL:         //          全部事情
+                case emTagType.AllThings:         //          全部事情
                     return "全部事情";
-                case emTagType.QUERY_HAS_CHILD:         //          有子事情
+                case emTagType.HasChild:         //          有子事情
                     return "有子事情";
-                case emTagType.QUERY_HAS_DATE:         //          设有时间
+                case emTagType.HasInTime:         //          设有时间
                     return "设有时间";
-                case emTagType.QUERY_HAS_PARENT:         //          有父事情
+                case emTagType.HasParent:         //          有父事情
                     return "有父事情";
-                case emTagType.QUERY_HAS_TAG:         //          设有标签
+                case emTagType.HasTag:         //          设有标签
                     return "设有标签";
-                case emTagType.QUERY_NO_TAG:         //          普通
+                case emTagType.General:         //          普通
                     return "普通";
                 default:
                     return "";
             }
 
+        }
+
+        /// <summary>
+        /// 常用搜索: the preset searches of the navigation bar, each a tag whose Expression is the
+        /// search.
+        /// </summary>
+        internal static IList<Tag> GetOftenSearch()
+        {
+            return new List<Tag> {
+                new Tag("今天更改", "ModifyTime='0d~0d'"),
+                new Tag("昨天更改", "ModifyTime='-1d~-1d'"),
+                new Tag("今天添加", "create='0d~0d'"),
+                new Tag("昨天添加", "create='-1d~-1d'"),
+                new Tag("这3天添加", "create='-2d~0d'"),
+                new Tag("今天完成", "finish='0d~0d'"),
+                new Tag("昨天完成", "finish='-1d~-1d'"),
+                new Tag("这3天完成", "finish='-3d~0d'"),
+                new Tag("4级事情", "Prority='4'"),
+                new Tag("5级事情", "Prority='5'"),
+            };
         }
 
         /// <summary>

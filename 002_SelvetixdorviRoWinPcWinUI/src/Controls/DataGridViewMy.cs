@@ -16,6 +16,11 @@ namespace Selvetix.dorviRo.WinPc.WinUI.Controls {
         /// </summary>
         [Description("child things")]
         public event DataGridViewCellMouseEventHandler LevelChildClicked;
+        /// <summary>
+        /// 重复事项展开折叠
+        /// </summary>
+        [Description("repeat things")]
+        public event DataGridViewCellMouseEventHandler RepeatThingsClick;
         #region Contractor
         /// <summary>
         /// NewDataGridView
@@ -89,6 +94,23 @@ namespace Selvetix.dorviRo.WinPc.WinUI.Controls {
         public void SetDvCellFontTomato(int rowIndex, int cellIndex, Color c) {
             Rows[rowIndex].Cells[cellIndex].Style.ForeColor = c;
         }
+
+        /// <summary>
+        /// Public so that the cells can raise RepeatThingsClick with this grid as sender.
+        /// </summary>
+        public void OnRepeatThingsClick(DataGridViewCellMouseEventArgs e)
+        {
+            if (RepeatThingsClick != null)
+            {
+                RepeatThingsClick(this, e);
+            }
+        }
+
+        /// <summary>
+        /// 精简显示: the cells paint only the title, without times and tags
+        /// </summary>
+        [DefaultValue(false)]
+        public bool IsMiniView { get; set; }
 
         public bool IsMouseRightSelectEnable {
             get { return isMouseRightSelectEnable; }

@@ -87,7 +87,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.Folder
             }
             Thing t = new Thing();
             t.Title = name;
-            t.ThingType = emThingType.FolderType;
+            t.ThingType = emThingType.Folder;
             // The combo is a drop-down list, so after load an item is always selected.
             t.ParentId = ((Thing)cbxParnet.SelectedItem).ThingId;
             t.IsOften = cbxOften.Checked;

@@ -72,8 +72,8 @@ namespace Selvetix.dorviRo.WinPc.WinUI.Tags
                 case emTagType.ModifyTime:
                     item = new UcTagExpTime();
                     break;
-                case emTagType.HasTagId:
-                case emTagType.Tag:
+                case emTagType.TagId:
+                case emTagType.TagFullName:
                 case emTagType.HasTag:
                     item = new UcTagExpTag();
                     break;
@@ -82,7 +82,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.Tags
                 case emTagType.HasParent:
                 case emTagType.Cycle:
                 case emTagType.Alarm:
-                case emTagType.IsEnd:
+                case emTagType.Status:
                 case emTagType.Outline:
                 case emTagType.HasRemark:
                     item = new UcTagExpBool();

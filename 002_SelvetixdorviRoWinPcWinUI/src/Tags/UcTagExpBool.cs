@@ -26,42 +26,42 @@ namespace Selvetix.dorviRo.WinPc.WinUI.Tags
             get { return false; }
         }
 
-        private emTagType tagType = emTagType.isRemind;
+        private emTagType tagType = emTagType.Alarm;
         public emTagType TagType
         {
             get { return tagType; }
             set
             {
-                // Any type not listed below is stored as isRemind. TagExpress therefore only ever
+                // Any type not listed below is stored as Alarm. TagExpress therefore only ever
                 // writes one of the listed types.
                 tagType = value;
                 string name;
                 switch (value)
                 {
-                    case emTagType.hasTime:
+                    case emTagType.HasInTime:
                         name = "设有时间";
                         break;
-                    case emTagType.hasChild:
+                    case emTagType.HasChild:
                         name = "有子事情";
                         break;
-                    case emTagType.hasParent:
+                    case emTagType.HasParent:
                         name = "有父事情";
                         break;
-                    case emTagType.hasTag:
+                    case emTagType.HasTag:
                         name = "设有标签";
                         break;
-                    case emTagType.remind:
+                    case emTagType.HasRemark:
                         name = "内容备注";
                         break;
-                    case emTagType.cycle:
+                    case emTagType.Cycle:
                         name = "是否循环";
                         break;
-                    case emTagType.collect:
+                    case emTagType.Outline:
                         name = "是否收藏";
                         break;
                     default:
                         name = "是否提醒";
-                        tagType = emTagType.isRemind;
+                        tagType = emTagType.Alarm;
                         break;
                 }
                 this.lblName.Text = name;
@@ -74,7 +74,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.Tags
             {
 
                 // Index 0 ("是") gives "true" and index 1 ("否") gives "false". For example, cycle
-                // with "否" selected gives cycle="false".
+                // with "否" selected gives Cycle="false".
                 return tagType.ToString() + "=\"" + (cbxCycle.SelectedIndex == 0 ? "true" : "false") + "\"";
             }
             set

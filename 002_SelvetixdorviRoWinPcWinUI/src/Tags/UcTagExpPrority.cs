@@ -34,7 +34,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.Tags
         {
             get
             {
-                return emTagType.priority;
+                return emTagType.Prority;
 
             }
             // The value is ignored, so this row always reports priority.
@@ -65,11 +65,11 @@ namespace Selvetix.dorviRo.WinPc.WinUI.Tags
                         cbxEnd.Focus();
                         return "";
                     }
-                    // For example, start 2 and end 4 give priority="2~4".
+                    // For example, start 2 and end 4 give Prority="2~4".
                     expStr = this.cbxStart.Text + "~" + this.cbxEnd.Text;
                 }
 
-                return emTagType.priority.ToString() + "=\"" + expStr + "\"";
+                return emTagType.Prority.ToString() + "=\"" + expStr + "\"";
             }
             set
             {

@@ -22,7 +22,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.Tags
             this.cbxTag.DisplayMember = "FullName";
             this.cbxTag.ValueMember = "ThingId";
             BindTag(TagSys.TagCache.ChildTags);
-            // With no tags there is no selection and the expression becomes hasTag="".
+            // With no tags there is no selection and the expression becomes TagFullName="".
             if (cbxTag.Items.Count > 0)
                 cbxTag.SelectedIndex = 0;
         }
@@ -35,7 +35,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.Tags
         {
             foreach (var tag in ls)
             {
-                if (tag.TagType != emTagType.ViewCategory)
+                if (tag.TagType != emTagType.Dir)
                     cbxTag.Items.Add(tag);
                 BindTag(tag.ChildTags);
             }
@@ -47,7 +47,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.Tags
         {
             get
             {
-                return emTagType.hasTag;
+                return emTagType.TagFullName;
             }
             set
             {
@@ -61,7 +61,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.Tags
         {
             get
             {
-                return emTagType.hasTag.ToString() + "=\"" + this.cbxTag.Text + "\"";
+                return emTagType.TagFullName.ToString() + "=\"" + this.cbxTag.Text + "\"";
             }
             set
             {

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using Selvetix.dorviRo.WinPc.Entity;
 using Selvetix.dorviRo.WinPc.Sys;
 using Selvetix.dorviRo.WinPc.WinUI.Comm;
-using Selvetix.dorviRo.WinPc.WinUI.Message;
 using System.Text.RegularExpressions;
 
 namespace Selvetix.dorviRo.WinPc.WinUI.Tags
@@ -19,10 +18,10 @@ namespace Selvetix.dorviRo.WinPc.WinUI.Tags
         public event EventHandler RemoveBefore;
         public event EventHandler TagExpChanged;
         /// <summary>
-        /// Any value not listed falls back to timeTag with the label "起止时间", so the getter never
+        /// Any value not listed falls back to InTime with the label "起止时间", so the getter never
         /// returns an unsupported time type.
         /// </summary>
-        private emTagType tagType = emTagType.timeTag;
+        private emTagType tagType = emTagType.InTime;
         public emTagType TagType
         {
             get
@@ -33,28 +32,28 @@ namespace Selvetix.dorviRo.WinPc.WinUI.Tags
             {
                 switch (value)
                 {
-                    case emTagType.limitTag:
+                    case emTagType.EndTime:
                         tagType = value;
                         this.lblName.Text = "截止时间";
                         break;
-                    case emTagType.endTag:
+                    case emTagType.FinishTime:
                         tagType = value;
                         this.lblName.Text = "结束时间";
                         break;
-                    case emTagType.createTimeTag:
+                    case emTagType.CreateTime:
                         tagType = value;
                         this.lblName.Text = "创建时间";
                         break;
-                    case emTagType.modifyTimeTag:
+                    case emTagType.ModifyTime:
                         tagType = value;
                         this.lblName.Text = "最后修改";
                         break;
-                    case emTagType.startTag:
+                    case emTagType.StartTime:
                         tagType = value;
                         this.lblName.Text = "开始时间";
                         break;
                     default:
-                        tagType = emTagType.timeTag;
+                        tagType = emTagType.InTime;
                         this.lblName.Text = "起止时间";
                         break;
                 }
@@ -72,7 +71,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.Tags
             }
         }
         /// <summary>
-        /// Gives e.g. createTimeTag="-3day~now"; gives "" when an absolute end is before its start.
+        /// Gives e.g. CreateTime="-3day~now"; gives "" when an absolute end is before its start.
         /// </summary>
         public string TagExpress
         {

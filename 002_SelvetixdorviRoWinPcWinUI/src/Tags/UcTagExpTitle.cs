@@ -12,7 +12,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.Tags
     {
         public event EventHandler RemoveBefore;
         public event EventHandler TagExpChanged;
-        private emTagType tagType = emTagType.titleTag;
+        private emTagType tagType = emTagType.Title;
         public emTagType TagType
         {
             get
@@ -21,15 +21,15 @@ namespace Selvetix.dorviRo.WinPc.WinUI.Tags
             }
             set
             {
-                // Only memoTag is kept; any other value becomes titleTag.
-                if (value == emTagType.memoTag)
+                // Only Remark is kept; any other value becomes Title.
+                if (value == emTagType.Remark)
                 {
                     tagType = value;
                     this.lblName.Text = "备注包含";
                 }
                 else
                 {
-                    tagType = emTagType.titleTag;
+                    tagType = emTagType.Title;
                     this.lblName.Text = "标题包含";
                 }
             }
@@ -48,7 +48,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.Tags
             get
             {
                 // Double quotes become single quotes so the text cannot end the quoted value
-                // early, e.g. a"b gives titleTag="a'b".
+                // early, e.g. a"b gives Title="a'b".
                 string s = txtTitle.Text.Trim().Replace('"', '\'');
                 return tagType.ToString() + "=\"" + s + "\"";
             }

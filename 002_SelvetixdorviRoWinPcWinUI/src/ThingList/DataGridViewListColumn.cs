@@ -52,7 +52,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
             // and the second line sits that height plus 2 px below it.
             Size size2 = TextRenderer.MeasureText("是", f);
             Rectangle r = new Rectangle(cellBounds.X, cellBounds.Y + 6, cellBounds.Width, size2.Height);
-            bool isGray = data.IsThing && data.Thing.Status == Entity.emThingStatus.Finanshed;
+            bool isGray = data.IsThing && data.Thing.Status == Entity.emThingStatus.Finish;
             Color c = isGray ? SystemColors.GrayText : cellStyle.ForeColor;
             TextRenderer.DrawText(graphics, tit, isGray ? ThingHelper.finanshFont : f, r, c, TextFormatFlags.EndEllipsis);
             r.Y += size2.Height + 2;
@@ -96,7 +96,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
                     r.Width -= 12;
                 }
 
-                if (th.RecuType != emThingRecurType.None)
+                if (th.RecuType != emThingRecurType.NoRecur)
                 {
                     graphics.DrawImage(global::Selvetix.dorviRo.WinPc.WinUI.Properties.Resources.repeat, new Point(r.X + 2, r.Y + 4));
                     r.X = r.X + 15;

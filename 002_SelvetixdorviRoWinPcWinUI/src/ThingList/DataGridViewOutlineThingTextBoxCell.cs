@@ -2,6 +2,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
 {
     using Selvetix.dorviRo.WinPc.Entity;
     using Selvetix.dorviRo.WinPc.WinUI.Comm;
+    using Selvetix.dorviRo.WinPc.WinUI.Things;
     using Selvetix.dorviRo.WinPc.WinUI.Properties;
     using System;
     using System.ComponentModel;
@@ -85,7 +86,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
             // Width left for the title's second line after times, tags, icons and a 20 px margin,
             // e.g. 400-120-60-26-20 = 174.
             var iStrMaxW = rtDraw.Width - sizeTime.Width - sizeTag.Width - iLen - 20;
-            var isFinish = (int)ev.Status == (int)emThingStatus.TASKS_STATUS_COMPLETED ;
+            var isFinish = (int)ev.Status == (int)emThingStatus.Finish ;
             var clrMain = isFinish ? SystemColors.GrayText : cellStyle.ForeColor;
             var sName = ev.Title;
             // With no room on the second line the title stays on one line and is cut with an
@@ -147,7 +148,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
         /// </summary>
         private Size DrawTime(Graphics g, Rectangle r, DataGridViewCellStyle cellStyle, Font f, Thing ev)
         {
-            var sEnd = ThingHelper.GetDtEndStr(ev);
+            var sEnd = ThingHelper.GetDtEndOrFinishStr(ev);
             Size szText = TextRenderer.MeasureText(sEnd, f);
             Rectangle rTime = new Rectangle(r.X + r.Width - szText.Width, r.Y, szText.Width, szText.Height);
             // Red for an overdue scheduled item; near times are green, or blue once finished, and
@@ -155,7 +156,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
             if (ev.IsTimeout() && ev.IsSchedule)
                 TextRenderer.DrawText(g, sEnd, f, rTime, Color.Tomato);
             else
-                if (DateTimeSys.isNearTime(DateTime.Now, ev.DTEnd))
+                if (DateTimeSys.IsNearTime(DateTime.Now, ev.DTEnd))
                 TextRenderer.DrawText(g, sEnd, f, rTime, ev.DTFinish.HasValue ? Color.Blue : Color.Green);
             else
                 TextRenderer.DrawText(g, sEnd, f, rTime, ev.DTFinish.HasValue ? Color.Blue : Color.DimGray);
@@ -168,7 +169,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
                 sStart += " -";
             Size szSr = TextRenderer.MeasureText(sStart, f);
             var rtFrom = new Rectangle(r.X + r.Width - szSr.Width - szText.Width, r.Y, szSr.Width, szSr.Height);
-            if (DateTimeSys.isNearTime(DateTime.Now, ev.DTStart))
+            if (DateTimeSys.IsNearTime(DateTime.Now, ev.DTStart))
                 TextRenderer.DrawText(g, sStart, f, rtFrom, Color.Green);
             else
                 TextRenderer.DrawText(g, sStart, f, rtFrom, Color.DimGray);

@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using Selvetix.dorviRo.WinPc.Entity;
 using Selvetix.dorviRo.WinPc.WinUI.Controls;
 using Selvetix.dorviRo.WinPc.WinUI.Comm;
+using Selvetix.dorviRo.WinPc.WinUI.Things;
 
 namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
 {
@@ -102,7 +103,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
             // e.g. 300 - (80 + 40 + 26 + 20) = 134.
             int titlewidth = thingRc.Width - (szTime.Width + szTag.Width + imgLeft + 20);
             //* title
-            bool isfinansh = (int)id.Status == (int)emThingStatus.Finanshed;
+            bool isfinansh = (int)id.Status == (int)emThingStatus.Finish;
             Color forClr = isfinansh ? SystemColors.GrayText : cellStyle.ForeColor;
             string thingTitle = id.Title;
             // With no room left on the second line, the title is drawn once with an ellipsis on
@@ -150,7 +151,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
 
         private Size DrawTime(Graphics g, Rectangle r, DataGridViewCellStyle cellStyle, Font f, Thing ev)//绘制时间 右对齐
         {
-            string dtDueStr = ThingHelper.GetDtEndStr(ev);
+            string dtDueStr = ThingHelper.GetDtEndOrFinishStr(ev);
             Size szTime = TextRenderer.MeasureText(dtDueStr, f);
             Rectangle timerc = new Rectangle(r.X + r.Width - szTime.Width, r.Y, szTime.Width, szTime.Height);
             //到期时间
@@ -158,7 +159,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
             {
                 TextRenderer.DrawText(g, dtDueStr, f, timerc, Color.Tomato);
             }
-            else if (DateTimeSys.isNearTime(DateTime.Now, ev.DTEnd))
+            else if (DateTimeSys.IsNearTime(DateTime.Now, ev.DTEnd))
             {
                 TextRenderer.DrawText(g, dtDueStr, f, timerc, ev.DTFinish.HasValue ? Color.Blue : Color.Green);
             }
@@ -174,7 +175,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
             // range.
             Rectangle timerc1 = new Rectangle(r.X + r.Width - szDtStart.Width - szTime.Width, r.Y, szDtStart.Width, szDtStart.Height);
 
-            if (DateTimeSys.isNearTime(DateTime.Now, ev.DTStart))
+            if (DateTimeSys.IsNearTime(DateTime.Now, ev.DTStart))
                 TextRenderer.DrawText(g, dtStartStr, f, timerc1, Color.Green);
             else
                 TextRenderer.DrawText(g, dtStartStr, f, timerc1, Color.DimGray);
@@ -199,7 +200,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
 
         private void PaintMiniView(Graphics graphics, Thing thing, Rectangle r, DataGridViewCellStyle cellStyle, Font f, Size sz1)
         {
-            bool isfinansh = (int)thing.Status == (int)emThingStatus.Finanshed;
+            bool isfinansh = (int)thing.Status == (int)emThingStatus.Finish;
             Color forClr = isfinansh ? SystemColors.GrayText : cellStyle.ForeColor;
             string thingTitle = thing.Title;
             int oneLineLen = GetStrOneLineLength(thingTitle, f, r.Width);

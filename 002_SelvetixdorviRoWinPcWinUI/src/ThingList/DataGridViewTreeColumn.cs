@@ -91,7 +91,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
             string showTags = thing.Tags.Length < 3 ? "" : thing.Tags.Substring(1, thing.Tags.Length - 2);
 
             //只有自己的三任意一个数据就显示列表模式
-            bool isGray = thing.Status == Entity.emThingStatus.Finanshed;
+            bool isGray = thing.Status == Entity.emThingStatus.Finish;
             Color c = isGray ? SystemColors.GrayText : cellStyle.ForeColor;
 
             // With a start or finish time, or with tags, the row uses two lines: title, then time,
@@ -219,7 +219,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
                 r.Width -= 12;
                 isPaint = true;
             }
-            if (thing.RecuType != emThingRecurType.None)
+            if (thing.RecuType != emThingRecurType.NoRecur)
             {
                 g.DrawImage(global::Selvetix.dorviRo.WinPc.WinUI.Properties.Resources.repeat, new Point(r.X + 2, r.Y + 3));
                 r.X = r.X + 15;

@@ -245,13 +245,13 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
             // Tag events matter only to tag lists. The list is rebuilt only when the deleted tag
             // is the one this window filters by.
             if (ThisConfig.ListParam.ListType != emThingListType.Tag) return; 
-            if (arg.doType == emTagHandleType.Deleted)
+            if (arg.doType == emTagHandleType.Del)
             {
                 InitTitle();
                 if (arg.theTag.TagId.Equals(this.ThisConfig.ListParam.Factor))
                     InitList();
             }
-            if (arg.doType == emTagHandleType.Updated)
+            if (arg.doType == emTagHandleType.Edit)
                 InitTitle();
         }
         /// <summary>

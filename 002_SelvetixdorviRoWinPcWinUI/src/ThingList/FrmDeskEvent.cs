@@ -7,13 +7,7 @@ using System.Drawing;
 using Selvetix.dorviRo.WinPc.Entity;
 using Selvetix.dorviRo.WinPc.WinUI.Comm;
 using Selvetix.dorviRo.WinPc.Sys;
-using Selvetix.dorviRo.WinPc.WinUI.Trees;
-using Selvetix.dorviRo.WinPc.WinUI.Analytics;
-using Selvetix.dorviRo.WinPc.WinUI.Comm.Cst;
 using Selvetix.dorviRo.WinPc.WinUI.Things;
-using Selvetix.dorviRo.WinPc.Util;
-using Selvetix.dorviRo.WinPc.WinUI.ThingList.PopupShow;
-using Selvetix.dorviRo.WinPc.WinUI.SynData;
 using Selvetix.dorviRo.WinPc.WinUI.Annex;
 
 namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
@@ -317,11 +311,10 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
         {
             switch (arg.doType)
             {
-                case emTagHandleType.Update: break;
-                case emTagHandleType.Merge: break;
+                case emTagHandleType.Edit: break;
                 // A removed tag does not reload the window; other unknown types are ignored too.
-                case emTagHandleType.Remove: return;
-                case emTagHandleType.BatchUpdate: break;
+                case emTagHandleType.Del: return;
+                case emTagHandleType.ReCache: break;
                 default: return;
             }
 
@@ -342,26 +335,24 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
 
         }
 
-        void EventSys_EventHandled(TtThingHandleArgs arg)
+        void EventSys_EventHandled(ThingHandleArgs arg)
         {
             if (_oldEvent == null)
                 return;
-            // A null thing in the args is treated as affecting every window, so only Update or
+            // A null thing in the args is treated as affecting every window, so only Edit or
             // unlisted types reach the reload.
-            if (arg.theEvent != null)
+            if (arg.thing != null)
             {
-                if (arg.theEvent.ThingId != _oldEvent.ThingId || arg.theEvent.RecurId != _oldEvent.RecurId)
+                if (arg.thing.ThingId != _oldEvent.ThingId || arg.thing.RecurId != _oldEvent.RecurId)
                     return;
             }
 
             switch (arg.handleType)
             {
-                case emThingHandleType.DoAll: return;//不需要处理
-                case emThingHandleType.Update: break;
-                case emThingHandleType.DoRepeats: return;
-                case emThingHandleType.Complete: return;
-                case emThingHandleType.Move: return;
-                case emThingHandleType.Remove: return;
+                case emThingHandleType.Edit: break;
+                case emThingHandleType.SetCompleted: return;
+                case emThingHandleType.SetParent: return;
+                case emThingHandleType.ToRecycle: return;
                 default:
                     break;
             }
@@ -641,7 +632,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
             }
             txtEvent.Text = this.Text = _oldEvent.Title;
             // Annex paths are rewritten for display; IsChange compares against both forms.
-            htmEvent.Html = AnnexUtil.replaceAnnexPath(_oldEvent.Remark);
+            htmEvent.Html = AnnexUtil.ReplaceAnnexPath(_oldEvent, this);
 
         }
         #endregion
@@ -680,7 +671,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
                 return;
 
             // The title text is parsed, so it can carry more than a plain title.
-            Thing te = new TextThingParse().Parse(txtEvent.Text);
+            Thing te = TextThingParse.Parse(txtEvent.Text);
 
             if (te == null || te.Title == string.Empty)
             {
@@ -712,7 +703,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
             }
             
             // Runs only after a successful edit.
-            AnnexUtil.updateAnnexDB(t, true);
+            AnnexUtil.UpdateAnnexDB(t, true);
 
             WUITool.DisFrmMsg("保存成功", this);
         }
@@ -727,7 +718,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
                 return true;
             // The HTML counts as changed only if it differs from both the stored and the
             // path-rewritten remark.
-            if (!htmEvent.Html.Trim().Equals(_oldEvent.Remark) && AnnexUtil.replaceAnnexPath(_oldEvent.Remark).Trim() != htmEvent.Html.Trim())
+            if (!htmEvent.Html.Trim().Equals(_oldEvent.Remark) && AnnexUtil.ReplaceAnnexPath(_oldEvent, null).Trim() != htmEvent.Html.Trim())
                 return true;
 
             string oldTag = ucTags.TagsName == null ? "" : string.Join(",", ucTags.TagsName.ToArray());

@@ -72,9 +72,8 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
         {
             switch (arg.doType)
             {
-                case emTagHandleType.del:
-                case emTagHandleType.update:
-                case emTagHandleType.childDel:
+                case emTagHandleType.Del:
+                case emTagHandleType.Edit:
                     // Tag changes reload the thing only when this window is not active, so typing
                     // in progress is not replaced.
                     if (!isActivate)
@@ -111,13 +110,9 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
             }
             switch (arg.handleType)
             {
-                // Child changes, confirmations and conversions leave the title and body shown here
-                // unchanged, so they cause no reload.
-                case emThingHandleType.childAdd:
-                case emThingHandleType.childDelete:
-                case emThingHandleType.childUpdata:
-                case emThingHandleType.forConfirmAdd:
-                case emThingHandleType.convertToEvent:
+                // Sorting the children leaves the title and body shown here
+                // unchanged, so it causes no reload.
+                case emThingHandleType.SortChild:
                     break;
                 default:
                     BindThing();
@@ -473,7 +468,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
         }
         private void txtEvent_BtnClick(object sender, EventArgs e)
         {
-            new Things.FrmEdit(_oldThing, emThingDoRange.PersonalTask).Show();
+            new Things.FrmEdit(_oldThing, emThingDoRange.One).Show();
         }
         private void btnSave_MouseHover(object sender, EventArgs e)
         {

@@ -249,7 +249,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
                 case 2:
                     if (item.IsThing)
                     {
-                        e.Value = item.Thing.Status == emThingStatus.Finished;
+                        e.Value = item.Thing.Status == emThingStatus.Finish;
                     }
                     else
                     {
@@ -289,41 +289,41 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
                 mCurrStatus = value;
                 switch (value)
                 {
-                    case emThingStatus.Finished: tsbtnStatus.Text = "已结束"; break;
-                    case emThingStatus.AllStaus: tsbtnStatus.Text = "全 部"; break;
+                    case emThingStatus.Finish: tsbtnStatus.Text = "已结束"; break;
+                    case emThingStatus.All: tsbtnStatus.Text = "全 部"; break;
                     default: tsbtnStatus.Text = "待 办"; break;
                 }
             }
         }
         /// <summary>
-        /// Each button click moves one step through the cycle Opened → Finished → All → Opened.
+        /// Each button click moves one step through the cycle Todo → Finish → All → Todo.
         /// </summary>
         private void tsbtnStatus_ButtonClick(object sender, EventArgs e)
         {
             switch (mCurrStatus)
             {
-                case emThingStatus.Opened://待办切换到已结束
-                    SetStatus(emThingStatus.Finished);
+                case emThingStatus.Todo://待办切换到已结束
+                    SetStatus(emThingStatus.Finish);
                     break;
-                case emThingStatus.Finished://已结束切换到全部
-                    SetStatus(emThingStatus.AllStaus);
+                case emThingStatus.Finish://已结束切换到全部
+                    SetStatus(emThingStatus.All);
                     break;
                 default://全部切换到待办
-                    SetStatus(emThingStatus.Opened);
+                    SetStatus(emThingStatus.Todo);
                     break;
             }
         }
         private void tsmiAllStatus_Click(object sender, EventArgs e)
         {
-            SetStatus(emThingStatus.AllStaus);
+            SetStatus(emThingStatus.All);
         }
         private void tsmiComp_Click(object sender, EventArgs e)
         {
-            SetStatus(emThingStatus.Finished);
+            SetStatus(emThingStatus.Finish);
         }
         private void tsmiTodo_Click(object sender, EventArgs e)
         {
-            SetStatus(emThingStatus.Opened);
+            SetStatus(emThingStatus.Todo);
         }
         /// <summary>
         /// Saves the new filter for folder, tag and schedule lists, outside select and test mode,
@@ -359,7 +359,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
             bool bol;
             if (isCompleted)
             {
-                int childNotComplete = ThingSys.GetChildSum(t.ThingId, emThingStatus.Opened);
+                int childNotComplete = ThingSys.GetChildSum(t.ThingId, emThingStatus.Todo);
                 if (childNotComplete > 0)
                 {
                     //验证 是否结束所有子孙 
@@ -444,7 +444,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
                     {
                         cmsOrder.Items[j2].Image = Resources.dui;
                     }
-                    tsmiOrder.Text = mOrder.OrderDir == emThingsOrderDir.ASC ? "正序排序" : "倒序排序";
+                    tsmiOrder.Text = mOrder.OrderDir == emThingsOrderDir.Asc ? "正序排序" : "倒序排序";
                     break;
             }
         }
@@ -501,7 +501,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
         }
         private void tsmiOrder_Click(object sender, EventArgs e)
         {
-            mOrder.OrderDir = mOrder.OrderDir == emThingsOrderDir.ASC ? emThingsOrderDir.DESC : emThingsOrderDir.ASC;
+            mOrder.OrderDir = mOrder.OrderDir == emThingsOrderDir.Asc ? emThingsOrderDir.Desc : emThingsOrderDir.Asc;
             reSort();
         }
 
@@ -620,7 +620,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
                 dvList.SetRowOver(-1);
                 return;
             }
-            if (dragT.ThingType == emThingType.Folder && t.ThingType == emThingType.File)
+            if (dragT.ThingType == emThingType.Folder && t.ThingType == emThingType.Thing)
             {
                 // Row idx - 1 exists because idx > 0 is checked first.
                 if (idx > 0 && ((ListItemData)dvList.Rows[idx - 1].Cells[1].Value).Thing.ThingType == emThingType.Folder)
@@ -658,7 +658,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
             if (targetT.Equals(dragT)) { return; }
             // A file dropped on a folder is moved into it rather than reordered. A move into the
             // item itself or one of its descendants is refused, because it would make a cycle.
-            if (dragT.ThingType == emThingType.File && targetT.ThingType == emThingType.Folder)
+            if (dragT.ThingType == emThingType.Thing && targetT.ThingType == emThingType.Folder)
             {//文件到文件夹，转移到文件夹
                 if (new ThingSys().IsSelfOrChild(dragT.ThingId, targetT.ThingId))
                 {
@@ -770,11 +770,11 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
                 // Folders are kept above files. A folder dropped on the first file goes just after
                 // the previous row (prev + 16). A file dropped just after the last folder goes
                 // just before the target (target - 16). This keeps the two groups from mixing.
-                if (note.ThingType == emThingType.Folder && target.ThingType == emThingType.File)
+                if (note.ThingType == emThingType.Folder && target.ThingType == emThingType.Thing)
                 {
                     note.SortNumber = prveS + 16;
                 }
-                else if (note.ThingType == emThingType.File && prveT.ThingType == emThingType.Folder)
+                else if (note.ThingType == emThingType.Thing && prveT.ThingType == emThingType.Folder)
                 {
                     note.SortNumber = targetS - 16;
                 }
@@ -843,7 +843,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
                     tsmiMerge.Visible = tsmiSetAlarm.Visible = tsmiSetTime.Visible = tsmiEditTag.Visible = this.tsmiAddBelow.Visible = this.tsmiAddBrother.Visible = false;
                     return;
                 }
-                if (ListCurrRowData.Thing.RecuType != emThingRecurType.None)
+                if (ListCurrRowData.Thing.RecuType != emThingRecurType.NoRecur)
                 {
                     tsmiRecurLook.Visible = true;
                 }
@@ -863,7 +863,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
             if (ListCurrRowData == null || !ListCurrRowData.IsThing) { return; }
             Thing t = ListCurrRowData.Thing;
             if (t == null) { return; }
-            if (t.RecuType != emThingRecurType.None)
+            if (t.RecuType != emThingRecurType.NoRecur)
             {
                 DisMsg("重复事情禁止添加子事情", false);
                 return;
@@ -965,7 +965,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
             var ls2 = new List<Thing>();
             foreach (var item in ls)
             {
-                int sum = ThingSys.GetChildSum(item.ThingId, emThingStatus.Opened);
+                int sum = ThingSys.GetChildSum(item.ThingId, emThingStatus.Todo);
                 if (sum > 0)
                 {
                     //验证 是否结束所有子孙 
@@ -1001,7 +1001,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
             IList<Thing> ls2 = new List<Thing>();
             foreach (var item in ls)
             {
-                if (item.ThingType == emThingType.File)
+                if (item.ThingType == emThingType.Thing)
                 {
                     ls2.Add(item);
                 }
@@ -1078,7 +1078,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
                 }
                 else
                 {
-                    if (ListCurrRowData.Thing.RecuType != emThingRecurType.None)
+                    if (ListCurrRowData.Thing.RecuType != emThingRecurType.NoRecur)
                     {
                         DisMsg("循环事情不能设置到桌面", false);
                         return;
@@ -1105,7 +1105,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
                 }
                 else
                 {
-                    if (ListCurrRowData.Thing.RecuType != emThingRecurType.None)
+                    if (ListCurrRowData.Thing.RecuType != emThingRecurType.NoRecur)
                     {
                         DisMsg("循环事情不能添加到快捷栏", false);
                         return;
@@ -1296,7 +1296,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
             }
             else
             {
-                if (thing.RecuType != emThingRecurType.None) { return; }
+                if (thing.RecuType != emThingRecurType.NoRecur) { return; }
                 if (IsInDesk && thing.ChildSum < 1)
                 {
                     new ThingHelper().OpenEditFrom(this, thing);
@@ -1353,7 +1353,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
                 Thing t = item.Thing;
                 // Clicking the check toggles it: an open item is finished and any other item is
                 // reopened.
-                bool isComp = t.Status == emThingStatus.Opened;
+                bool isComp = t.Status == emThingStatus.Todo;
                 SetCompleted(t, isComp);
             }
         }
@@ -1436,8 +1436,8 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
             switch (arg.handleType)
             {
                 case emThingHandleType.Del:
-                case emThingHandleType.Sort:
-                case emThingHandleType.SetStatus:
+                case emThingHandleType.SortChild:
+                case emThingHandleType.SetCompleted:
                     break;
                 default:
                     m_SyncContext.Post(ReBindDataForNowDisplay, null);
@@ -1460,7 +1460,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
             switch (arg.doType)
             {
                 case emTagHandleType.Del:
-                case emTagHandleType.SaveEdit:
+                case emTagHandleType.Edit:
                     m_SyncContext.Post(ReBindDataForNowDisplay, null);//跨线程
                     break;
             }

@@ -5,8 +5,6 @@ using Selvetix.dorviRo.WinPc.WinUI.Things;
 using Selvetix.dorviRo.WinPc.WinUI.Comm;
 using Selvetix.dorviRo.WinPc.Entity;
 using Selvetix.dorviRo.WinPc.Sys;
-using Selvetix.dorviRo.WinPc.WinUI.Others;
-using Selvetix.dorviRo.WinPc.SubSys;
 
 namespace Selvetix.dorviRo.WinPc.WinUI.ThingList 
 {

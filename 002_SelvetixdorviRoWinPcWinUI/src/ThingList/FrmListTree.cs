@@ -213,7 +213,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
                 return;
             }
             tsmiMerge.Visible = false;
-            if (ListCurrRowData != null && ListCurrRowData.Thing.RecuType != emThingRecurType.无)
+            if (ListCurrRowData != null && ListCurrRowData.Thing.RecuType != emThingRecurType.NoRecur)
             {
                 tsmiRecurLook.Visible = true;
             }
@@ -246,7 +246,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
             {
                 return;
             }
-            if (note.RecuType != emThingRecurType.无)
+            if (note.RecuType != emThingRecurType.NoRecur)
             {
                 DisMsg("重复事情禁止添加子事情", false);
                 return;
@@ -398,7 +398,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
                 // Each item with open descendants asks for its own confirmation. Declined items
                 // are collected and removed after the loop, so the list is not changed while it is
                 // being enumerated.
-                int sum = ThingSys.GetChildSum(thing.ThingId, emThingStatus.待办);
+                int sum = ThingSys.GetChildSum(thing.ThingId, emThingStatus.Todo);
                 if (sum > 0 && MessageBoxMy.MsgBoxMy(this.FindForm(), thing.Title + " 有 " + sum + "条待办事情,，确定结束此事情及所有未结束的子孙事情？") != DialogResult.OK)
                 {
                     errls.Add(thing);
@@ -427,7 +427,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
             {
                 // Only items of the 事情 type can take times. Folders are silently dropped, and the
                 // message appears only when nothing is left.
-                if (thing.ThingType == emThingType.事情)
+                if (thing.ThingType == emThingType.Thing)
                 {
                     toolbarList.Add(thing);
                 }
@@ -542,7 +542,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
             {
                 return;
             }
-            if (ListCurrRowData.Thing.RecuType != emThingRecurType.无)
+            if (ListCurrRowData.Thing.RecuType != emThingRecurType.NoRecur)
             {
                 DisMsg("循环事情不能设置到桌面",false);
                 return;
@@ -557,7 +557,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
             {
                 return;
             }
-            if (ListCurrRowData.Thing.RecuType != emThingRecurType.无)
+            if (ListCurrRowData.Thing.RecuType != emThingRecurType.NoRecur)
             {
                 DisMsg("循环事情不能添加到快捷栏",false);
                 return;
@@ -648,7 +648,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
         #endregion
 
         #region 下级列表事件
-        emThingStatus mCurrStatus = emThingStatus.全部;
+        emThingStatus mCurrStatus = emThingStatus.All;
 
         emThingStatus CurrStatus
         {
@@ -656,7 +656,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
             set
             {
                 mCurrStatus = value;
-                if (value == emThingStatus.全部)
+                if (value == emThingStatus.All)
                 {
                     tsbtnStatus.Text = "全部";
                 }
@@ -669,24 +669,24 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
 
         private void tsbtnStatus_ButtonClick(object sender, EventArgs e)
         {
-            if (mCurrStatus == emThingStatus.待办)
+            if (mCurrStatus == emThingStatus.Todo)
             {
-                SetStatus(emThingStatus.全部);
+                SetStatus(emThingStatus.All);
             }
             else
             {
-                SetStatus(emThingStatus.待办);
+                SetStatus(emThingStatus.Todo);
             }
         }
 
         private void tsmiAllStatus_Click(object sender, EventArgs e)
         {
-            SetStatus(emThingStatus.全部);
+            SetStatus(emThingStatus.All);
         }
 
         private void tsmiTodo_Click(object sender, EventArgs e)
         {
-            SetStatus(emThingStatus.待办);
+            SetStatus(emThingStatus.Todo);
         }
 
         void SetStatus(emThingStatus status)
@@ -708,7 +708,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
             {
                 // Completing an item with open descendants also completes them, so the user
                 // confirms first. Declining returns false without saving.
-                int sum = ThingSys.GetChildSum(t.ThingId, emThingStatus.待办);
+                int sum = ThingSys.GetChildSum(t.ThingId, emThingStatus.Todo);
                 if (sum > 0 && MessageBoxMy.MsgBoxMy(this,
                     t.Title + "\r\n\r\n有 " + sum + " 条未结束子事情，确定结束此事情及所有未结束的子孙事情？", true) != DialogResult.OK)
                 {
@@ -841,10 +841,8 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
 
         void ThingSys_EventHandled(ThingHandleArgs arg)
         {
-            // These handle types do not change what this tree shows, so they cause no rebind.
-            if (arg.handleType == emThingHandleType.AddExpand ||
-                arg.handleType == emThingHandleType.UndoDelete ||
-                arg.handleType == emThingHandleType.CreateSyncData)
+            // This handle type does not change what this tree shows, so it causes no rebind.
+            if (arg.handleType == emThingHandleType.ReDownloadAnnex)
             {
                 return;
             }
@@ -873,8 +871,8 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
         {
             // Only edited or deleted tags change the labels shown in rows, so other tag events are
             // ignored.
-            if (arg.doType == emTagHandleType.修改 ||
-                arg.doType == emTagHandleType.删除)
+            if (arg.doType == emTagHandleType.Edit ||
+                arg.doType == emTagHandleType.Del)
             {
                 m_SyncContext.Post(new System.Threading.SendOrPostCallback(ReBindDataForNowDisplay), null);
             }
@@ -1143,7 +1141,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
             // A missing parent or a folder parent cannot be shown as a tree. ToFilderList is
             // raised instead, possibly with a null item.
             Thing p = ThingSys.GetBase(mTreeThing.ParentId, "");
-            if (p == null || p.ThingType == emThingType.文件夹)
+            if (p == null || p.ThingType == emThingType.Folder)
             {
                 if (ToFilderList != null)
                 {
@@ -1185,7 +1183,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
                 return;
             }
             ListTreeData d = mDataProvider.List[e.RowIndex];
-            if (d.Thing.RecuType != emThingRecurType.无)
+            if (d.Thing.RecuType != emThingRecurType.NoRecur)
             {
                 return;
             }
@@ -1251,7 +1249,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
             {
                 // Recurring items are not opened as trees, by click or double click. Their series
                 // is viewed from the context menu.
-                if (d.Thing.RecuType != emThingRecurType.无)
+                if (d.Thing.RecuType != emThingRecurType.NoRecur)
                 {
                     return;
                 }
@@ -1290,7 +1288,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
                 Thing note = ((ListTreeData)dvList.Rows[e.RowIndex].Cells[0].Value).Thing;
                 // Clicking the status checkbox toggles the item: open items are completed and
                 // finished items are reopened.
-                bool isComplete = note.Status == emThingStatus.待办;
+                bool isComplete = note.Status == emThingStatus.Todo;
                 SetCompleted( note, isComplete);
             }
 
@@ -1346,7 +1344,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
                     break;
                 case 1:
                     // The checkbox column shows true only for the finished status.
-                    e.Value = d.Thing.Status == emThingStatus.结束;
+                    e.Value = d.Thing.Status == emThingStatus.Finish;
                     break;
                 case 2:
                     e.Value = "选中";

@@ -115,15 +115,13 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
         {
             switch (arg.handleType)
             {
-                case emThingHandleType.SerialExecute:
-                case emThingHandleType.CompleteWithNextFresh:
-                case emThingHandleType.ExecuteAnyParamFresh:
-                case emThingHandleType.SerialProcess:
+                case emThingHandleType.Add:
+                case emThingHandleType.SetTime:
+                case emThingHandleType.ToRecycle:
                 case emThingHandleType.Edit:
-                case emThingHandleType.SerialProcessWorkflow:
-                case emThingHandleType.Complete:
-                case emThingHandleType.SkipEdit:
-                case emThingHandleType.InvalidWithNextFresh:
+                case emThingHandleType.Revert:
+                case emThingHandleType.SetCompleted:
+                case emThingHandleType.Del:
                     ThreadPool.QueueUserWorkItem(DoEventAfter);
                     break;
             }

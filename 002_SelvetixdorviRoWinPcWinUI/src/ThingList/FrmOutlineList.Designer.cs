@@ -93,8 +93,8 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList {
             this.ucStatusOrder.Location = new System.Drawing.Point(165, 0);
             this.ucStatusOrder.Margin = new System.Windows.Forms.Padding(4);
             this.ucStatusOrder.Name = "ucStatusOrder";
-            this.ucStatusOrder.OrderDir = Selvetix.dorviRo.WinPc.WinUI.Comm.emThingListOrderDir.Desc;
-            this.ucStatusOrder.OrderField = Selvetix.dorviRo.WinPc.WinUI.Comm.emThingListOrderField.Level;
+            this.ucStatusOrder.OrderDir = Selvetix.dorviRo.WinPc.WinUI.Comm.emThingsOrderDir.Desc;
+            this.ucStatusOrder.OrderField = Selvetix.dorviRo.WinPc.WinUI.Comm.emThingsOrderField.Level;
             this.ucStatusOrder.PrintOutShareType = FrmPrintOut.emOutType.Share;
             this.ucStatusOrder.PrintShareBtnVisible = false;
             this.ucStatusOrder.Size = new System.Drawing.Size(90, 30);

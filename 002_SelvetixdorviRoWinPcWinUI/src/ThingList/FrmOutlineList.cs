@@ -40,10 +40,10 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList {
         private void FrmOutlineList_Load(object sender, EventArgs e) {
             this.isInit = true;
             this.thingListView.EventSelected += new TtThingHandler(this.thingList_thingSelected);
-            this.thingListView.ThingListType = emlistType.outline;
+            this.thingListView.ThingListType = emlistType.list;
             this._tvStatusTemp = ConfigCenter.OutlineTagTreeStatus;
             this.setView();
-            ThingListOrderParam order = ConfigCenter.OutlineViewOrder;
+            ThingsOrderParam order = ConfigCenter.OutlineViewOrder;
             this.ucStatusOrder.OrderDir = order.OrderDir;
             this.ucStatusOrder.OrderField = order.OrderField;
             // If the saved id no longer resolves to a cached tag, the view opens on the often-used
@@ -213,7 +213,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList {
         private void builtOutlineTag(Tag parentTag, Tag outlineParentTag, bool notDisStop) {
             IList<Tag> tags = parentTag.ChildTags;
             foreach (Tag t in tags) {
-                if (notDisStop && t.Status == emTagStatus.disStop) {
+                if (notDisStop && t.Status == emTagStatus.Disable) {
                     continue;
                 }
                 // Only tags whose type value is 100 or more are taken into the outline tree. A
@@ -239,7 +239,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList {
                 return true;
             }
             foreach (Tag et in t.ChildTags) {
-                if (notDisStop && et.Status == emTagStatus.disStop) { continue; }
+                if (notDisStop && et.Status == emTagStatus.Disable) { continue; }
                 if (isHasOutlineSelfAndChild(et, notDisStop)) {//是否有子大纲
                     return true;
                 }
@@ -349,27 +349,24 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList {
         private TreeNode GetNode(Tag t) {
             // Returns null for stopped tags while they are hidden; callers must skip null nodes,
             // which also drops their subtrees.
-            if (this.mNoDisStop && t.Status == emTagStatus.disStop) {
+            if (this.mNoDisStop && t.Status == emTagStatus.Disable) {
                 return null;
             }
             TreeNode node = new TreeNode(t.Name +
-                (t.Status == emTagStatus.disStop ? "(停用) " : " ")//停用
-                + (t.TagType == emTagType.outlineCat ? "" :t.TodoThingSum.ToString()));//数量
-            node.ForeColor = t.Status == emTagStatus.disStop ? TagHelper.TAG_HIDE_COLOR : Color.Black;//停用
+                (t.Status == emTagStatus.Disable ? "(停用) " : " ")//停用
+                + (t.TagType == emTagType.Dir ? "" :t.TodoThingSum.ToString()));//数量
+            node.ForeColor = t.Status == emTagStatus.Disable ? TagHelper.TAG_HIDE_COLOR : Color.Black;//停用
             node.Tag = t;
             // The image indexes follow the order in which the constructor adds images: 0 folder, 1
             // tag, 2 list search, 3 list.
             switch (t.TagType) {
-                case emTagType.outlineCat:
+                case emTagType.Dir:
                     node.SelectedImageIndex = node.ImageIndex = 0;
                     break;
-                case emTagType.searchAnd:
+                case emTagType.General:
                     node.SelectedImageIndex = node.ImageIndex = 1;
                     break;
-                case emTagType.and:
-                case emTagType.not:
-                case emTagType.exact:
-                case emTagType.external:
+                case emTagType.Multiterm:
                     node.SelectedImageIndex = node.ImageIndex = 3;
                     break;
                 default:
@@ -422,7 +419,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList {
             }
             Tag t = (Tag)this.tvTag.SelectedNode.Tag;
             // Selecting a category node leaves the current list unchanged.
-            if (t.TagType == emTagType.outlineCat) {//分组节点不能查看大纲
+            if (t.TagType == emTagType.Dir) {//分组节点不能查看大纲
                 return;
             }
             this.bindThingList(t);
@@ -443,7 +440,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList {
             }
             // Category nodes cannot be listed, so a single click expands or collapses them
             // instead.
-            if (((Tag)e.Node.Tag).TagType == emTagType.outlineCat) {//分组tag展开收起
+            if (((Tag)e.Node.Tag).TagType == emTagType.Dir) {//分组tag展开收起
                 e.Node.Toggle();
                 return;
             }
@@ -532,10 +529,10 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList {
                 return ls;
             }
             List<Thing> ts = new List<Thing>();
-            bool isWorking = ucStatusOrder.DisStatus == emThingStatus.working;
+            bool isWorking = ucStatusOrder.DisStatus == emThingStatus.Todo;
             foreach (Thing t in ls) {
                 switch (t.Status) {
-                    case emThingStatus.end:
+                    case emThingStatus.Finish:
                         if (!isWorking) {
                             ts.Add(t);
                         }
@@ -559,7 +556,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList {
             if (ls == null) {
                 return null;
             }
-            ls = ThingSort.sortData(this.ucStatusOrder.OrderParam, ls);
+            ls = ThingSort.SortData(this.ucStatusOrder.OrderParam, ls);
             return ls;
         }
 
@@ -601,9 +598,9 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList {
             this.thingListView.SetList(t.ThingId + "," + t.RecurId, emThingListType.Outline);
         }
 
-        private void thingList_thingSelected(TtThingHandleArgs arg) {
+        private void thingList_thingSelected(ThingHandleArgs arg) {
             if (thingEditView != null && ConfigCenter.IsOutlineEditViewEnable) {
-                this.thingEditView.InitEvent(arg.theEvent);
+                this.thingEditView.InitEdit(arg.thing, emThingDoRange.One);
             }
         }
         /// <summary>
@@ -700,7 +697,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList {
             this.edit((Thing)this.dvList.Rows[dvList.SelectedCells[0].RowIndex].Cells[1].Value);
         }
         private void edit(Thing t) {
-            new FrmEdit(t, emThingDoRange.Single).Show();
+            new FrmEdit(t, emThingDoRange.One).Show();
         }
         #endregion
         #endregion
@@ -746,22 +743,21 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList {
                 this.bindThingList(this.mCurrOutlineTag);
             }
         }
-        private void EventSys_EventHandled(TtThingHandleArgs arg) {
+        private void EventSys_EventHandled(ThingHandleArgs arg) {
             switch (arg.handleType) {
-                case emThingHandleType.add:
-                case emThingHandleType.delete:
-                case emThingHandleType.modify:
-                case emThingHandleType.delayed:
-                case emThingHandleType.repair:
-                case emThingHandleType.trushBack:
-                case emThingHandleType.discollect:
+                case emThingHandleType.Add:
+                case emThingHandleType.ToRecycle:
+                case emThingHandleType.Edit:
+                case emThingHandleType.SetTime:
+                case emThingHandleType.Del:
+                case emThingHandleType.Revert:
+                case emThingHandleType.SetOften:
                     BindTagRe();
                     bindThingList(this.mCurrOutlineTag);
                     break;
-                // Executing or importing changes list contents but not tag counts, so only the
+                // Completing changes list contents but not tag counts, so only the
                 // list is rebound.
-                case emThingHandleType.excute:
-                case emThingHandleType.importEx:
+                case emThingHandleType.SetCompleted:
                     bindThingList(this.mCurrOutlineTag);
                     break;
             }

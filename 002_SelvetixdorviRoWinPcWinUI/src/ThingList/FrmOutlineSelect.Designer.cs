@@ -91,14 +91,14 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
             // ucStatusOrder
             // 
             this.ucStatusOrder.CustomOrderFieldVisible = false;
-            this.ucStatusOrder.DisStatus = Selvetix.dorviRo.WinPc.Entity.emThingStatus.None;
+            this.ucStatusOrder.DisStatus = Selvetix.dorviRo.WinPc.Entity.emThingStatus.All;
             this.ucStatusOrder.Dock = System.Windows.Forms.DockStyle.Right;
             this.ucStatusOrder.Font = new System.Drawing.Font("宋体", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel);
             this.ucStatusOrder.Location = new System.Drawing.Point(176, 0);
             this.ucStatusOrder.Margin = new System.Windows.Forms.Padding(4);
             this.ucStatusOrder.Name = "ucStatusOrder";
-            this.ucStatusOrder.OrderDir = Selvetix.dorviRo.WinPc.WinUI.Comm.emThingListOrderDir.Desc;
-            this.ucStatusOrder.OrderField = Selvetix.dorviRo.WinPc.WinUI.Comm.emThingListOrderField.Level;
+            this.ucStatusOrder.OrderDir = Selvetix.dorviRo.WinPc.WinUI.Comm.emThingsOrderDir.Desc;
+            this.ucStatusOrder.OrderField = Selvetix.dorviRo.WinPc.WinUI.Comm.emThingsOrderField.Level;
             this.ucStatusOrder.PrintOutShareType = FrmPrintOut.emOutType.Share;
             this.ucStatusOrder.PrintShareBtnVisible = false;
             this.ucStatusOrder.Size = new System.Drawing.Size(90, 30);

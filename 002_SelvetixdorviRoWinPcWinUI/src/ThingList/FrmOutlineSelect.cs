@@ -9,6 +9,7 @@ using System.Drawing;
 using Selvetix.dorviRo.WinPc.Entity;
 using Selvetix.dorviRo.WinPc.Sys;
 using Selvetix.dorviRo.WinPc.WinUI.Comm;
+using Selvetix.dorviRo.WinPc.WinUI.Things;
 
 namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
 {
@@ -48,7 +49,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
             // The saved expand/collapse map is loaded before the tree is bound so that bindTagTree
             // can restore which nodes were open.
             _tvStatusTemp = ConfigCenter.OutlineTagTreeStatus;
-            ThingListOrderParam orderP = ConfigCenter.OutlineViewOrder;
+            ThingsOrderParam orderP = ConfigCenter.OutlineViewOrder;
             ucStatusOrder.OrderDir = orderP.OrderDir;
             ucStatusOrder.OrderField = orderP.OrderField;
             
@@ -157,12 +158,12 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
             Tag newT;
             foreach (Tag t in tags)
             {
-                if (notDisStop && t.Status == emTagStatus.Stop)
+                if (notDisStop && t.Status == emTagStatus.Disable)
                     continue;
 
                 // A tag is kept if it qualifies itself. Its children are then filtered again one
                 // by one, so a kept parent can still drop empty children.
-                if (t.TagType >= emTagType.UserTag
+                if (t.TagType >= emTagType.General
                     && isHasOutlineSelfAndChild(t, notDisStop))
                 {
                     newT = getNewTag(t,getOutlineSum(t.TagId));
@@ -183,7 +184,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
 
             foreach (Tag child in t.ChildTags)
             {
-                if (child.Status != emTagStatus.Stop || !notDisStop)
+                if (child.Status != emTagStatus.Disable || !notDisStop)
                 {
                     if (isHasOutlineSelfAndChild(child, notDisStop))
                         return true;
@@ -252,7 +253,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
 
             Tag t3 = TagSys.GetFromCacheById("AllThings").Clone();
             t3.Name = t3.FullName = "全部收藏";
-            t3.TodoThingSum =new ThingSys().getOutlineCount(emThingStatus.None);
+            t3.TodoThingSum =new ThingSys().getOutlineCount(emThingStatus.All);
             TreeNode nodeAll=GetNode(t3);
             tvTag.Nodes.Add(nodeAll);
 
@@ -311,26 +312,28 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
         /// </summary>
         private TreeNode GetNode(Tag t)
         {
-            if (mNoDisStop && t.Status == emTagStatus.Stop)
+            if (mNoDisStop && t.Status == emTagStatus.Disable)
                 return null;
 
-            TreeNode node = new TreeNode(t.Name + (t.Status == emTagStatus.Stop ? "(已关闭) " : " ")
-                + (t.TagType == emTagType.TagType ? "" : t.TodoThingSum.ToString()));
-            node.ForeColor = (t.Status == emTagStatus.Stop ? TagHelper.TAG_HIDE_COLOR : Color.Black);
+            TreeNode node = new TreeNode(t.Name + (t.Status == emTagStatus.Disable ? "(已关闭) " : " ")
+                + (t.TagType == emTagType.Dir ? "" : t.TodoThingSum.ToString()));
+            node.ForeColor = (t.Status == emTagStatus.Disable ? TagHelper.TAG_HIDE_COLOR : Color.Black);
             node.Tag = t;
             // The image indexes follow the order of the images added in the constructor.
             switch (t.TagType)
             {
-                case emTagType.TagType:
+                case emTagType.Dir:
                     node.ImageIndex = node.SelectedImageIndex = 0;
                     break;
-                case emTagType.File:
+                case emTagType.General:
                     node.ImageIndex = node.SelectedImageIndex = 1;
                     break;
-                case emTagType.TimeAttribute:
-                case emTagType.TimeNum:
-                case emTagType.TimeAttributeLastDays:
-                case emTagType.TimeAttributeChoose:
+                case emTagType.InTime:
+                case emTagType.StartTime:
+                case emTagType.EndTime:
+                case emTagType.FinishTime:
+                case emTagType.CreateTime:
+                case emTagType.ModifyTime:
                     node.ImageIndex = node.SelectedImageIndex = 3;
                     break;
                 default:
@@ -398,7 +401,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
 
             Tag t = (Tag)tvTag.SelectedNode.Tag;
             // Folder-type tags only toggle open or closed; they never replace the list.
-            if (t.TagType == emTagType.TagType) return;
+            if (t.TagType == emTagType.Dir) return;
 
             bindThingList(t);
             
@@ -412,7 +415,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
             // the default handling.
             if (e.Clicks > 1) return;
 
-            if (((Tag)e.Node.Tag).TagType == emTagType.TagType)
+            if (((Tag)e.Node.Tag).TagType == emTagType.Dir)
                 e.Node.Toggle();
         }
 
@@ -468,7 +471,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
         //状态过滤
         private IList<Thing> filterOftenThings(IList<Thing> ls)
         {
-            if (ucStatusOrder.DisStatus == emThingStatus.None) return ls;
+            if (ucStatusOrder.DisStatus == emThingStatus.All) return ls;
 
             List<Thing> lsR = new List<Thing>();
 
@@ -478,7 +481,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
             {
                 switch (t.Status)
                 {
-                    case emThingStatus.Stop:
+                    case emThingStatus.Finish:
                         if (!fIsDisTodo) lsR.Add(t);
                         break;
                     default:
@@ -493,7 +496,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
         {
             if (ls == null) return null;
 
-            ls = ThingSort.sortData(ucStatusOrder.OrderParam, ls);
+            ls = ThingSort.SortData(ucStatusOrder.OrderParam, ls);
             return ls;
         }
 
@@ -569,7 +572,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
             if (e.ColumnIndex == 2) { setOften(t); return; }
 
             if (mFrmMain == null) return;
-            mFrmMain.OnCollectSelected(t.ThingId + "," + t.RecurId, emThingListType.Outline);
+            mFrmMain.SetListList(new ThingListParam(emThingListType.Outline, t.ThingId + "," + t.RecurId));
 
             if (cbxAutoClose.Checked) { this.Close(); return; }
             this.Focus();

@@ -1,4 +1,3 @@
-using Selvetix.dorviRo.WinPc.WinUI.CheckList;
 using Selvetix.dorviRo.WinPc.WinUI.Comm;
 using Selvetix.dorviRo.WinPc.WinUI.Controls;
 using System.Windows.Forms;

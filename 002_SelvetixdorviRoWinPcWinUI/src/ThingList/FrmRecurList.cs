@@ -1,7 +1,5 @@
 using Selvetix.dorviRo.WinPc.Entity;
 using Selvetix.dorviRo.WinPc.Sys;
-using Selvetix.dorviRo.WinPc.Sys.Flt;
-using Selvetix.dorviRo.WinPc.WinUI.CheckList;
 using Selvetix.dorviRo.WinPc.WinUI.Comm;
 using Selvetix.dorviRo.WinPc.WinUI.Controls;
 using Selvetix.dorviRo.WinPc.WinUI.Things;
@@ -63,9 +61,9 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
         {
             switch (arg.handleType)
             {
-                case emThingHandleType.子事情移动分组:
-                case emThingHandleType.排序其他:
-                case emThingHandleType.提醒完成:
+                case emThingHandleType.SetParent:
+                case emThingHandleType.SortChild:
+                case emThingHandleType.SetAlarm:
                     break;
                 default:
                     this.BindData();
@@ -119,7 +117,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
                     e.Value = l;
                     break;
                 case 2:
-                    e.Value = ((int)(l.Thing.Status) == (int)emThingStatus.已经结束);
+                    e.Value = ((int)(l.Thing.Status) == (int)emThingStatus.Finish);
                     break;
                 default:
                     break;
@@ -144,7 +142,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
                 // A click on the status column toggles: an open thing (默认) is marked finished, any
                 // other status is reopened.
                 Entity.Thing t = ((ListItemData)dvList.Rows[e.RowIndex].Cells[1].Value).Thing;
-                bool isCom = (t.Status == emThingStatus.默认);
+                bool isCom = (t.Status == emThingStatus.Todo);
                 this.SetCompleted(t, isCom);
             }
         }
@@ -155,7 +153,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
             {
                 // Finishing asks first only when open children exist; cancelling that prompt
                 // returns false and changes nothing.
-                int childSum = Sys.ThingSys.GetChildSum(t.ThingId, emThingStatus.默认);
+                int childSum = Sys.ThingSys.GetChildSum(t.ThingId, emThingStatus.Todo);
                 if (childSum > 0 && MessageBoxMy.MsgBoxMy(this, t.Title
                  + "\r\n\r\n有 " + childSum.ToString() + " 条未结束子事情，确定结束此事情及所有未结束的子孙事情？", true) != DialogResult.OK)
                 {
@@ -228,7 +226,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
             IList<Entity.Thing> ts2 = new List<Entity.Thing>();
             foreach (var item in ts)
             {
-                if (item.ThingType == emThingType.活动)
+                if (item.ThingType == emThingType.Thing)
                 {
                     ts2.Add(item);
 

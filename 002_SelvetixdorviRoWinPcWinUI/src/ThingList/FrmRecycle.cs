@@ -125,7 +125,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
                     e.Value = ThingHelper.LevelImgLs.Images[_eventLs[i].Priority-1];
                     break;
                 case 2:
-                    if (_eventLs[i].Status==emThiStatus.Finish)
+                    if (_eventLs[i].Status==emThingStatus.Finish)
                     {
                         e.Value = _eventLs[i].Title+"(已结束)";
                         dvUser.SetDvCellStyleFinansh(i, 2);

@@ -197,7 +197,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
                     // A tag id with no cached tag gives null, which SetTagList ignores.
                     this.SetTagList(TagSys.GetFromCacheById(s));
                     break;
-                case emThingListType.ExpSearch:
+                case emThingListType.ExpreeSearch:
                     this.SetExpSearchList(s);
                     break;
                 default:
@@ -289,7 +289,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
                 return;
             }
             var param = new ThingListParam();
-            param.ListType = emThingListType.ExpSearch;
+            param.ListType = emThingListType.ExpreeSearch;
             param.Factor = exp;
             this.ucEvList.CurrListParam = param;
         }
@@ -316,7 +316,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
         /// <summary>
         /// 列表中事物被选择
         /// </summary>
-        private void ucEvList_EventSelected(TtThingHandleArgs arg)
+        private void ucEvList_EventSelected(ThingHandleArgs arg)
         {
             // Forwards the list's selection to subscribers of this form; with none attached the
             // selection is dropped.

@@ -278,7 +278,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
             // Selections are ignored while the editor is hidden or not yet created.
             if (thingEditView != null && ConfigCenter.IsEditViewEnable)
             {
-                thingEditView.InitEdit(arg.thing, emThingDoRange.Single);
+                thingEditView.InitEdit(arg.thing, emThingDoRange.One);
             }
         }
         /// <summary>

@@ -109,7 +109,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
             {
                 // When includeRecur is false, only non-recurring things are kept, so the repeat
                 // grouping below finds nothing.
-                if (includeRecur || (t.RecuType == emThingRecurType.None))
+                if (includeRecur || (t.RecuType == emThingRecurType.NoRecur))
                 {
                     mThingLs.Add(new ThingItemData(t));
                 }
@@ -373,10 +373,10 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
                     }
                     switch (tag.TagType)
                     {
-                        case emTagType.All:
+                        case emTagType.AllThings:
                             list = new ThingSys().GetAll(mThingStatus);
                             break;
-                        case emTagType.OutTime:
+                        case emTagType.OutTimeTodo:
                             // The overdue list is taken relative to the current clock and does not
                             // use mThingStatus.
                             list = new ThingSys().GetOutTimeTodo(DateTime.Now);
@@ -387,14 +387,14 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
                     }
                     break;
                 case emThingListType.Date:
-                    DateTime[] dates = mListParam.getParamDate();
-                    // getParamDate is expected to return at least two dates, a start and an end.
+                    DateTime[] dates = mListParam.GetParamDate();
+                    // GetParamDate is expected to return at least two dates, a start and an end.
                     list = ThingSys.GetByInTime(dates[0], dates[1], mThingStatus);
                     break;
                 case emThingListType.Search:
                     list = new ThingSys().GetBySearch(mListParam.Factor, false);
                     break;
-                case emThingListType.ExpSearch:
+                case emThingListType.ExpreeSearch:
                 case emThingListType.Test:
                     try
                     {
@@ -455,7 +455,11 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
             }
             // The list is sorted in place and the same instance is returned; level images are
             // refreshed afterwards because row order changed.
-            ThingSort.sortData(mListOrderParam, ls);
+            // emThingListOrderField/Dir number their members as emThingsOrderField/Dir do (LastMod
+            // is LastEdit).
+            IList<Thing> sorted = ThingSort.SortData(new ThingsOrderParam((emThingsOrderField)mListOrderParam.OrderField, (emThingsOrderDir)mListOrderParam.OrderDir), ls.ToArray());
+            ls.Clear();
+            foreach (Thing t in sorted) ls.Add((ThingItemData)t);
             setListImage();
             return ls;
         }

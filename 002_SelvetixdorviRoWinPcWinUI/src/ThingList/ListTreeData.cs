@@ -1,7 +1,5 @@
 using Selvetix.dorviRo.WinPc.Entity;
 using Selvetix.dorviRo.WinPc.Sys;
-using Selvetix.dorviRo.WinPc.Sys.Flt;
-using Selvetix.dorviRo.WinPc.WinUI.CheckList;
 using Selvetix.dorviRo.WinPc.WinUI.Comm;
 using System;
 using System.Collections.Generic;
@@ -110,7 +108,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
         }
         private List<ListTreeData> mData;
         private Entity.Thing mThingTree;
-        private emThingStatus mStatus = emThingStatus.已排除;
+        private emThingStatus mStatus = emThingStatus.All;
         private int mLevel = 0;
         private string mExplandIds = "";
         private ImageList mImageListArrow;
@@ -175,7 +173,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
             {
                 // Children of repeating things are not loaded, so a repeating node shows up as a
                 // leaf.
-                if (t.RecuType == emThingRecurType.无)
+                if (t.RecuType == emThingRecurType.NoRecur)
                 {
                     BuildDescendantsTree(t);
                 }
@@ -194,7 +192,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
             for (int i = 0; i < len; i++)
             {
                 Entity.Thing t = ls[i];
-                if (t.RecuType == emThingRecurType.无)
+                if (t.RecuType == emThingRecurType.NoRecur)
                 {
                     ls2.Add(t);
                     continue;
@@ -203,7 +201,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
                 {
                     continue;
                 }
-                if (t.Status == emThingStatus.默认)
+                if (t.Status == emThingStatus.Todo)
                 {
                     ls2.Add(t);
                     continue;

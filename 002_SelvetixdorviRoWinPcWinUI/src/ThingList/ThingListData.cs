@@ -53,7 +53,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList {
                     // An unknown tag id leaves the list empty, because mData was already cleared.
                     if (tag == null) return;
                     things = new TagParse(tag).GetThings(mStatus, new List<string>());
-                    if (tag.TagType == emTagType.Project || tag.TagType == emTagType.JdList) {
+                    if (tag.TagType == emTagType.Outline) {
                         isNeedAddChild = false;
                     } break;
                 case emThingListType.Search:
@@ -64,7 +64,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList {
                 case emThingListType.OftenSearch:
                     Tag searchTag = new Tag(mListParam.Factor, mListParam.Factor);
                     things = new TagParse(searchTag).GetThings(mStatus, new List<string>());
-                    if (searchTag.TagType == emTagType.Project || searchTag.TagType == emTagType.JdList) {
+                    if (searchTag.TagType == emTagType.Outline) {
                         isNeedAddChild = false;
                     } break;
                 case emThingListType.Lately:
@@ -91,7 +91,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList {
                 if (isNeedAddChild) {
                     // Repeated occurrences of a recurring item share one ThingId, so only the
                     // first occurrence after sorting by id and start date is kept. Tag lists of
-                    // Project or JdList type skip this step.
+                    // Outline type skip this step.
                     things = RemoveRecur(things, mStatus);
                 }
                 ThingSys.SetChildsSum(things, false);
@@ -115,7 +115,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList {
             foreach (Thing t in things) {
                 // The often-used tags go just before the first File item. If no File item exists,
                 // they go after all items.
-                if (!added && t.ThingType == emThingType.File) {
+                if (!added && t.ThingType == emThingType.Thing) {
                     added = true; BindOftenTag();
                 }
                 mData.Add(new ListItemData(t));
@@ -138,7 +138,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList {
             // Sorting groups equal ids next to each other, so comparing each item only with the
             // previous id is enough to find repeats. The second argument is true unless the status
             // is Complete.
-            IList<Thing> resultThings = ThingSort.SortListByIdStartDate(things, statu != emThingStatus.Complete);
+            IList<Thing> resultThings = ThingSort.SortListByIdStartDate(things, statu != emThingStatus.Finish);
             List<Thing> recur = new List<Thing>(); string id = "";
             foreach (Thing t in resultThings) {
                 // The id starts as an empty string, so the first item always becomes the current

@@ -370,15 +370,15 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
             // 
             this.ucListScript.BackColor = System.Drawing.Color.Transparent;
             this.ucListScript.CustomOrderFieldVisible = false;
-            this.ucListScript.DisStatus = Selvetix.dorviRo.WinPc.Entity.emThingStatus.UnStart;
+            this.ucListScript.DisStatus = Selvetix.dorviRo.WinPc.Entity.emThingStatus.Todo;
             this.ucListScript.Dock = System.Windows.Forms.DockStyle.Right;
             this.ucListScript.Font = new System.Drawing.Font("宋体", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel);
             this.ucListScript.ForeColor = System.Drawing.Color.Black;
             this.ucListScript.Location = new System.Drawing.Point(331, 0);
             this.ucListScript.Margin = new System.Windows.Forms.Padding(0);
             this.ucListScript.Name = "ucListScript";
-            this.ucListScript.OrderDir = Selvetix.dorviRo.WinPc.WinUI.Comm.emThingListOrderDir.Asc;
-            this.ucListScript.OrderField = Selvetix.dorviRo.WinPc.WinUI.Comm.emThingListOrderField.StartTime;
+            this.ucListScript.OrderDir = Selvetix.dorviRo.WinPc.WinUI.Comm.emThingsOrderDir.Asc;
+            this.ucListScript.OrderField = Selvetix.dorviRo.WinPc.WinUI.Comm.emThingsOrderField.StartTime;
             this.ucListScript.PrintOutShareType = FrmPrintOut.emOutType.Share;
             this.ucListScript.PrintShareBtnVisible = true;
             this.ucListScript.Size = new System.Drawing.Size(119, 30);

@@ -337,7 +337,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
                 case 0: e.Value = t; break;
                 // Column 1 is the done checkbox. It is derived from the status on every paint and
                 // is never stored.
-                case 1: e.Value = t.Status == emThingStatus.Completed; break;
+                case 1: e.Value = t.Status == emThingStatus.Finish; break;
             }
              
         }
@@ -382,9 +382,12 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
                     {
                         switch (ta.TagType)
                         {
-                            case emTagType.Time:
-                            case emTagType.RelativeTime:
-                            case emTagType.SpecifyDate:
+                            case emTagType.InTime:
+                            case emTagType.StartTime:
+                            case emTagType.EndTime:
+                            case emTagType.FinishTime:
+                            case emTagType.CreateTime:
+                            case emTagType.ModifyTime:
                                 _title = ta.Name;
                                 break;
                             default:
@@ -417,14 +420,14 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
                     break;
 
                 case emThingListType.Date:
-                    var s = CurrListParam.getParamDate();
+                    var s = CurrListParam.GetParamDate();
                     _title = "日期：" + DateTimeSys.ToShortDateStr(s[0]) + " ~ " + DateTimeSys.ToShortDateStr(s[1]);
 
                     break;
                 case emThingListType.Search:
                     _title = "标题搜索：" + CurrListParam.Factor;
                     break;
-                case emThingListType.ExpSearch:
+                case emThingListType.ExpreeSearch:
                     _title = "查询：" + CurrListParam.Factor;
                     break;
                 case emThingListType.Test:
@@ -477,29 +480,26 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
             BindNowSelected();
         }
 
-        void EventSys_EventDoAfter(TtThingHandleArgs arg)
+        void EventSys_EventDoAfter(ThingHandleArgs arg)
         {
-            // SetStatus and the other grouped cases fall through to the same rebind.
+            // SetCompleted and the other grouped cases fall through to the same rebind.
             switch (arg.handleType)
             {
-                case emThingHandleType.SetStatus:
+                case emThingHandleType.SetCompleted:
 
                 case emThingHandleType.Add:
                 case emThingHandleType.Edit:
-                case emThingHandleType.Delete:
-                case emThingHandleType.Destory:
+                case emThingHandleType.Del:
+                case emThingHandleType.ToRecycle:
 
-                case emThingHandleType.SetMySort:
+                case emThingHandleType.SortChild:
                 case emThingHandleType.SetLev:
-                case emThingHandleType.SetCollect:
-                case emThingHandleType.SetCompleted:
+                case emThingHandleType.SetOften:
 
-                case emThingHandleType.TagAdd:
-                case emThingHandleType.TagUpdate:
-                case emThingHandleType.TagDelete:
+                case emThingHandleType.SetTags:
 
-                case emThingHandleType.CyleOutCompleted:
-                case emThingHandleType.ClassDaySchemeChanged:
+                case emThingHandleType.Revert:
+                case emThingHandleType.SetTime:
                     BindNowSelected();
                     break;
 
@@ -510,12 +510,12 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
         {
             switch (arg.doType)
             {
-                case emTagHandleType.TagStatusChanged:
-                case emTagHandleType.TagResorted:
+                case emTagHandleType.Edit:
+                case emTagHandleType.Sort:
                     BindNowSelected();
                     break;
 
-                case emTagHandleType.TagDeleted:
+                case emTagHandleType.Del:
                     // When the deleted tag is the one this list is filtered by, the list is not
                     // rebound, because reading a missing tag would fail.
                     if (arg.theTag == null || CurrListParam == null || CurrListParam.ListType != emThingListType.Tag || CurrListParam.Factor != arg.theTag.TagId)
@@ -576,9 +576,9 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
         /// <param name="ev"></param>
         private void Edit(Thing ev)
         {
-            if (ev.RecuType == emThingRecurType.Parent)
+            if (ev.RecuType == emThingRecurType.NoRecur)
             {
-                FrmEdit f = new FrmEdit(ev, emThingDoRange.current);
+                FrmEdit f = new FrmEdit(ev, emThingDoRange.One);
                 f.Show();
             }
             else
@@ -614,12 +614,12 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
         /// <param name="t"></param>
         private void Del(Thing t)
         {
-            // A non-recurring parent asks which occurrences to act on. A Parent type always uses
+            // A repeating thing asks which occurrences to act on. A non-recurring one always uses
             // the current occurrence.
-            var s = emThingDoRange.current;
-            if (t.RecuType != emThingRecurType.Parent)
+            var s = emThingDoRange.One;
+            if (t.RecuType != emThingRecurType.NoRecur)
             {
-                FrmDoRangeSelect f = new FrmDoRangeSelect(t, emThingHandleType.Destory);
+                FrmDoRangeSelect f = new FrmDoRangeSelect(t, emThingHandleType.ToRecycle);
                 if (f.ShowDialog() != DialogResult.OK) return;
                 s = f.DoRange;
             }
@@ -674,7 +674,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
             {
                 // Only unfinished children are counted, because only those are closed along with
                 // the parent.
-                int childSum = ThingSys.getChildSum(t.ThingId, t.RecurId, emThingStatus.UnStart);
+                int childSum = ThingSys.getChildSum(t.ThingId, t.RecurId, emThingStatus.Todo);
                 if (childSum > 0)
                 {
                     if (MessageBoxMy.MsgBoxMy(this, t.Title + "\r\n\r\n有 " + childSum + " 条未结束子事情，确定结束此事情及所有未结束的子孙事情？", true) != DialogResult.OK) return false;
@@ -873,8 +873,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
 
         private void tsmiAdd_Click(object sender, EventArgs e)
         {
-            FrmAdd f = new FrmAdd("",CurrListParam,emThingDoType.add);
-            f.Show();
+            new ThingHelper().OpenAddChildFrom(this.FindForm(), CurrListParam, "");
         }
 
 
@@ -1055,8 +1054,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
 
 
             Thing ev = (Thing)dvUser.SelectedCells[0].Value;
-            Thing ph = ThingSys.GetBase(ev.ParentId, ev.ParentRId);
-            FrmAdd f = new FrmAdd(ph, ev.ThingId + "," + ev.RecurId, emThingDoType.addAbove);
+            FrmAdd f = new FrmAdd(emThingDoType.AddAbove, "", ev.ThingId, "", "");
 
             f.Show();
         }
@@ -1068,8 +1066,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
 
             Thing ev = (Thing)dvUser.SelectedCells[0].Value;
 
-            Thing ph = ThingSys.GetBase(ev.ParentId, ev.ParentRId);
-            FrmAdd f = new FrmAdd(ph, ev.ThingId + "," + ev.RecurId, emThingDoType.addBelow);
+            FrmAdd f = new FrmAdd(emThingDoType.AddBelow, "", ev.ThingId, "", "");
 
             f.Show();
         }
@@ -1080,7 +1077,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
             {
                 Thing ev = (Thing)dvUser.SelectedCells[0].Value;
 
-                FrmAdd f = new FrmAdd(ev, "", emThingDoType.addChild);
+                FrmAdd f = new FrmAdd(emThingDoType.AddChild, "", ev.ThingId, "", "");
                 f.Show();
             }
 
@@ -1091,7 +1088,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
                 string[] ids = CurrListParam.Factor.Split(',');
 
                 Thing ev = ThingSys.GetBase(ids[0], ids.Length > 1 ? ids[1] : "");
-                FrmAdd f = new FrmAdd(ev, "", emThingDoType.addBelow);
+                FrmAdd f = new FrmAdd(emThingDoType.AddChild, "", ev.ThingId, "", "");
 
                 f.Show();
 
@@ -1130,7 +1127,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
             }
   
 
-            FrmAdd fr = new FrmAdd(sb.Remove(sb.Length - 1, 1).ToString());
+            FrmAdd fr = new FrmAdd(emThingDoType.Merge, "", sb.Remove(sb.Length - 1, 1).ToString(), "", "");
             fr.Show();
         }
 
@@ -1144,7 +1141,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
                 if (dvUser.CurrentCell == null) return;
                 Thing ev = (Thing)dvUser.Rows[dvUser.CurrentCell.RowIndex].Cells[0].Value;
                 // The action toggles: an unstarted thing is closed, and anything else is reopened.
-                bool isCompleted = ev.Status == emThingStatus.UnStart;
+                bool isCompleted = ev.Status == emThingStatus.Todo;
                 SetCompleted(ev, isCompleted);
 
             }
@@ -1169,7 +1166,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
                 List<Thing> rEvList = new List<Thing>();
                 foreach (Thing t in evList)
                 {
-                    int childSum = ThingSys.getChildSum(t.ThingId, t.RecurId, emThingStatus.UnStart);
+                    int childSum = ThingSys.getChildSum(t.ThingId, t.RecurId, emThingStatus.Todo);
                     if (childSum > 0)
                     {
                         if (MessageBoxMy.MsgBoxMy(FindForm(), t.Title + " 有 " + childSum + "条待办事情,，确定结束此事情及所有未结束的子孙事情？") != DialogResult.OK)
@@ -1263,12 +1260,12 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
  
 
 
-            // Only things of the Parent recurrence type are kept for favouriting. All other types
+            // Only non-recurring things are kept for favouriting. All other types
             // are removed silently.
             var rlist = new List<Thing>();
             foreach (var t in evList)
             {
-                if (t.RecuType != emThingRecurType.Parent)
+                if (t.RecuType != emThingRecurType.NoRecur)
                 {
                     rlist.Add(t);
                 }
@@ -1279,7 +1276,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
                 evList.Remove(r);
             }
 
-            // If no Parent type thing remains, nothing happens and no message is shown.
+            // If no non-recurring thing remains, nothing happens and no message is shown.
             if (evList.Count < 1) return;
 
 
@@ -1303,7 +1300,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
             var tag = (Tag)e.Data.GetData(typeof(Tag));
             if (tag != null)
             {
-                if (tag.TagType == emTagType.Simple || tag.TagType == emTagType.Normal)
+                if (tag.TagType == emTagType.General)
                 {
                     e.Effect = e.AllowedEffect;
                 }
@@ -1334,13 +1331,13 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
 
             if (e.Effect == DragDropEffects.None)
             {
-                dvUser.SetDvCellStyleOver(-1, 0);
+                dvUser.SetRowOver(-1);
             }
             else
             {
                 int index = GetRowFromPoint(e.X, e.Y);
                 if (index < 0) return;
-                dvUser.SetDvCellStyleOver(index, 0);
+                dvUser.SetRowOver(index);
             }
         }
 
@@ -1348,7 +1345,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
         {
             mDraging = false;
 
-            dvUser.SetDvCellStyleOver(-1, 0);
+            dvUser.SetRowOver(-1);
             // KeyState is above zero while any mouse button or modifier key is still reported.
             // Such a drop is ignored.
             if (e.KeyState > 0) return;
@@ -1366,7 +1363,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
                     case 0: s = "设置标签失败"; break;
                     // ThingAddOneTag returns 0 for failure, 1 for success, -2 for a condition tag
                     // and -3 for a duplicate. Any other code shows no message.
-                    case 1: s = "设置" + (tag.TagType == emTagType.Time ? "时间" : "") + "标签成功"; break;
+                    case 1: s = "设置" + (tag.TagType == emTagType.InTime ? "时间" : "") + "标签成功"; break;
                     case -2: s = "禁止设置条件类标签"; break;
                     case -3: s = "此事务已有此标签"; break;
                 }
@@ -1393,8 +1390,8 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
             {
                 if (MessageBoxMy.MsgBoxMy(this.FindForm(), "只有用户排序模式可以拖动排序，设置为用户排序模式吗？") == DialogResult.OK)
                 {
-                    ucListScript.OrderDir = emThingListOrderDir.Asc;
-                    ucListScript.OrderField = emThingListOrderField.Custom;
+                    ucListScript.OrderDir = emThingsOrderDir.Asc;
+                    ucListScript.OrderField = emThingsOrderField.Custom;
                     ucListScript_OrderChanged(null, null);
                 }
 
@@ -1414,7 +1411,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
 
         private void dvUser_DragLeave(object sender, EventArgs e)
         {
-            dvUser.SetDvCellStyleOver(-1, 0);
+            dvUser.SetRowOver(-1);
             mDraging = false;
         }
 
@@ -1486,7 +1483,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
             var t = CurrListParam.ListType;
             var f = CurrListParam.Factor;
 
-            new ConfigCenter().AddDeskWin(FindForm(),f, t);
+            new ConfigCenter().AddDeskWin(FindForm(), new ThingListParam(t, f));
              
         }
 
@@ -1496,7 +1493,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
 
             var ev = (Thing)dvUser.SelectedCells[0].Value;
             // A recurring prototype cannot be pinned to the desktop.
-            if (ev.RecuType == emThingRecurType.Prototype)
+            if (ev.RecuType == emThingRecurType.MetaRecur)
             {
                 WUITool.DisFrmMsg("循环元数据不能添加到桌面窗口", this.FindForm());
                 return;
@@ -1504,7 +1501,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
             // Desktop windows for a single thing are keyed by "ThingId,RecurId".
             var evId = ev.ThingId + "," + ev.RecurId;
 
-            new ConfigCenter().AddDeskWin(this.FindForm(), evId, emThingListType.Thing);
+            new ConfigCenter().AddDeskWin(this.FindForm(), new ThingListParam(emThingListType.Thing, evId));
 
         }
         #endregion
@@ -1580,7 +1577,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
             }
  
 
-            FrmThingSelect f = new FrmThingSelect(ls,CurrListParam);
+            FrmThingSelect f = new FrmThingSelect(CurrListParam);
             if (f.ShowDialog() == DialogResult.OK)
             {
                 setParent(f.selectThing, ls);
@@ -1742,7 +1739,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
             {
                 //鼠标点击的位置
                 Thing ev = (Thing)dvUser.Rows[e.RowIndex].Cells[0].Value;
-                bool isCompleted = ev.Status == emThingStatus.UnStart;
+                bool isCompleted = ev.Status == emThingStatus.Todo;
                 SetCompleted(ev, isCompleted);
 
             }
@@ -1779,7 +1776,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
             if (ThingClickSelected != null)
             {
                 if (e.Button == System.Windows.Forms.MouseButtons.Left)
-                    ThingClickSelected(new TtThingHandleArgs(mDataProvider.ThingList[e.RowIndex], emThingHandleType.Edit));
+                    ThingClickSelected(new ThingHandleArgs(mDataProvider.ThingList[e.RowIndex], emThingHandleType.Edit));
             }
             else if (!IsSelectMoreModel)
             {
@@ -1867,7 +1864,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
         {
             if (ThingSelected != null)
             {
-                ThingSelected(new TtThingHandleArgs(ev, emThingHandleType.Edit));
+                ThingSelected(new ThingHandleArgs(ev, emThingHandleType.Edit));
             }
         }
 

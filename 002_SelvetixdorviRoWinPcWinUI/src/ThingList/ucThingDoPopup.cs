@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using Selvetix.dorviRo.WinPc.WinUI.Comm;
+using Selvetix.dorviRo.WinPc.WinUI.Things;
 using Selvetix.dorviRo.WinPc.Entity;
 using Selvetix.dorviRo.WinPc.Sys;
 
@@ -60,7 +61,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
             // 至 ".
             lblTime.Text = (st == string.Empty ? "                " : st) + " 至 " + GStr(_currEvent.DTEnd);
             this.lblStatus.Text = 
-                Comm.ThingHelper.GetStatusStr(_currEvent.Status);
+                ThingHelper.GetStatusStr(_currEvent.Status);
 
             this.lblComp.Text = !_currEvent.DTFinish.HasValue ? "" : "结束 " + GStr( _currEvent.DTFinish);
 
@@ -68,7 +69,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
 
             // Recurring items cannot be rescheduled from here, so the time button is hidden for
             // them.
-            this.tsbtnDate.Visible = !(_currEvent.RecuType ==  emThingRecurType.Recurring);
+            this.tsbtnDate.Visible = !(_currEvent.RecuType ==  emThingRecurType.EvRecur);
 
         }
 
@@ -128,7 +129,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
         {
             if (EventDoSelected != null)
             {
-                EventDoSelected(new TtThingHandleArgs(_currEvent, emThingHandleType.InputUpdate));
+                EventDoSelected(new ThingHandleArgs(_currEvent, emThingHandleType.Edit));
             }
         }
 
@@ -136,7 +137,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
         {
             if (EventDoSelected != null)
             {
-                EventDoSelected(new TtThingHandleArgs(_currEvent, emThingHandleType.QueryDelete));
+                EventDoSelected(new ThingHandleArgs(_currEvent, emThingHandleType.ToRecycle));
             }
         }
 
@@ -144,7 +145,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
         {
             if (EventDoSelected != null)
             {
-                EventDoSelected(new TtThingHandleArgs(_currEvent, emThingHandleType.InputUpdateTime));
+                EventDoSelected(new ThingHandleArgs(_currEvent, emThingHandleType.SetTime));
             }   
         }
 
@@ -152,7 +153,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
         {
             if (EventDoSelected != null)
             {
-                EventDoSelected(new TtThingHandleArgs(_currEvent, emThingHandleType.AlarmSet));
+                EventDoSelected(new ThingHandleArgs(_currEvent, emThingHandleType.SetAlarm));
             }
         }
 
@@ -164,7 +165,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
             // Each button's Tag holds "1" to "5". The value is written onto the current item
             // before the save request goes out.
             _currEvent.Priority = int.Parse(( (Button)sender).Tag.ToString());
-            EventDoSelected(new TtThingHandleArgs(_currEvent, emThingHandleType.SaveLevel));
+            EventDoSelected(new ThingHandleArgs(_currEvent, emThingHandleType.SetLev));
         }
 
 
@@ -172,7 +173,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
         {
             if (EventDoSelected != null)
             {
-                EventDoSelected(new TtThingHandleArgs(_currEvent, emThingHandleType.InputUpdateTag));
+                EventDoSelected(new ThingHandleArgs(_currEvent, emThingHandleType.SetTags));
             }   
         }
 

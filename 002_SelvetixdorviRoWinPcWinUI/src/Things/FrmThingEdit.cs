@@ -329,7 +329,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.Things
             if (tagId != "")
             {
                 Tag t = TagSys.GetFromCacheById(tagId);
-                if (t != null && t.TagType == emTagType.Custom)
+                if (t != null && t.TagType == emTagType.General)
                 {
                     IList<Tag> tagLs = new List<Tag>();
                     tagLs.Add(t);
@@ -802,9 +802,9 @@ namespace Selvetix.dorviRo.WinPc.WinUI.Things
         /// </summary>
         private void btnRecur_Click(object sender, EventArgs e)
         {
-            // For one occurrence of a repeating thing (range Self), changing the rule is refused
+            // For one occurrence of a repeating thing (range One), changing the rule is refused
             // here, because the rule belongs to the whole series.
-            if (mDoType == emThingDoType.Edit && mOldThing.RecuType != emThingRecurType.None && mDoRange == emThingDoRange.Self)
+            if (mDoType == emThingDoType.Edit && mOldThing.RecuType != emThingRecurType.NoRecur && mDoRange == emThingDoRange.One)
             {
                 DisMsg("重复事务在此禁止修改重复条件，可在列表中鼠标右键选中后点击‘打开编辑窗口’时选择修改范围", 10);
                 return;
@@ -890,7 +890,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.Things
             {
                 // A repeating thing cannot be a parent, so the choice falls back to the root and
                 // the display is refreshed.
-                if (mParentThing.RecuType != emThingRecurType.None)
+                if (mParentThing.RecuType != emThingRecurType.NoRecur)
                 {
                     //重复事务上级为空（根目录）,中断上级和重复的关系
                     DisMsg("重复事情禁止添加上级");
@@ -2219,8 +2219,8 @@ namespace Selvetix.dorviRo.WinPc.WinUI.Things
             {
                 case emThingHandleType.Add:
                     break;
-                case emThingHandleType.Modify:
-                case emThingHandleType.ModifyAlarms:
+                case emThingHandleType.Edit:
+                case emThingHandleType.SetAlarm:
                     // The flag covers exactly one notification, the one raised by this form's
                     // save.
                     if (mIsOwnEdit)
@@ -2234,12 +2234,12 @@ namespace Selvetix.dorviRo.WinPc.WinUI.Things
                         InitEdit(mOldThing, this.mDoRange);
                     }
                     break;
-                case emThingHandleType.Recycle:
-                case emThingHandleType.UnRecycle:
-                case emThingHandleType.ChangeEncryptAll:
+                case emThingHandleType.ToRecycle:
+                case emThingHandleType.Revert:
+                case emThingHandleType.SetEncryptAll:
                     InitEdit(mOldThing, this.mDoRange);
                     break;
-                case emThingHandleType.ChangeEncryptSingle:
+                case emThingHandleType.SetEncrypt:
                     if (mOldThing == null)
                     {
                         break;
@@ -2258,8 +2258,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.Things
                         SetIsEncrty();
                     }
                     break;
-                case emThingHandleType.Undo:
-                case emThingHandleType.FolderFormat:
+                case emThingHandleType.FolderEdit:
                     InitEdit(mOldThing, this.mDoRange);
                     break;
             }

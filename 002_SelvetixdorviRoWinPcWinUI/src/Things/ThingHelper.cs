@@ -10,7 +10,6 @@ using Selvetix.dorviRo.WinPc.Entity;
 using Selvetix.dorviRo.WinPc.WinUI.Comm;
 using Selvetix.dorviRo.WinPc.WinUI.ThingList;
 using Selvetix.dorviRo.WinPc.WinUI.Annex;
-using Selvetix.dorviRo.WinPc.WinUI.Recur;
 using Selvetix.dorviRo.WinPc.WinUI.Tags;
 
 using Selvetix.dorviRo.WinPc.WinUI.Properties;
@@ -114,17 +113,17 @@ namespace Selvetix.dorviRo.WinPc.WinUI.Things
             sb.Append("每");
             switch (r.FreqType)
             {
-                case RecurRule.emFreqType.Day:
+                case RecurRule.emFreqType.DAILY:
                     sb.Append((r.Interval > 1 ? r.Interval.ToString() : "") + "天");
                     break;
-                case RecurRule.emFreqType.Week:
+                case RecurRule.emFreqType.WEEKLY:
                     SetWeekDesc(r, ref sb);
                     break;
-                case RecurRule.emFreqType.Month:
+                case RecurRule.emFreqType.MONTHLY:
                     sb.Append((r.Interval > 1 ? r.Interval.ToString() : "") + "月:");
                     SetMonthDesc(r, ref sb);
                     break;
-                case RecurRule.emFreqType.Year:
+                case RecurRule.emFreqType.YEARLY:
                     SetYearDesc(r, ref sb);
                     break;
                 default: break;
@@ -233,7 +232,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.Things
 
         public static string GetDtStartStr(Thing ev)
         {
-            if(ev.RecuType == emThingRecurType.MasterRecur)
+            if(ev.RecuType == emThingRecurType.MetaRecur)
             {
                 return "循环源";
             }
@@ -300,9 +299,9 @@ namespace Selvetix.dorviRo.WinPc.WinUI.Things
         {
             switch (ev.RecuType)
             {
-                case emThingRecurType.MasterRecur:
+                case emThingRecurType.MetaRecur:
                     return Resources.loop_h10;
-                case emThingRecurType.ChildRecur:
+                case emThingRecurType.EvRecur:
                     return Resources.loop12;
             }
             return Resources.null_1;
@@ -311,11 +310,11 @@ namespace Selvetix.dorviRo.WinPc.WinUI.Things
         {
             switch (e)
             {
-                case emThingStatus.Actioned:
+                case emThingStatus.Finish:
                     return "结束";
-                case emThingStatus.NeedsAction:
+                case emThingStatus.Todo:
                     return "待办";
-                case emThingStatus.Full:
+                case emThingStatus.All:
                     return "全部";
                 default:
                     throw new Exception("not exist the emThingStatus.");
@@ -326,11 +325,11 @@ namespace Selvetix.dorviRo.WinPc.WinUI.Things
         {
             switch (r)
             {
-                case emThingDoRange.Whole:
+                case emThingDoRange.All:
                     return "修改全部";
-                case emThingDoRange.This_And_Future:
+                case emThingDoRange.Next:
                     return "修改此事务及未来事务";
-                case emThingDoRange.ThisOne:
+                case emThingDoRange.One:
                     return "仅修改此事务";
                 default:
                     return "";
@@ -511,10 +510,10 @@ namespace Selvetix.dorviRo.WinPc.WinUI.Things
         #region 操作
         public void OpenEditFrom(Form frm, Thing t)
         {
-            emThingDoRange range = emThingDoRange.ThisOne;
-            if (t.RecuType != emThingRecurType.None)
+            emThingDoRange range = emThingDoRange.One;
+            if (t.RecuType != emThingRecurType.NoRecur)
             {
-                FrmDoRangeSelect f = new FrmDoRangeSelect(t, emThingHandleType.ThingEdit);
+                FrmDoRangeSelect f = new FrmDoRangeSelect(t, emThingHandleType.Edit);
                 if (f.ShowDialog() != DialogResult.OK)
                 {
                     return;
@@ -556,7 +555,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.Things
             StringBuilder s = new StringBuilder();
             foreach(Thing t in ls)
             {
-                if (t.ThingType == emThingType.Event && t.RecuType == emThingRecurType.None)
+                if (t.ThingType == emThingType.Thing && t.RecuType == emThingRecurType.NoRecur)
                 {
                     s.Append(t.ThingId + "&");
                 }
@@ -702,10 +701,10 @@ namespace Selvetix.dorviRo.WinPc.WinUI.Things
 
         public void ToRecycle(Form frm, Thing t)
         { 
-            emThingDoRange range =  emThingDoRange.ThisOne;
-            if (t.RecuType != emThingRecurType.None)
+            emThingDoRange range =  emThingDoRange.One;
+            if (t.RecuType != emThingRecurType.NoRecur)
             {
-                FrmDoRangeSelect f = new FrmDoRangeSelect(t, emThingHandleType.ThingToRecycle);
+                FrmDoRangeSelect f = new FrmDoRangeSelect(t, emThingHandleType.ToRecycle);
                 if (f.ShowDialog() != DialogResult.OK)
                 {
                     return;
@@ -714,7 +713,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.Things
             }
             else
             {
-                int childCount = ThingSys.GetChildSum(t.ThingId, emThingStatus.Full);
+                int childCount = ThingSys.GetChildSum(t.ThingId, emThingStatus.All);
                 if (childCount > 0)
                 {
                     if (MessageBoxMy.MsgBoxMy(frm, 
@@ -816,7 +815,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.Things
                         sb.Append("<p>" + AnnexUtil.ReplaceAnnexPath(t, null) + "</p></li>");
                     }
                 }
-                IList<Thing> childs = ThingSys.GetChilds(t.ThingId, emThingStatus.Full);
+                IList<Thing> childs = ThingSys.GetChilds(t.ThingId, emThingStatus.All);
                 ThingSort.SortListTree(childs);
                 buildBodyIncludeClilds(childs, sb,mAlreadyBuildIdLs);
                 if (!onlyBody)
@@ -850,7 +849,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.Things
                         }
                         sb.Append("<p>" + AnnexUtil.ReplaceAnnexPath(t, null) + "</p>");
                     }
-                    IList<Thing> childs = ThingSys.GetChilds(id, emThingStatus.Full);
+                    IList<Thing> childs = ThingSys.GetChilds(id, emThingStatus.All);
                     ThingSort.SortListTree(childs);
                     buildBodyIncludeClilds(childs, sb, mAlreadyBuildIdLs);
                     sb.Append("</ul>");

@@ -27,7 +27,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.Things
         public event EventHandler EnterKeyDown;
         private AutoPopupControlHost _host;
         private IAutoPopup _alarmPopup, _tagPopup, _repeatPopup, _currPopup;
-        private TextThingParse.emThingMarkType _currMarkType = TextThingParse.emThingMarkType.Empty;
+        private TextThingParse.emThingMarkType _currMarkType = TextThingParse.emThingMarkType.None;
         private IAutoPopup _timePopup;
         private IAutoPopup _prioPopup;
         /// <summary>
@@ -167,7 +167,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.Things
 
         /// <summary>
         /// Height is recalculated on every change, even with popups disabled. Each popup is created
-        /// on first use and reused, with one Selected handler. TextEvent closes and forgets the
+        /// on first use and reused, with one Selected handler. End closes and forgets the
         /// popup. Any other result re-filters the remembered popup at its previous position.
         /// </summary>
         private void txtMain_TextChanged(object sender, EventArgs e)
@@ -224,17 +224,17 @@ namespace Selvetix.dorviRo.WinPc.WinUI.Things
                         this.SetCuurPopup(this._timePopup, TextThingParse.emThingMarkType.Time);
                         return;
                     }
-                case TextThingParse.emThingMarkType.Prio:
+                case TextThingParse.emThingMarkType.Priority:
                     {
                         if (this._prioPopup == null)
                         {
                             this._prioPopup = new UcPriorSimplePopup();
                             this._prioPopup.Selected += new EventHandler(this.Popup_Selected);
                         }
-                        this.SetCuurPopup(this._prioPopup, TextThingParse.emThingMarkType.Prio);
+                        this.SetCuurPopup(this._prioPopup, TextThingParse.emThingMarkType.Priority);
                         return;
                     }
-                case TextThingParse.emThingMarkType.TextEvent:
+                case TextThingParse.emThingMarkType.End:
                     this.CloseDropDown(true);
                     return;
             }
@@ -507,7 +507,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.Things
                 // next change can re-show it at the same place.
                 flag = true;
             }
-            else if (_currMarkType == TextThingParse.emThingMarkType.Prio)
+            else if (_currMarkType == TextThingParse.emThingMarkType.Priority)
             {
                 flag = true;
             }

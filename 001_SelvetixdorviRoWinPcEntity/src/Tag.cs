@@ -81,6 +81,21 @@ namespace Selvetix.dorviRo.WinPc.Entity
 			set { thingSum = value; }
 		}
 
+		private int todoThingSum;
+		/// <summary>
+		/// 归属当前 Tag 的待办(或大纲) thing 数, 用于显示
+		/// </summary>
+		public int TodoThingSum {
+			get { return todoThingSum; }
+			set { todoThingSum = value; }
+		}
+
+		private emTagStatus status = emTagStatus.Useing;
+		public emTagStatus Status {
+			get { return status; }
+			set { status = value; }
+		}
+
 		private IList<Tag> childTags;
 		public IList<Tag> ChildTags {
 			get {

@@ -37,6 +37,15 @@ namespace Selvetix.dorviRo.WinPc.Entity
 			set { parentId = value; }
 		}
 
+		private string parentRId = "";
+		/// <summary>
+		/// 父级的循环实例ID, 父级为非循环事件时为空
+		/// </summary>
+		public string ParentRId {
+			get { return parentRId; }
+			set { parentRId = value; }
+		}
+
 		private emThingType thingType = emThingType.Thing;
 		/// <summary>
 		/// thing 数据类型
@@ -157,6 +166,7 @@ namespace Selvetix.dorviRo.WinPc.Entity
 		/// </summary>
 		public bool IsOutline {
 			get { return isOften; }
+			set { isOften = value; }
 		}
 
 		private bool isEncrypt = false;

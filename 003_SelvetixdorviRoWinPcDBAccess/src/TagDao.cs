@@ -196,6 +196,22 @@ namespace Selvetix.dorviRo.WinPc.DBAccess
         }
 
         /// <summary>
+        /// 各标签下大纲 (IsGoal) thing 的数量
+        /// </summary>
+        public static Dictionary<string, int> GetOutlineTagThingSum()
+        {
+            Dictionary<string, int> d = new Dictionary<string, int>();
+            DbDataReader r = DAHelper.GetDataReader("select count(*) as c,TagId from tbTagThing as t inner join tbThing as e on t.ThingId=e.ThingId where " +
+                " e.IsGoal=1 and e.IsDel=0 and e.RecurId='' group by TagId;");
+            while (r.Read())
+            {
+                d.Add(r.GetString(1), r.GetInt32(0));
+            }
+            r.Close();
+            return d;
+        }
+
+        /// <summary>
         /// 合并
         /// </summary>
         /// <returns></returns>

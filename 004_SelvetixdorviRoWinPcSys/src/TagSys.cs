@@ -200,6 +200,14 @@ namespace Selvetix.dorviRo.WinPc.Sys
         }
 
         /// <summary>
+        /// 各标签下大纲的数量
+        /// </summary>
+        public Dictionary<string, int> getHasOutlineTagThingsSum()
+        {
+            return TagDao.GetOutlineTagThingSum();
+        }
+
+        /// <summary>
         /// 重计数量
         /// </summary>
         public static void ReSetTagCacheTodoNum()

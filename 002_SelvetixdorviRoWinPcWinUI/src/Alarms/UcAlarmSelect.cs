@@ -119,7 +119,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.Alarms
                     break;
                 case Keys.Delete:
                     this.Alarms = null;
-                    WUITool.ToNextControl(this, false);
+                    Tool.ToNextControl(this, false);
                     break;
                 case Keys.Return:
                     this.txtMain_Click(this, EventArgs.Empty);
@@ -132,7 +132,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.Alarms
         {
             // When focus moves to the parent control, focus is pulled back and handed to the popup
             // rather than closing it.
-            if (WUITool.GetFocusedControl().Name == Parent.Name)
+            if (Tool.GetFocusedControl().Name == Parent.Name)
             {
                 Focus();
                 _ucPopup.Focus();
@@ -193,7 +193,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.Alarms
             // The setter fires SelectedChange before the popup closes and focus moves on.
             this.Alarms = _ucPopup.Alarms;
             ClosePopup();
-            WUITool.ToNextControl(this, false);
+            Tool.ToNextControl(this, false);
         }
 
         private void UcProjSelect_BtnClick(object sender, EventArgs e)
@@ -202,7 +202,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.Alarms
             // while it is being cleared.
             mNoShowPopup = true;
             this.Alarms = null;
-            WUITool.ToNextControl(this, false);
+            Tool.ToNextControl(this, false);
         }
 
         #endregion

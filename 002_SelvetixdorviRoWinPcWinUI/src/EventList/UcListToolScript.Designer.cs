@@ -1,6 +1,6 @@
 using Selvetix.dorviRo.WinPc.WinUI.Controls;
 
-namespace Selvetix.dorviRo.WinPc.WinUI.EventList
+namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
 {
     sealed partial class UcListToolScript
     {
@@ -47,11 +47,11 @@ namespace Selvetix.dorviRo.WinPc.WinUI.EventList
             System.Windows.Forms.ToolStripMenuItem tsmiTodo;
             System.Windows.Forms.ToolStripMenuItem tsmiComp;
             System.Windows.Forms.ToolStripMenuItem tsmiAllEv;
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(UcListToolScript));
             this.tsbtnStatus = new System.Windows.Forms.ToolStripSplitButton();
             this.tsbtnOrderDesc = new System.Windows.Forms.ToolStripButton();
             this.tsbtnOrder = new System.Windows.Forms.ToolStripDropDownButton();
             this.tsmiEnd = new System.Windows.Forms.ToolStripMenuItem();
+            this.tsmiCustom = new System.Windows.Forms.ToolStripMenuItem();
             tsmiCreateTime = new System.Windows.Forms.ToolStripMenuItem();
             tsmiLastMod = new System.Windows.Forms.ToolStripMenuItem();
             this.tsbPrint = new System.Windows.Forms.ToolStripSplitButton();
@@ -116,10 +116,11 @@ namespace Selvetix.dorviRo.WinPc.WinUI.EventList
             tsmiLev,
             按标题排序ToolStripMenuItem,
             tsmiCreateTime,
-            tsmiLastMod});
+            tsmiLastMod,
+            this.tsmiCustom});
             cmsOrderField.Name = "cmsOrderField";
             cmsOrderField.ShowImageMargin = false;
-            cmsOrderField.Size = new System.Drawing.Size(130, 158);
+            cmsOrderField.Size = new System.Drawing.Size(130, 180);
             // 
             // tsmiEnd
             // 
@@ -141,6 +142,13 @@ namespace Selvetix.dorviRo.WinPc.WinUI.EventList
             tsmiLastMod.Size = new System.Drawing.Size(129, 22);
             tsmiLastMod.Text = "按最后更改排序";
             tsmiLastMod.Click += new System.EventHandler(this.tsmiLastMod_Click);
+            // 
+            // tsmiCustom
+            // 
+            this.tsmiCustom.Name = "tsmiCustom";
+            this.tsmiCustom.Size = new System.Drawing.Size(129, 22);
+            this.tsmiCustom.Text = "按用户排序";
+            this.tsmiCustom.Click += new System.EventHandler(this.tsmiCustom_Click);
             // 
             // 按起始时间排序ToolStripMenuItem
             // 
@@ -236,7 +244,6 @@ namespace Selvetix.dorviRo.WinPc.WinUI.EventList
             this.tsbtnOrder.AutoSize = false;
             this.tsbtnOrder.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
             this.tsbtnOrder.DropDown = cmsOrderField;
-            this.tsbtnOrder.Image = ((System.Drawing.Image)(resources.GetObject("tsbtnOrder.Image")));
             this.tsbtnOrder.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.tsbtnOrder.Name = "tsbtnOrder";
             this.tsbtnOrder.Size = new System.Drawing.Size(70, 22);
@@ -321,6 +328,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.EventList
         private System.Windows.Forms.ToolStripDropDownButton tsbtnOrder;
         private ToolStripEx tsMain;
         private System.Windows.Forms.ToolStripMenuItem tsmiEnd;
+        private System.Windows.Forms.ToolStripMenuItem tsmiCustom;
         private System.Windows.Forms.ToolStripSplitButton tsbPrint;
         private System.Windows.Forms.ContextMenuStrip cmsStatu;
         private System.Windows.Forms.ToolStripButton tsbtnShare;

@@ -2,10 +2,8 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using Selvetix.dorviRo.WinPc.Entity;
-using Selvetix.dorviRo.WinPc.Sys.Cache;
-using Selvetix.dorviRo.WinPc.WinUI.MainUI;
 
-namespace Selvetix.dorviRo.WinPc.WinUI.EventList
+namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
 {
     public sealed partial class UcListToolScript : UserControl
     {
@@ -41,6 +39,25 @@ namespace Selvetix.dorviRo.WinPc.WinUI.EventList
         }
 
 
+        /// <summary>
+        /// Shows or hides the order field button and the direction button together; the getter
+        /// reports the order field button alone.
+        /// </summary>
+        public bool UserSortVisible
+        {
+            set { tsbtnOrder.Visible = tsbtnOrderDesc.Visible = value; }
+            get { return tsbtnOrder.Visible; }
+        }
+
+        /// <summary>
+        /// Shows or hides the user (custom) order item of the order field menu.
+        /// </summary>
+        public bool CustomOrderFieldVisible
+        {
+            set { tsmiCustom.Visible = value; }
+            get { return tsmiCustom.Visible; }
+        }
+
         public bool PrintShareBtnVisible
         {
             // Print and share are always shown or hidden together; the getter reports the print
@@ -49,8 +66,8 @@ namespace Selvetix.dorviRo.WinPc.WinUI.EventList
             get { return tsbPrint.Visible; }
         }
 
-        Entity.emEventStatus _disStatus = Entity.emEventStatus.Todo;
-        public Entity.emEventStatus DisStatus
+        Entity.emThingStatus _disStatus = Entity.emThingStatus.Todo;
+        public Entity.emThingStatus DisStatus
         {
             get { return _disStatus; }
             set
@@ -61,10 +78,10 @@ namespace Selvetix.dorviRo.WinPc.WinUI.EventList
                 _disStatus = value;
                 switch (value)
                 {
-                    case emEventStatus.Complete:
+                    case emThingStatus.Finish:
                         tsbtnStatus.Text = "已结束";
                         break;
-                    case emEventStatus.All:
+                    case emThingStatus.All:
                         tsbtnStatus.Text = "全 部";
                         break;
                     default:
@@ -77,9 +94,9 @@ namespace Selvetix.dorviRo.WinPc.WinUI.EventList
             }
         }
 
-        Comm.emEventListOrderDir _orderDir = Comm.emEventListOrderDir.DESC;
+        Comm.emThingsOrderDir _orderDir = Comm.emThingsOrderDir.Desc;
 
-        public Comm.emEventListOrderDir OrderDir
+        public Comm.emThingsOrderDir OrderDir
         {
             get { return _orderDir; }
             set
@@ -95,14 +112,24 @@ namespace Selvetix.dorviRo.WinPc.WinUI.EventList
         }
 
        [System.ComponentModel.DesignerSerializationVisibilityAttribute(System.ComponentModel.DesignerSerializationVisibility.Hidden)]
-        public Comm.EventListOrderParam OrderParam
+        public Comm.ThingsOrderParam OrderParam
         {
             get
             {
                 // Builds a new object on every read, so a caller changing the result does not
-                // change the toolbar. Hidden from designer serialization because it has no setter
-                // and must not be written into a form's designer code.
-                return new Comm.EventListOrderParam { OrderField = _orderField, OrderDir = _orderDir };
+                // change the toolbar. Hidden from designer serialization so it is not written
+                // into a form's designer code.
+                return new Comm.ThingsOrderParam(_orderField, _orderDir);
+            }
+            set
+            {
+                // Writes the fields directly instead of going through OrderField and OrderDir, so
+                // restoring saved settings updates the button text and arrow but raises no
+                // OrderChanged.
+                _orderField = value.OrderField;
+                _orderDir = value.OrderDir;
+                SetOrderDirDis();
+                SetOrderFieldDis();
             }
         }
 
@@ -110,14 +137,14 @@ namespace Selvetix.dorviRo.WinPc.WinUI.EventList
         {
             // The arrow images match the designer default, where DESC shows ar_up; keep the two in
             // step if either changes.
-            if (_orderDir == Comm.emEventListOrderDir.DESC)
+            if (_orderDir == Comm.emThingsOrderDir.Desc)
                 tsbtnOrderDesc.Image = global::Selvetix.dorviRo.WinPc.WinUI.Properties.Resources.ar_up;
             else
                 tsbtnOrderDesc.Image = global::Selvetix.dorviRo.WinPc.WinUI.Properties.Resources.ar_down;
         }
 
-        Comm.emEventListOrderField _orderField = Comm.emEventListOrderField.StartTime;
-        public Comm.emEventListOrderField OrderField
+        Comm.emThingsOrderField _orderField = Comm.emThingsOrderField.StartTime;
+        public Comm.emThingsOrderField OrderField
         {
             get { return _orderField; }
             set
@@ -136,30 +163,36 @@ namespace Selvetix.dorviRo.WinPc.WinUI.EventList
         {
             switch (_orderField)
             {
-                case Comm.emEventListOrderField.StartTime:
+                case Comm.emThingsOrderField.StartTime:
                     tsbtnOrder.Text = "起始时间";
                     break;
-                case Comm.emEventListOrderField.EndTime:
+                case Comm.emThingsOrderField.EndTime:
                     tsbtnOrder.Text = "截止时间";
                     break;
-                case Comm.emEventListOrderField.Summary:
+                case Comm.emThingsOrderField.Title:
                     tsbtnOrder.Text = "标题";
                     break;
-                case Comm.emEventListOrderField.CompleteTime:
+                case Comm.emThingsOrderField.CompleteTime:
                     tsbtnOrder.Text = "结束时间";
                     break;
-                case Comm.emEventListOrderField.Level:
+                case Comm.emThingsOrderField.Level:
                     tsbtnOrder.Text = "级别";
                     break;
-                case Comm.emEventListOrderField.CreateTime:
+                case Comm.emThingsOrderField.CreateTime:
                     tsbtnOrder.Text = "创建时间";
                     break;
-                case Comm.emEventListOrderField.LastMod:
+                case Comm.emThingsOrderField.LastEdit:
                     tsbtnOrder.Text = "最后更改";
+                    break;
+                case Comm.emThingsOrderField.Custom:
+                    tsbtnOrder.Text = "用户排序";
+                    break;
+                case Comm.emThingsOrderField.Tag:
+                    tsbtnOrder.Text = "标签";
                     break;
                 default:
                     // Every order field needs a case here; a new value reaching this switch
-                    // through OrderField or SetOrderParam throws, but only after _orderField has
+                    // through OrderField or OrderParam throws, but only after _orderField has
                     // been stored.
                     throw new Exception("not exist the order filder");
             }
@@ -171,59 +204,50 @@ namespace Selvetix.dorviRo.WinPc.WinUI.EventList
             set { _printOutType = value; }
         }        
 
-        /// <summary>
-        /// Writes the fields directly instead of going through OrderField and OrderDir, so
-        /// restoring saved settings updates the button text and arrow but raises no OrderChanged. A
-        /// field outside the known values throws from SetOrderFieldDis, after both fields have
-        /// already been stored.
-        /// </summary>
-        public void SetOrderParam(Comm.EventListOrderParam p)
-        {
-            _orderField = p.OrderField;
-            _orderDir = p.OrderDir;
-            SetOrderDirDis();
-            SetOrderFieldDis();
-        }
-
         private void tsbtnOrderDesc_Click(object sender, EventArgs e)
         {
             // Any direction other than ASC switches to ASC.
-            OrderDir = _orderDir == Comm.emEventListOrderDir.ASC ? Comm.emEventListOrderDir.DESC : Comm.emEventListOrderDir.ASC;
+            OrderDir = _orderDir == Comm.emThingsOrderDir.Asc ? Comm.emThingsOrderDir.Desc : Comm.emThingsOrderDir.Asc;
         }
 
         private void 按起始时间排序ToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            OrderField = Comm.emEventListOrderField.StartTime;
+            OrderField = Comm.emThingsOrderField.StartTime;
         }
 
         private void 按完成时间排序ToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            OrderField = Comm.emEventListOrderField.CompleteTime;
+            OrderField = Comm.emThingsOrderField.CompleteTime;
         }
 
         private void 按级别排序ToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            OrderField = Comm.emEventListOrderField.Level;
+            OrderField = Comm.emThingsOrderField.Level;
         }
 
         private void 按标题排序ToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            OrderField = Comm.emEventListOrderField.Summary;
+            OrderField = Comm.emThingsOrderField.Title;
         }
 
         private void 按截止时间排序ToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            OrderField = Comm.emEventListOrderField.EndTime;
+            OrderField = Comm.emThingsOrderField.EndTime;
         }
 
         private void tsmiCreateTime_Click(object sender, EventArgs e)
         {
-            OrderField = Comm.emEventListOrderField.CreateTime;
+            OrderField = Comm.emThingsOrderField.CreateTime;
         }
 
         private void tsmiLastMod_Click(object sender, EventArgs e)
         {
-            OrderField = Comm.emEventListOrderField.LastMod;
+            OrderField = Comm.emThingsOrderField.LastEdit;
+        }
+
+        private void tsmiCustom_Click(object sender, EventArgs e)
+        {
+            OrderField = Comm.emThingsOrderField.Custom;
         }
 
         private void tsmiOut_Click(object sender, EventArgs e)
@@ -256,31 +280,31 @@ namespace Selvetix.dorviRo.WinPc.WinUI.EventList
 
         private void 待办ToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            DisStatus = Entity.emEventStatus.Todo;
+            DisStatus = Entity.emThingStatus.Todo;
         }
 
         private void 已完成ToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            DisStatus = Entity.emEventStatus.Complete;
+            DisStatus = Entity.emThingStatus.Finish;
         }
 
         private void 全部ToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            DisStatus = Entity.emEventStatus.All;
+            DisStatus = Entity.emThingStatus.All;
         }
 
         private void tsbtnStatus_ButtonClick(object sender, EventArgs e)
         {
             switch (_disStatus)
             {
-                case emEventStatus.Todo:
-                    DisStatus = emEventStatus.Complete;
+                case emThingStatus.Todo:
+                    DisStatus = emThingStatus.Finish;
                     break;
-                case emEventStatus.Complete:
-                    DisStatus = emEventStatus.All;
+                case emThingStatus.Finish:
+                    DisStatus = emThingStatus.All;
                     break;
                 default:
-                    DisStatus = emEventStatus.Todo;
+                    DisStatus = emThingStatus.Todo;
                     break;
             }
         }

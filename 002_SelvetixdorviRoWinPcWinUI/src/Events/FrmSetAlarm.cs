@@ -1,4 +1,4 @@
-namespace Selvetix.dorviRo.WinPc.WinUI.Events
+namespace Selvetix.dorviRo.WinPc.WinUI.Things
 {
      using Selvetix.dorviRo.WinPc.Entity;
      using Selvetix.dorviRo.WinPc.Sys;
@@ -23,15 +23,15 @@ namespace Selvetix.dorviRo.WinPc.WinUI.Events
           private Button btnClear;
           private FlowLayoutPanel flowPlan;
           private Button btnCancel;
-          private Event _currEv;
+          private Thing _currThing;
 
           /// <summary>构造.</summary>
-          public FrmSetAlarm(Event ev)
+          public FrmSetAlarm(Thing t)
           {
                this.InitializeComponent();
-               // The dialog works on the event as reloaded through EventSys, not on the instance
+               // The dialog works on the thing as reloaded through ThingSys, not on the instance
                // passed in; a null result is handled when the form loads.
-               this._currEv = new EventSys().Get(ev);
+               this._currThing = new ThingSys().Get(t);
           }
 
 
@@ -40,28 +40,28 @@ namespace Selvetix.dorviRo.WinPc.WinUI.Events
           private void FrmSetAlarm_Load(object sender, EventArgs e)
           {
                // Closing from Load ends the dialog before it is shown; the return keeps the rest
-               // of Load from reading a null event.
-               if (null == this._currEv)
+               // of Load from reading a null thing.
+               if (null == this._currThing)
                {
                     MessageBoxMy.WinMsg(this, "未能取得数据", MessageBoxIcon.Error);
                     this.Close();
                     return;
                }
 
-               if (!this._currEv.DTStart.HasValue)
+               if (!this._currThing.DTStart.HasValue)
                {
                     MessageBoxMy.WinMsg(this, "此事务没有开始时间，不能设置提醒", MessageBoxIcon.Information);
                     this.Close();
                }
 
-               this.Text = "提醒 - " + this._currEv.Title;
+               this.Text = "提醒 - " + this._currThing.Title;
 
-               // An event with no alarm list shows an empty panel and leaves the add button
+               // A thing with no alarm list shows an empty panel and leaves the add button
                // enabled.
-               if (null == this._currEv.AlarmList) return;
+               if (null == this._currThing.AlarmList) return;
 
                UcAlarmOne uc;
-               foreach (Alarm a in this._currEv.AlarmList)
+               foreach (Alarm a in this._currThing.AlarmList)
                {
                     uc = new UcAlarmOne();
                     uc.Alarm = a;
@@ -69,7 +69,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.Events
                     this.flowPlan.Controls.Add(uc);
                }
                // At most five alarm rows; the same limit is checked on add and on removal.
-               this.btnAdd.Enabled = this._currEv.AlarmList.Count < 5;
+               this.btnAdd.Enabled = this._currThing.AlarmList.Count < 5;
           }
           #endregion
 
@@ -98,7 +98,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.Events
                          list.Add(((UcAlarmOne)c).Alarm);
                }              
 
-               if (new EventSys().SetAlarm(this._currEv, list))
+               if (new ThingSys().SetAlarm(this._currThing, list))
                {
                     this.DialogResult = DialogResult.OK;
                     this.Close();

@@ -325,7 +325,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
                     // A factor of "0" is never checked for existence, so such lists are always
                     // kept.
                     if (ThisConfig.ListParam.Factor == "0") return true;
-                    if (ThingSys.GetBase(ThisConfig.ListParam.Factor) == null)
+                    if (ThingSys.GetBase(ThisConfig.ListParam.Factor, "") == null)
                     {
                         // When the target no longer exists, the window is removed from the open
                         // list and the saved configs, then closed. The return of false tells

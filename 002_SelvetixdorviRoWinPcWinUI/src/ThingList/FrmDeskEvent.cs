@@ -675,13 +675,13 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
 
             if (te == null || te.Title == string.Empty)
             {
-                WUITool.DisFrmMsg("请填写标题", this);
+                Tool.DisFrmMsg("请填写标题", this);
                 txtEvent.Focus();
                 return;
             }
 
             Thing t = new Thing();
-            t.Remark = htmEvent.Html.Trim();
+            t.Body = htmEvent.Html.Trim();
 
             if (ucTags.TagsName != null)
             {
@@ -698,14 +698,14 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
 
             if (!flag)
             {
-                WUITool.DisFrmMsg("保存失败", this);
+                Tool.DisFrmMsg("保存失败", this);
                 return;
             }
             
             // Runs only after a successful edit.
             AnnexUtil.UpdateAnnexDB(t, true);
 
-            WUITool.DisFrmMsg("保存成功", this);
+            Tool.DisFrmMsg("保存成功", this);
         }
         /// <summary>
         /// 是否更改
@@ -718,7 +718,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
                 return true;
             // The HTML counts as changed only if it differs from both the stored and the
             // path-rewritten remark.
-            if (!htmEvent.Html.Trim().Equals(_oldEvent.Remark) && AnnexUtil.ReplaceAnnexPath(_oldEvent, null).Trim() != htmEvent.Html.Trim())
+            if (!htmEvent.Html.Trim().Equals(_oldEvent.Body) && AnnexUtil.ReplaceAnnexPath(_oldEvent, null).Trim() != htmEvent.Html.Trim())
                 return true;
 
             string oldTag = ucTags.TagsName == null ? "" : string.Join(",", ucTags.TagsName.ToArray());

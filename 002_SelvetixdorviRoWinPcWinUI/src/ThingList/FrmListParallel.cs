@@ -980,7 +980,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
                 ls.Remove(item);
             }
             if (ls.Count < 1) { return; }
-            new ThingSys().setCompleted(ls, true);
+            new ThingSys().SetCompleted(ls, true);
         }
         /// <summary>
         /// 设置闹铃
@@ -1423,7 +1423,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
         private void tsbtnToParent_Click(object sender, EventArgs e)
         {
             if (mListParam.ListType != emThingListType.Folder) { return; }
-            Thing t = ThingSys.GetBase(mListParam.Factor);
+            Thing t = ThingSys.GetBase(mListParam.Factor, "");
             if (t == null) { return; }
             mListParam.Factor = t.ParentId;
             BindData(mListParam);

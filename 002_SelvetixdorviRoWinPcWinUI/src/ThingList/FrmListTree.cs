@@ -412,7 +412,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
             {
                 return;
             }
-            new ThingSys().setCompleted(ls, true);
+            new ThingSys().SetCompleted(ls, true);
         }
 
         private void tsmSetTime_Click(object sender, EventArgs e)

@@ -590,7 +590,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
 
             dvList.Refresh();
             BindTagRe();
-            WUITool.DisFrmMsg(isAdd ? "从常用收藏中移除" : "设为常用收藏", this);
+            Tool.DisFrmMsg(isAdd ? "从常用收藏中移除" : "设为常用收藏", this);
         }
 
         private void btnClose_Click(object sender, EventArgs e)
@@ -632,7 +632,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
             {
                 new OutlineHelper().delFromOftenOutline(selLs);
 
-                WUITool.DisFrmMsg("从收藏中移除", this);
+                Tool.DisFrmMsg("从收藏中移除", this);
 
 
                 bindThingList(this.mCurrOutlineTag);

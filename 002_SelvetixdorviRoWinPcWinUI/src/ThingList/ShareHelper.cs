@@ -59,7 +59,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList {
 				bodyEml.Append( isEmail ? SPEAR_MAIL : SPEAR ).Append( isEmail ? SPEAR_MAIL : SPEAR );
 				// The body is stored as HTML, so it is flattened to text before it goes into mail
 				// or the clipboard.
-				bodyEml.Append( ThingSys.html2Text( body ) ).Append( isEmail ? SPEAR_MAIL : SPEAR );
+				bodyEml.Append( Tool.Html2Text( body ) ).Append( isEmail ? SPEAR_MAIL : SPEAR );
 			}
 			bodyEml.Append( GetBottomText( isEmail ) );
 			return bodyEml.ToString();
@@ -395,7 +395,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList {
 				ListParallelDataProvider pro = new ListParallelDataProvider();
 				// Items are taken in custom ascending order, so the pages follow the order the
 				// user arranged.
-				pro.BindData( param, emThingStatus.Default, new ThingsOrderParam( emThingsOrderField.Custom, emThingsOrderDir.Asc ) );
+				pro.BindData( param, emThingStatus.All, new ThingsOrderParam( emThingsOrderField.Custom, emThingsOrderDir.Asc ) );
 				IList<ListItemData> lsdata = pro.List;
 				IList<Thing> ls = new List<Thing>();
 				foreach ( ListItemData item in lsdata ) {
@@ -476,7 +476,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList {
 					Directory.CreateDirectory( paDir );
 					sbNav.Append( "<li><span class='folder'>" + thing.Title + "</span>" );
 					//以list处理
-					IList<Thing> ls2 = ThingSys.GetChilds( thing.ThingId, emThingStatus.Default );
+					IList<Thing> ls2 = ThingSys.GetChilds( thing.ThingId, emThingStatus.All );
 					OutList( ls2, paDir, rootPath, level + 1, ref sbNav );
 					sbNav.Append( "</li>" );
 				} else {
@@ -1017,6 +1017,10 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList {
 			wbAa.ScriptErrorsSuppressed = true;
 			try {//必须采用标准的htm或其它格式，如果采用类似装载在cs中的字符串还是会存在乱码
 				wbAa.Navigate( htmlPath );
+				// Mono 下 WebBrowser 没有引擎 (一直 Uninitialized, 没有文档): 把 html 原样放到剪贴板上
+				if ( Type.GetType( "Mono.Runtime" ) != null ) {
+					Clipboard.SetText( File.ReadAllText( htmlPath, Encoding.UTF8 ), TextDataFormat.Html );
+				} else {
 				// Pumps messages until the page has loaded, because navigation is asynchronous and
 				// needs the UI thread.
 				while ( wbAa.ReadyState != WebBrowserReadyState.Complete ) {
@@ -1028,6 +1032,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList {
 				htmlDocument.ExecCommand( "SelectAll", false, "" );
 				htmlDocument.ExecCommand( "Copy", false, "" );
 				Clipboard.GetDataObject();
+				}
 			} catch ( Exception e ) {
 				Log.WriteLog( Log.FormatException( e, "outWord" ) );
 				isSucc = false;

@@ -111,7 +111,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
             ParentId = t.ParentId;
             ParentRId = t.ParentRId;
             Title = t.Title;
-            Remark = t.Remark;
+            Body = t.Body;
             Status = t.Status;
             Priority = t.Priority;
             RecurRule = t.RecurRule;

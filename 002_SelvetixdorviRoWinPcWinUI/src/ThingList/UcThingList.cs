@@ -86,7 +86,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
 
             Comm.ConfigCenter.WeekOneDayChanged += new EventHandler(ConfigSys_TimeZoneChanged);
             Comm.ConfigCenter.TimeZoneChanged += new EventHandler(ConfigSys_TimeZoneChanged);
-            WUITool.DataReload += new EventHandler(ConfigSys_DataReOrSynced);
+            Tool.DataReload += new EventHandler(ConfigSys_DataReOrSynced);
             SyncDataSys.SyncDataCompleted += new SyncDataHandler(SyncDataSys_SyncDataCompleted);
 
             TagSys.TagHandled += TagSys_TagHandled;
@@ -139,7 +139,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
 
             Comm.ConfigCenter.WeekOneDayChanged -= new EventHandler(ConfigSys_TimeZoneChanged);
             Comm.ConfigCenter.TimeZoneChanged -= new EventHandler(ConfigSys_TimeZoneChanged);
-            WUITool.DataReload -= new EventHandler(ConfigSys_DataReOrSynced);
+            Tool.DataReload -= new EventHandler(ConfigSys_DataReOrSynced);
             SyncDataSys.SyncDataCompleted -= new SyncDataHandler(SyncDataSys_SyncDataCompleted);
 
             TagSys.TagHandled -= TagSys_TagHandled;
@@ -161,7 +161,9 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
         {
             get
             {
-                return ucListScript.OrderParam;
+                // The tool strip keeps a ThingsOrderParam; both enums number their members alike.
+                ThingsOrderParam p = ucListScript.OrderParam;
+                return new ThingListOrderParam { OrderField = (emThingListOrderField)p.OrderField, OrderDir = (emThingListOrderDir)p.OrderDir };
             }
         }
 
@@ -601,9 +603,9 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
         private void DisMsg(string msg, bool atMain)
         {
             if (atMain)
-                WUITool.DisMsgAtMain(msg);
+                Tool.DisMsgAtMain(msg);
             else
-                WUITool.DisFrmMsg(msg, this.FindForm());
+                Tool.DisFrmMsg(msg, this.FindForm());
 
         }
 
@@ -626,7 +628,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
 
             // Children in every status are counted, because they all go to the recycle bin with
             // the parent.
-            int childSum = ThingSys.getChildSum(t.ThingId, t.RecurId, emThingStatus.All);
+            int childSum = ThingSys.GetChildSum(t.ThingId, emThingStatus.All);
 
             if (childSum > 0)
             {
@@ -674,7 +676,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
             {
                 // Only unfinished children are counted, because only those are closed along with
                 // the parent.
-                int childSum = ThingSys.getChildSum(t.ThingId, t.RecurId, emThingStatus.Todo);
+                int childSum = ThingSys.GetChildSum(t.ThingId, emThingStatus.Todo);
                 if (childSum > 0)
                 {
                     if (MessageBoxMy.MsgBoxMy(this, t.Title + "\r\n\r\n有 " + childSum + " 条未结束子事情，确定结束此事情及所有未结束的子孙事情？", true) != DialogResult.OK) return false;
@@ -723,7 +725,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
             }
             BindDataGrid(null);
             // The order is saved only after the grid has been rebound.
-            CurrListParam.saveListOrder(CurrOrderParam);
+            CurrListParam.saveListOrder(ucListScript.OrderParam);
         }
 
 
@@ -972,7 +974,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
                     return;
                 }
 
-                new ThingSys().setPriority(evList, lev);
+                new ThingSys().SetPriority(evList, lev);
                 return;
             }
 
@@ -982,7 +984,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
             // A single thing's priority is set on the item before saving. For multiple things, the
             // level is passed with the list.
             ev.Priority = lev;
-            new ThingSys().setPriority(ev);
+            new ThingSys().SetPriority(ev);
         }
 
 
@@ -1042,7 +1044,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
                 var ev = (Thing)dvUser.SelectedCells[0].Value;
 
                 // The tree outline window is offered only when the thing has children.
-                tsmiOutline.Visible = new ThingSys().getChildsSum(ev.ThingId, ev.RecurId) > 0;
+                tsmiOutline.Visible = ThingSys.GetChildSum(ev.ThingId, emThingStatus.All) > 0;
             }
         }
 
@@ -1166,7 +1168,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
                 List<Thing> rEvList = new List<Thing>();
                 foreach (Thing t in evList)
                 {
-                    int childSum = ThingSys.getChildSum(t.ThingId, t.RecurId, emThingStatus.Todo);
+                    int childSum = ThingSys.GetChildSum(t.ThingId, emThingStatus.Todo);
                     if (childSum > 0)
                     {
                         if (MessageBoxMy.MsgBoxMy(FindForm(), t.Title + " 有 " + childSum + "条待办事情,，确定结束此事情及所有未结束的子孙事情？") != DialogResult.OK)
@@ -1184,7 +1186,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
 
                 // If every thing was declined, nothing is saved.
                 if (evList.Count < 1) return;
-                new ThingSys().setCompleted(evList, true);
+                new ThingSys().SetCompleted(evList, true);
             }
 
 
@@ -1462,7 +1464,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
         {
             if (!CurrListParam.isOutline()) return;
 
-            int result = new ThingSys().setChildSort(fromThing, toThing, isLast, ucListScript.DisStatus);
+            int result = new ThingSys().SetChildSort(fromThing, toThing, isLast, ucListScript.DisStatus);
             switch (result)
             {
                 // setChildSort returns -4 when the target is a descendant of the moved item and -1
@@ -1495,7 +1497,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
             // A recurring prototype cannot be pinned to the desktop.
             if (ev.RecuType == emThingRecurType.MetaRecur)
             {
-                WUITool.DisFrmMsg("循环元数据不能添加到桌面窗口", this.FindForm());
+                Tool.DisFrmMsg("循环元数据不能添加到桌面窗口", this.FindForm());
                 return;
             }
             // Desktop windows for a single thing are keyed by "ThingId,RecurId".
@@ -1595,7 +1597,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
             // top level without the cycle check.
             if (string.IsNullOrEmpty(parentThing.ThingId))
             {
-                new ThingSys().setParent(ls, "", "");
+                new ThingSys().SetParent(ls, Thing.ROOT_ID);
                 return;
             }
 
@@ -1608,7 +1610,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
             {
                 // Every thing is checked before any change, so a cycle in one aborts the whole
                 // batch and nothing is reparented.
-                if (ty.isSelfOrChild(t.ThingId, t.RecurId, parentThingId, parentThingRid))
+                if (ty.IsSelfOrChild(t.ThingId, parentThingId))
                 {
                     DisMsg("父事情不能是自己或自己的子孙", false);
                     return;
@@ -1616,7 +1618,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
             }
 
 
-            var success = ty.setParent(ls, parentThingId, parentThingRid);
+            var success = ty.SetParent(ls, parentThingId);
             DisMsg("设置父事情" + (success ? "成功" : "失败"), success);
         }
 

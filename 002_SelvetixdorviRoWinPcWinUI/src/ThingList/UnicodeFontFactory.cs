@@ -6,7 +6,7 @@ using System.Windows.Forms;
 
 namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
 {
-    public class UnicodeFontFactory : FontFactoryImp
+    public class UnicodeFontFactory : IFontProvider
     {
         /// <summary>
         /// These paths fall back to fonts in the Windows fonts folder when no font ships beside the
@@ -15,10 +15,12 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
         private static readonly string arialFontPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Fonts), "arial.ttf");
         private static readonly string msyhPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Fonts), "msyh.ttf");
         private static readonly string songPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Fonts), "msyh.ttf");
+        // Mono 下系统字体目录没有上面的字体: 用 Debian 的 fonts-wqy-microhei
+        private static readonly string wqyPath = "/usr/share/fonts/truetype/wqy/wqy-microhei.ttc";
         /// <summary>
         /// 获取支持中文的字体，优先使用程序目录下的字体文件
         /// </summary>
-        public override Font GetFont(string fontname, string encoding, bool embedded, float size, int style, BaseColor color, bool cached)
+        public Font GetFont(string fontname, string encoding, bool embedded, float size, int style, BaseColor color, bool cached)
         {
             // The ",0" suffix selects the first face inside the TTC collection. The existence
             // check below uses the bare file name, because the suffixed path is not a real file.
@@ -29,7 +31,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
                 if (!File.Exists(msyhPath))
                 {
                     if (!File.Exists(songPath))
-                        fontpath = arialFontPath;
+                        fontpath = File.Exists(wqyPath) ? wqyPath + ",0" : arialFontPath;
                     else
                         fontpath = songPath;
                 }

@@ -253,7 +253,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.Things
                     this.Level = 5;
                     break;
                 case Keys.Return:
-                    WUITool.ToNextControl(this, true);
+                    Tool.ToNextControl(this, true);
                     break;
                 default:
                     // Digit keys end up here and keep their key press, so KeyPress sets the level

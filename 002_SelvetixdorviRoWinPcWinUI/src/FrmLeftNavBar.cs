@@ -1120,7 +1120,8 @@ namespace Selvetix.dorviRo.WinPc.WinUI
             this.tsmiAddToDesk.Size = new Size(194, 0x16);
             this.tsmiAddToDesk.Text = "添加桌面窗口";
             this.tsmiAddToDesk.Click += new EventHandler(this.tsmiAddToDesk_Click);
-            this.imgListTree.ImageStream = (ImageListStreamer) manager.GetObject("imgListTree.ImageStream");
+            // 原图缺失: 9 个空白占位图
+            for (int i = 0; i < 9; i++) this.imgListTree.Images.Add(new Bitmap(16, 16));
             this.imgListTree.TransparentColor = Color.Transparent;
             this.imgListTree.Images.SetKeyName(0, "home.png");
             this.imgListTree.Images.SetKeyName(1, "star.png");

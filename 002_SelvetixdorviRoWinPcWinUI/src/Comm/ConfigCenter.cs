@@ -49,7 +49,8 @@ namespace Selvetix.dorviRo.WinPc.WinUI.Comm
 
         #region main win
         private const string KEY_DeskWinPrompt = "DeskWinPrompt";
-        private const string WebUrl = "https://www.eventnotes.example/";
+        // exe 配置中的 WebUrl (如本机的替身服务器) 优先, 否则为程序自己的地址
+        private static readonly string WebUrl = ConfigurationManager.AppSettings["WebUrl"] ?? "https://www.eventnotes.example/";
         private const string KEY_AppPath = "AppPath";
 
         private const string KEY_OldVer = "OldVer";
@@ -1528,7 +1529,14 @@ namespace Selvetix.dorviRo.WinPc.WinUI.Comm
             }
             // Also writes the in-memory collection outside the lock, so the value reads back even
             // if the refresh has not taken effect.
-            ConfigurationManager.AppSettings[key] = value;
+            try
+            {
+                ConfigurationManager.AppSettings[key] = value;
+            }
+            catch (NotSupportedException)
+            {
+                // Mono 的 AppSettings 只读; 上面的 RefreshSection 已让新值可读
+            }
         }
 
         /// <summary>
@@ -2039,6 +2047,11 @@ namespace Selvetix.dorviRo.WinPc.WinUI.Comm
                     if (cpuId == "")
                     {
                         cpuId = identifier("Win32_Processor", "Manufacturer");
+                        if (cpuId == "")
+                        {
+                            // 无 WMI 时, 用一个随机 ID, 保存后不再变
+                            cpuId = Guid.NewGuid().ToString("N");
+                        }
                     }
                 }
             }
@@ -2061,7 +2074,15 @@ namespace Selvetix.dorviRo.WinPc.WinUI.Comm
         private static string identifier(string wmiClass, string wmiProperty)
         {
             string result = "";
-            ManagementClass mc = new ManagementClass(wmiClass);
+            ManagementClass mc;
+            try
+            {
+                mc = new ManagementClass(wmiClass);
+            }
+            catch (NotImplementedException)
+            {
+                return result;// 无 WMI (Mono)
+            }
             foreach (ManagementObject mo in mc.GetInstances())
             {
                 // Once result is set the loop breaks, so this check only matters after a failed

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Printing;
 using System.IO;
-using System.Net;
 using System.Text;
 using System.Windows.Forms;
 using Selvetix.dorviRo.WinPc.Entity;
@@ -113,16 +112,16 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
             for (int i = 0; i < mThings.Count; i++)
             {
                 Thing t = mThings[i];
-                sb.Append("<div style='padding-left:" + mPaddings[i] + "px'><p><b>" + WebUtility.HtmlEncode(t.Title) + "</b>");
+                sb.Append("<div style='padding-left:" + mPaddings[i] + "px'><p><b>" + Enc(t.Title) + "</b>");
                 string time = GetTimeStr(t);
                 if (time != "")
                 {
-                    sb.Append(" &nbsp;<span style='color:gray'>" + WebUtility.HtmlEncode(time) + "</span>");
+                    sb.Append(" &nbsp;<span style='color:gray'>" + Enc(time) + "</span>");
                 }
                 string tags = GetTagsStr(t);
                 if (tags != "")
                 {
-                    sb.Append(" &nbsp;<span style='color:steelblue'>" + WebUtility.HtmlEncode(tags) + "</span>");
+                    sb.Append(" &nbsp;<span style='color:steelblue'>" + Enc(tags) + "</span>");
                 }
                 sb.Append("</p>");
                 if (chkBody.Checked)
@@ -136,6 +135,15 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
                 sb.Append("</div>");
             }
             return sb.ToString();
+        }
+
+        /// <summary>
+        /// Escapes the characters that would be read as markup; other text, Chinese included,
+        /// stays as it is.
+        /// </summary>
+        private static string Enc(string s)
+        {
+            return s == null ? "" : s.Replace("&", "&amp;").Replace("<", "&lt;").Replace(">", "&gt;");
         }
 
         private static string GetTimeStr(Thing t)
@@ -230,8 +238,8 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
         private bool OutHtml(string path)
         {
             ShareHelper sh = new ShareHelper();
-            string html = "<html><head><meta charset=\"utf-8\"/><title>" + WebUtility.HtmlEncode(mTitle) + "</title></head><body>"
-                + sh.GetHtml(BuildBodyHtml(), WebUtility.HtmlEncode(mTitle)) + GetBottom(sh) + "</body></html>";
+            string html = "<html><head><meta charset=\"utf-8\"/><title>" + Enc(mTitle) + "</title></head><body>"
+                + sh.GetHtml(BuildBodyHtml(), Enc(mTitle)) + GetBottom(sh) + "</body></html>";
             try
             {
                 File.WriteAllText(path, html, Encoding.UTF8);
@@ -247,7 +255,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
         private bool OutPdf(string path)
         {
             ShareHelper sh = new ShareHelper();
-            string html = sh.GetHtml(BuildBodyHtml(), WebUtility.HtmlEncode(mTitle)) + GetBottom(sh);
+            string html = sh.GetHtml(BuildBodyHtml(), Enc(mTitle)) + GetBottom(sh);
             bool rs = sh.Html2Pdf(html, path);
             // Decrypted attachments may have been written to the temporary folder.
             new Tool().ClearTemp();
@@ -258,7 +266,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
         {
             ShareHelper sh = new ShareHelper();
             string html = "<html><head></head><body style=\"font-size:14px; font-family:Microsoft YaHei;line-height:18px;\">"
-                + sh.GetWordHtml(BuildBodyHtml(), WebUtility.HtmlEncode(mTitle)) + GetBottom(sh) + "</body></html>";
+                + sh.GetWordHtml(BuildBodyHtml(), Enc(mTitle)) + GetBottom(sh) + "</body></html>";
             bool rs = false;
             try
             {
@@ -285,7 +293,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
                 return;
             }
             ShareHelper sh = new ShareHelper();
-            string html = sh.GetHtml(BuildBodyHtml(), WebUtility.HtmlEncode(mTitle)) + GetBottom(sh);
+            string html = sh.GetHtml(BuildBodyHtml(), Enc(mTitle)) + GetBottom(sh);
             new FrmEmail(mTitle, html).ShowDialog(this);
         }
 

@@ -1496,7 +1496,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.Comm
         private static string GetString(string key, string defaultValue)
         {
             NameValueCollection appSettings = ConfigurationManager.AppSettings;
-            string s = appSettings[key];
+            string s = savedSettings[key] ?? appSettings[key];
             if (s == null)
             {
                 SaveAppSettings(key, defaultValue);
@@ -1535,9 +1535,15 @@ namespace Selvetix.dorviRo.WinPc.WinUI.Comm
             }
             catch (NotSupportedException)
             {
-                // Mono 的 AppSettings 只读; 上面的 RefreshSection 已让新值可读
+                // Mono 的 AppSettings 只读, RefreshSection 后也读不到新值: 记在 savedSettings
+                savedSettings[key] = value;
             }
         }
+
+        /// <summary>
+        /// 本次运行中保存过、AppSettings 读不到的设置 (Mono)
+        /// </summary>
+        private static NameValueCollection savedSettings = new NameValueCollection();
 
         /// <summary>
         /// Batch form of SaveAppSettings: every key is written with a single file save. Unlike the
@@ -1557,6 +1563,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.Comm
                         config.AppSettings.Settings.Remove(s);
                     }
                     config.AppSettings.Settings.Add(s, v[s]);
+                    savedSettings[s] = v[s];
                 }
                 config.Save(ConfigurationSaveMode.Modified);
                 ConfigurationManager.RefreshSection("appSettings");

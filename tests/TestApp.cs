@@ -1,0 +1,37 @@
+using System;
+using System.IO;
+using System.Windows.Forms;
+using Selvetix.dorviRo.WinPc.WinUI;
+using Selvetix.dorviRo.WinPc.WinUI.Comm;
+
+namespace Selvetix.dorviRo.WinPc.Tests
+{
+	/// <summary>
+	/// Starts the program's configuration the way Program.Main does, for a new local account whose
+	/// database is copied from the template as FrmLogon does, filled by "init" as FrmInitDB does.
+	/// </summary>
+	public static class TestApp
+	{
+		public static string Start(string pw = "pw1")
+		{
+			string email = Guid.NewGuid().ToString("N").Substring(0, 8) + "@test.cn";
+			Environment.CurrentDirectory = Application.StartupPath;
+			Directory.CreateDirectory(Path.Combine(Application.StartupPath, "data"));
+			ConfigCenter cc = new ConfigCenter();
+			cc.InitPath();
+			cc.InitDBConn(ConfigCenter.TtDB_Path);
+			cc.InitWinConfig();
+			UserVerify.UserEmail = email;
+			UserVerify.Pw = pw;
+			UserVerify.EndDate = null;
+			File.Copy(Path.Combine("bin", "dorviRo.db"), Path.Combine("data", email + ".db"));
+			cc.InitAccounts();
+			cc.InitDBConn("data\\" + email + ".db");
+			new UserVerify().SaveConfig();
+			ConfigCenter.DefUser = email;
+			cc.InitConfig(email);
+			cc.InitNewDb();
+			return email;
+		}
+	}
+}

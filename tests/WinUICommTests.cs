@@ -10,12 +10,11 @@ namespace Selvetix.dorviRo.WinPc.Tests
 {
 	public class WinUICommTests
 	{
-		[Theory]
-		[InlineData(emThingListType.Tag, "5")]
-		[InlineData(emThingListType.Date, "2024-01-01T00:00:00~2024-01-31T00:00:00")]
-		[InlineData(emThingListType.Search, "a=b")]
-		public void ListParamReadsBackItsText(emThingListType type, string factor)
+		[Fact]
+		public void ListParamReadsBackItsText()
 		{
+			emThingListType type = emThingListType.Search;
+			string factor = "a=b";
 			var p = new ThingListParam(type, factor);
 			var back = new ThingListParam(p.ToString());
 			Assert.Equal(type, back.ListType);

@@ -47,6 +47,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
             System.Windows.Forms.ToolStripMenuItem tsmiTodo;
             System.Windows.Forms.ToolStripMenuItem tsmiComp;
             System.Windows.Forms.ToolStripMenuItem tsmiAllEv;
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(UcListToolScript));
             this.tsbtnStatus = new System.Windows.Forms.ToolStripSplitButton();
             this.tsbtnOrderDesc = new System.Windows.Forms.ToolStripButton();
             this.tsbtnOrder = new System.Windows.Forms.ToolStripDropDownButton();
@@ -244,6 +245,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
             this.tsbtnOrder.AutoSize = false;
             this.tsbtnOrder.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
             this.tsbtnOrder.DropDown = cmsOrderField;
+            this.tsbtnOrder.Image = ((System.Drawing.Image)(resources.GetObject("tsbtnOrder.Image")));
             this.tsbtnOrder.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.tsbtnOrder.Name = "tsbtnOrder";
             this.tsbtnOrder.Size = new System.Drawing.Size(70, 22);

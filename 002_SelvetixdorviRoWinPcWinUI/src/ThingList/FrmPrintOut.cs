@@ -320,6 +320,12 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
 
         private void btnPrint_Click(object sender, EventArgs e)
         {
+            // Without a printer the preview stays blank, so the user is told instead.
+            if (PrinterSettings.InstalledPrinters.Count < 1)
+            {
+                MessageBoxMy.WinMsg(this, "本机没有安装打印机", MessageBoxIcon.Information);
+                return;
+            }
             mPrintLines = new List<PrintLine>();
             mPrintLines.Add(new PrintLine(mTitle, 0, true));
             mPrintLines.Add(new PrintLine("", 0, false));

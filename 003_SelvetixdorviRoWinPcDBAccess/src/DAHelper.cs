@@ -24,11 +24,6 @@ namespace Selvetix.dorviRo.WinPc.DBAccess
         private static string _connStr = "";
 
         /// <summary>
-        /// ExecNonQuery 改动一行时的返回值
-        /// </summary>
-        public const int SUCCESS = 1;
-
-        /// <summary>
         /// Must be set before any other member here is used, since every helper reads _connStr when
         /// it builds its connection.
         /// </summary>

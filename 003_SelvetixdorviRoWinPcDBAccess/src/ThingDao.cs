@@ -51,8 +51,9 @@ namespace Selvetix.dorviRo.WinPc.DBAccess
         {
             List<String> ls = new List<String>();
             // Clears every generated item of the series but keeps the master row, whose RecurId is
-            // empty; all thingLs items are taken to share the first item's ThingId, and an empty
-            // list throws on thingLs[0].
+            // empty; all thingLs items are taken to share the first item's ThingId. An empty list
+            // (a rule that ends before it starts) has no items to replace.
+            if (thingLs.Count < 1) return true;
             ls.Add("delete from " + TB_THING + " where " + THING_ID + "=" + DAHelper.Q(DAHelper.Fs(thingLs[0].ThingId)) + " and " + RECUR_ID + "!='';");
             ls.AddRange(GetAddRecurThingAndAlarmSql(thingLs));
             string err;
@@ -130,6 +131,8 @@ namespace Selvetix.dorviRo.WinPc.DBAccess
             ls.Add("delete from tbTagThing where " + THING_ID + " in"
                     + "(select " + THING_ID + " from " + TB_THING + " where "
                     + IS_DEL + "=1 and " + RECUR_ID + "='');");
+            ls.Add("delete from tbAlarm where exists(select 1 from " + TB_THING + " where " + THING_ID + "=tbAlarm.ThingId and "
+                    + RECUR_ID + "=tbAlarm.ThingRId and " + IS_DEL + "=1);");
             ls.Add("delete from " + TB_THING + " where " + IS_DEL + "=1;");
             string err;
             Boolean isOk = DAHelper.ExecTranBySql(ls, out err) == 1;
@@ -163,7 +166,14 @@ namespace Selvetix.dorviRo.WinPc.DBAccess
                 + DAHelper.Fs(t.ThingId) + "'" + (t.RecuType == emThingRecurType.NoRecur ? "" :
                     " and " + RECUR_ID + "='" + DAHelper.Fs(t.RecurId) + "'") + ";");
             String err;
-            return DAHelper.ExecTranBySql(ls, out err) == 1;
+            Boolean isOk = DAHelper.ExecTranBySql(ls, out err) == 1;
+            if (isOk)
+            {
+                // The alarms of the rows just deleted, matched the same way.
+                DAHelper.ExecNonQuery("delete from tbAlarm where ThingId=@id" + (t.RecuType == emThingRecurType.NoRecur ? "" : " and ThingRId=@rid") + ";",
+                    new SQLiteParameter("@id", t.ThingId), new SQLiteParameter("@rid", t.RecurId));
+            }
+            return isOk;
         }
         //------------------------------------------
         public Boolean ToRecycle(Thing t, emThingDoRange range)
@@ -916,19 +926,17 @@ namespace Selvetix.dorviRo.WinPc.DBAccess
             nv.Add(LAST_MODIFY, DAHelper.Q(DateTimeSys.ToISOString(oldThing.LastModify)));
             ls.Add(DAHelper.GetUpdateSql(TB_THING, nv, " where " + THING_ID + "='" +
                    DAHelper.Fs(oldThing.ThingId) + "' and " + RECUR_ID + "=''"));
-            // Only items starting at or after the edited item's start are removed; earlier items
-            // of the series are kept.
-            ls.Add("delete from " + TB_THING + " where " + THING_ID + "='" +
-                   DAHelper.Fs(oldThing.ThingId) + "' and " + RECUR_ID + "!='' and " + DT_START + ">='"
-                   + DateTimeSys.ToISOString(oldThing.DTStart) + "';");
-            // This subquery runs after the delete above, inside the same transaction, so the rows
-            // it would match are already gone; changing the order of these two statements changes
-            // which alarms are removed.
+            // The alarms go first: their subquery reads the items that the next statement removes.
             ls.Add("delete from tbAlarm where ThingId='"
                     + DAHelper.Fs(oldThing.ThingId) + "' and ThingRId in" +
                     "(select " + RECUR_ID + " from " + TB_THING + " where " + THING_ID + "='"
                     + DAHelper.Fs(oldThing.ThingId) + "' and " + DT_START + ">='"
                     + DateTimeSys.ToISOString(oldThing.DTStart) + "');");
+            // Only items starting at or after the edited item's start are removed; earlier items
+            // of the series are kept.
+            ls.Add("delete from " + TB_THING + " where " + THING_ID + "='" +
+                   DAHelper.Fs(oldThing.ThingId) + "' and " + RECUR_ID + "!='' and " + DT_START + ">='"
+                   + DateTimeSys.ToISOString(oldThing.DTStart) + "';");
             //-----------------
             ls.AddRange(GetAddSql(newThing));
             /////----------

@@ -76,6 +76,8 @@ namespace Selvetix.dorviRo.WinPc.WinUI.Alarms
                 {
                     // Failure to load or play the sound is swallowed so the reminder still shows.
                     SoundPlayer sp = new SoundPlayer(Application.StartupPath + "/wav/" + ConfigCenter.AlarmWavFile);
+                    // Loads here, so a missing file throws into this catch and not on Mono's play thread.
+                    sp.Load();
                     sp.Play();
                 }
                 catch
@@ -234,7 +236,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.Alarms
             this.btnCancel.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.btnCancel.Location = new System.Drawing.Point(430, 135);
             this.btnCancel.Name = "btnCancel";
-            this.btnCancel.Size = new System.Drawing.Size(71, 21);
+            this.btnCancel.Size = new System.Drawing.Size(71, 23);
             this.btnCancel.TabIndex = 4;
             this.btnCancel.TabStop = false;
             this.btnCancel.Text = "关 闭";
@@ -260,7 +262,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.Alarms
             this.btnKonw.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.btnKonw.Location = new System.Drawing.Point(63, 135);
             this.btnKonw.Name = "btnKonw";
-            this.btnKonw.Size = new System.Drawing.Size(55, 21);
+            this.btnKonw.Size = new System.Drawing.Size(55, 23);
             this.btnKonw.TabIndex = 7;
             this.btnKonw.TabStop = false;
             this.btnKonw.Text = "知道了";
@@ -286,7 +288,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.Alarms
             this.btnKnowAll.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.btnKnowAll.Location = new System.Drawing.Point(128, 135);
             this.btnKnowAll.Name = "btnKnowAll";
-            this.btnKnowAll.Size = new System.Drawing.Size(85, 21);
+            this.btnKnowAll.Size = new System.Drawing.Size(85, 23);
             this.btnKnowAll.TabIndex = 9;
             this.btnKnowAll.TabStop = false;
             this.btnKnowAll.Text = "全都知道了";

@@ -21,6 +21,9 @@ SEP = "\\r\\n"  # the client splits replies on these four literal characters
 KEYS = {"tbTag": ("TagId", None), "tbThing": ("ThingId", "RecurId"), "tbTagThing": ("ThingId", "TagId"),
         "tbAlarm": ("AlarmId", None), "tbUserConfig": ("UKey", None)}
 DOINFO = "tbDoInfo"
+# Flag columns: the client uploads them as True/False and inserts replies as they are into its
+# BOOLEAN columns, which its queries compare with 0/1, so they are sent back as 1/0.
+BOOLS = {"IsDel", "IsGoal", "IsSchedule", "IsEncrypt", "IsOften"}
 
 lock = threading.Lock()
 state = {}
@@ -75,7 +78,7 @@ def is_time(s):
 
 def account(email):
     return state["accounts"].setdefault(email.strip().lower(), {
-        "created": tick(), "cred": {}, "rows": {}, "deleted": {}})
+        "created": tick(), "cred": {}, "rows": {}, "deleted": {}, "devices": {}})
 
 
 def check_cred(acct, kind, token):
@@ -136,6 +139,8 @@ def apply_upload(acct, tables, now, device):
             tomb = acct["deleted"].get(table + "\t" + key)
             if tomb and row.get("CreateTime", "") < tomb["row"].get("DoTime", ""):
                 continue  # a change to a row another device has deleted since
+            if acct.setdefault("sent", {}).get(device, {}).get(table + "\t" + key) == plain(row):
+                continue  # the row as this server sent it: the client uploads what it received in the same second
             rows_t = acct["rows"].setdefault(table, {})
             old = rows_t.get(key)
             if old and old["row"].get("LastModify", "") > row.get("LastModify", ""):
@@ -151,11 +156,21 @@ def collect(acct, since, device, full):
         for e in sorted(acct["deleted"].values(), key=lambda e: e["changed"]):
             if newer(e):
                 items.append((DOINFO, e["row"]))
+    sent = acct.setdefault("sent", {}).setdefault(device, {})
     for table in list(KEYS) + sorted(set(acct["rows"]) - set(KEYS)):
         for e in sorted(acct["rows"].get(table, {}).values(), key=lambda e: e["changed"]):
             if newer(e):
                 items.append((table, e["row"]))
+                sent[table + "\t" + row_key(table, e["row"])] = plain(e["row"])
     return items
+
+
+def plain(row):
+    return [[c, cell(c, v)] for c, v in sorted(row.items())]  # lists, as state.json keeps them
+
+
+def cell(col, v):
+    return {"true": "1", "false": "0"}.get(v.lower(), v) if col in BOOLS else v
 
 
 def page_lines(items):
@@ -165,7 +180,7 @@ def page_lines(items):
         if table != cur:
             cur, header = table, list(row)
             lines += ["@tt." + table, ",".join(header)]
-        lines.append(",".join(row.get(c, "") for c in header))
+        lines.append(",".join(cell(c, row.get(c, "")) for c in header))
     return lines
 
 
@@ -196,7 +211,11 @@ def do_sync(body):
             return err(-12)
         now = tick()
         apply_upload(acct, tables, now, device)
-        full = not is_time(since) or since < acct["created"]
+        # a full sync unless the device sends back the server time of its last sync: a new device
+        # (or database) sends the time of its first start, not one this server gave it
+        devices = acct.setdefault("devices", {})
+        full = not is_time(since) or devices.get(device) != since
+        devices[device] = now
         items = collect(acct, since, device, full)
         n = max(1, args.page_rows)
         pages = [items[i:i + n] for i in range(0, len(items), n)] or [[]]

@@ -257,6 +257,17 @@ namespace Selvetix.dorviRo.WinPc.WinUI
         /// </summary>
         private void cmsTag_Opening(object sender, CancelEventArgs e)
         {
+            // Mono opens the menu before NodeMouseClick has selected the node under the mouse;
+            // select it here the same way.
+            if (Type.GetType("Mono.Runtime") != null)
+            {
+                TreeNode n = this.tvMain.GetNodeAt(this.tvMain.PointToClient(Cursor.Position));
+                if (n != null)
+                {
+                    this.isRightClick = true;
+                    this.tvMain.SelectedNode = n;
+                }
+            }
             if (this.SelectedNodeData != null)
             {
                 bool flag = false;
@@ -920,6 +931,12 @@ namespace Selvetix.dorviRo.WinPc.WinUI
                             e.Effect = DragDropEffects.Move;
                         }
                     }
+                    else if (GetDragThing(e.Data) != null)
+                    {
+                        // 事务拖到普通标签上: 给事务加此标签
+                        Entity.Tag tagTo = (tag.mNodeType == emNavNodeType.Tag) ? TagSys.GetFromCacheById(tag.mFactor) : null;
+                        e.Effect = (tagTo != null && tagTo.TagType == emTagType.General) ? DragDropEffects.Move : DragDropEffects.None;
+                    }
                 }
             }
         }
@@ -937,6 +954,15 @@ namespace Selvetix.dorviRo.WinPc.WinUI
                     return;
                 }
                 NavNodeData targetTag = (NavNodeData) nodeAt.Tag;
+                Thing thing = GetDragThing(e.Data);
+                if (thing != null)
+                {
+                    if (targetTag.mNodeType == emNavNodeType.Tag)
+                    {
+                        this.ThingAddTag(thing, TagSys.GetFromCacheById(targetTag.mFactor));
+                    }
+                    return;
+                }
                 NavNodeData data3 = (NavNodeData) e.Data.GetData(typeof(NavNodeData));
                 // Only same-type reordering is supported, tag onto tag or folder onto folder; any
                 // other pairing is ignored rather than reported.
@@ -953,6 +979,50 @@ namespace Selvetix.dorviRo.WinPc.WinUI
                     this.TagSort(TagSys.GetFromCacheById(data3.mFactor), TagSys.GetFromCacheById(targetTag.mFactor));
                 }
             }
+        }
+
+        /// <summary>
+        /// 列表拖来的事务: UcThingList 拖 ThingItemData, FrmListParallel 拖 ListItemData, FrmListTree 拖 ListTreeData
+        /// </summary>
+        private static Thing GetDragThing(IDataObject data)
+        {
+            ThingList.ListItemData item = (ThingList.ListItemData) data.GetData(typeof(ThingList.ListItemData));
+            if (item != null)
+            {
+                return item.Thing;
+            }
+            ThingList.ListTreeData tree = (ThingList.ListTreeData) data.GetData(typeof(ThingList.ListTreeData));
+            if (tree != null)
+            {
+                return tree.Thing;
+            }
+            return (Thing) data.GetData(typeof(ThingList.ThingItemData));
+        }
+
+        private void ThingAddTag(Thing thing, Entity.Tag t)
+        {
+            if (t == null)
+            {
+                return;
+            }
+            string msg = "";
+            // 1 set, 0 failure, -2 condition tags refused, -3 the thing already has the tag.
+            switch (new ThingSys().ThingAddOneTag(thing, t))
+            {
+                case 0:
+                    msg = "设置标签失败";
+                    break;
+                case 1:
+                    msg = "设置标签成功";
+                    break;
+                case -2:
+                    msg = "禁止设置条件类标签";
+                    break;
+                case -3:
+                    msg = "此事务已有此标签";
+                    break;
+            }
+            if (msg != string.Empty) this.Msg(msg);
         }
 
         private void FolderSort(Thing from, Thing target)

@@ -829,7 +829,10 @@ namespace Selvetix.dorviRo.WinPc.DBAccess
 			sqlList.Add("delete from tbTag where LastModify" + wStr);
 			sqlList.Add("delete from tbUserConfig where LastModify" + wStr);
 			sqlList.Add("delete from tbDoInfo where DoTime" + wStr);
+			// 删除触发器为上面的删除写的日志不是用户的删除, 一并去掉, 否则服务器的数据不再插入
+			object lastDo = DAHelper.ExecScalar("select ifnull(max(rowid),0) from tbDoInfo;");
 			DAHelper.ExecMoreSql(sqlList, sleepSec);
+			DAHelper.ExecNonQuery("delete from tbDoInfo where rowid>@lastDo;", new System.Data.SQLite.SQLiteParameter("@lastDo", lastDo));
         }
 
         // 处理tbAlarm数据
@@ -969,9 +972,7 @@ namespace Selvetix.dorviRo.WinPc.DBAccess
 		/// <returns></returns>
 		public static string FsSync( string s)
 		{
-		    // Whitespace-only values are returned untouched, so they can still contain a line
-		    // break.
-		    if (string.IsNullOrWhiteSpace(s))
+		    if (string.IsNullOrEmpty(s))
 		    {
 		        return s;
 		    }

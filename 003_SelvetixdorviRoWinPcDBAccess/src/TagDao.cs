@@ -286,7 +286,7 @@ namespace Selvetix.dorviRo.WinPc.DBAccess
             {
                 // The Tags text is rewritten only when the name really changed. t.Name was passed
                 // through Fs just above, so it is compared in the same form in which it is stored.
-                ls.Add("update tbThing set Tags=replace(Tags,'," + DAHelper.Fs(oldTag.Name) + ",',','," + DAHelper.Fs(t.Name) + ",'),LastModify='" + now + "' where ThingId in (select ThingId from tbTagThing where TagId='" + Esc(t.TagId) + "');");
+                ls.Add("update tbThing set Tags=replace(Tags,'," + DAHelper.Fs(oldTag.Name) + ",','," + DAHelper.Fs(t.Name) + ",'),LastModify='" + now + "' where ThingId in (select ThingId from tbTagThing where TagId='" + Esc(t.TagId) + "');");
             }
             //修改标记本身
             NameValueCollection nvc = new NameValueCollection();

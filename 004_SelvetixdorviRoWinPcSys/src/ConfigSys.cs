@@ -228,6 +228,8 @@ namespace Selvetix.dorviRo.WinPc.Sys {
 		/// </summary>
 		public void LoadUserConfig() {
 			mUserConfig = GetUserConfig();
+			// 加密密码也是此账户的, 切换账户后重新读
+			mEntryPw = "no";
 		}
 
 		/// <summary>

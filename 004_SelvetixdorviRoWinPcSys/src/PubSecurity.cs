@@ -137,10 +137,30 @@ namespace Selvetix.dorviRo.WinPc.Sys
             TransformFile(filePath, dir, false);
         }
 
+        /// <summary>
+        /// 加密文件的开头标记. 编辑窗口打开时总是解密附件, 每次保存后都再加密,
+        /// 所以已加密的不再加密, 未加密的不解密.
+        /// </summary>
+        private static readonly byte[] FileMark = System.Text.Encoding.ASCII.GetBytes("dorviRoEnc1");
+
         private static void TransformFile(string filePath, string dir, bool isEncrypt)
         {
             byte[] data = System.IO.File.ReadAllBytes(filePath);
-            byte[] result = new PubSecurity().Transform(data, ConfigSys.UserPw, isEncrypt);
+            bool marked = data.Length >= FileMark.Length;
+            for (int i = 0; marked && i < FileMark.Length; i++)
+                marked = data[i] == FileMark[i];
+            if (marked == isEncrypt)
+                return;
+            byte[] result;
+            if (isEncrypt)
+            {
+                byte[] cipher = new PubSecurity().Transform(data, ConfigSys.UserPw, true);
+                result = new byte[FileMark.Length + cipher.Length];
+                Buffer.BlockCopy(FileMark, 0, result, 0, FileMark.Length);
+                Buffer.BlockCopy(cipher, 0, result, FileMark.Length, cipher.Length);
+            }
+            else
+                result = new PubSecurity().Transform(data, FileMark.Length, ConfigSys.UserPw, false);
             string temp = System.IO.Path.Combine(dir, Guid.NewGuid().ToString("N") + ".tmp");
             System.IO.File.WriteAllBytes(temp, result);
             System.IO.File.Delete(filePath);
@@ -148,6 +168,11 @@ namespace Selvetix.dorviRo.WinPc.Sys
         }
 
         private byte[] Transform(byte[] source, string key, bool isEncrypt)
+        {
+            return Transform(source, 0, key, isEncrypt);
+        }
+
+        private byte[] Transform(byte[] source, int offset, string key, bool isEncrypt)
         {
             RijndaelManaged rijndaelCipher = new RijndaelManaged();
             rijndaelCipher.BlockSize = 128;
@@ -159,7 +184,7 @@ namespace Selvetix.dorviRo.WinPc.Sys
             rijndaelCipher.Mode = System.Security.Cryptography.CipherMode.CBC;
 
             ICryptoTransform transform = isEncrypt ? rijndaelCipher.CreateEncryptor() : rijndaelCipher.CreateDecryptor();
-            byte[] result = transform.TransformFinalBlock(source, 0, source.Length);
+            byte[] result = transform.TransformFinalBlock(source, offset, source.Length - offset);
             rijndaelCipher.Clear();
             return result;
         }

@@ -1041,6 +1041,7 @@ namespace Selvetix.dorviRo.WinPc.Sys
                 SetThingTagsStr(t);
                 if (dao.SetTags(t, t.TagList))
                 {
+                    TagSys.ReSetTagCacheTodoNum();
                     OnHandled(t, emThingHandleType.SetTags);
                 }
                 else
@@ -1048,7 +1049,6 @@ namespace Selvetix.dorviRo.WinPc.Sys
                     r = false;
                 }
             }
-            TagSys.ReSetTagCacheTodoNum();
             return r;
         }
 

@@ -57,14 +57,23 @@ namespace Selvetix.dorviRo.WinPc.WinUI.Account
 
         /// <summary>
         /// 与主窗口“注销”相同：退出后以 cancel 参数重新启动到登录窗口。
+        /// 本窗口是模态的, 先关闭它, 模态循环结束后再退出 (Mono 在模态循环中 Application.Exit 不会结束主循环)。
         /// </summary>
         private void btnLogout_Click(object sender, EventArgs e)
         {
             if (MessageBoxMy.MsgBoxMy(this, "确定注销当前用户,重新登录？", "提示", MessageBoxMy.emMsgIcon.Question) == DialogResult.OK)
             {
-                Application.Exit();
-                Process.Start(Application.ExecutablePath, "cancel");
+                this.Close();
+                Application.Idle += ExitAfterClose;
             }
+        }
+
+        private void ExitAfterClose(object sender, EventArgs e)
+        {
+            if (this.Modal) return;
+            Application.Idle -= ExitAfterClose;
+            Application.Exit();
+            Process.Start(Application.ExecutablePath, "cancel");
         }
     }
 }

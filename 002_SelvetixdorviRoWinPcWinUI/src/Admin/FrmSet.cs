@@ -66,15 +66,15 @@ namespace Selvetix.dorviRo.WinPc.WinUI.Admin
         private void BindFolder()
         {
             cbxParnet.ValueMember = "ThingId";
-            cbxParnet.DisplayMember = "Body";
+            cbxParnet.DisplayMember = "Title";
 
-            var thingRoot = new Thing { ThingId = "0", Body = "根目录" };
+            var thingRoot = new Thing { ThingId = "0", Title = "根目录" };
             cbxParnet.Items.Add(thingRoot);
             BindFolder(ThingSys.GetFolderCache().ChildList);
             var thing = ThingSys.GetFolderFromCache(ConfigCenter.DefaultFolderId);
             // Selecting by text rather than by item; a missing folder or id "0" falls back to the
             // root entry added first.
-            cbxParnet.Text = thing == null || thing.ThingId == "0" ? "根目录" : thing.Body;
+            cbxParnet.Text = thing == null || thing.ThingId == "0" ? "根目录" : thing.Title;
         }
 
         private void BindFolder(System.Collections.Generic.IList<Thing> ls)

@@ -292,6 +292,10 @@ namespace Selvetix.dorviRo.WinPc.WinUI.Annex
                 // annex directory before anything is written.
                 if (IsInAnnexDir(annexPath, localPath))
                 {
+                    if (!Directory.Exists(annexPath))
+                    {
+                        Directory.CreateDirectory(annexPath);
+                    }
                     string s = http.DownloadFile(url, localPath, paramDic);
                     if (s == "1")
                     {
@@ -348,6 +352,11 @@ namespace Selvetix.dorviRo.WinPc.WinUI.Annex
             if (annexPath == null)
             {
                 return false;
+            }
+            // 新装的电脑上附件目录还不存在
+            if (!Directory.Exists(annexPath))
+            {
+                Directory.CreateDirectory(annexPath);
             }
 
             AnnexSys annex = new AnnexSys();

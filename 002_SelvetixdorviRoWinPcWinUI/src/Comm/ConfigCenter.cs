@@ -261,8 +261,9 @@ namespace Selvetix.dorviRo.WinPc.WinUI.Comm
             }
             else
             {
+                // Dispose 与非模态窗口的 Close 相同; 从设置对话框 (模态) 中 Close 在 Mono 下不起作用
                 if (_frmDeskTool != null && !_frmDeskTool.IsDisposed)
-                    _frmDeskTool.Close();
+                    _frmDeskTool.Dispose();
             }
         }
 
@@ -420,8 +421,8 @@ namespace Selvetix.dorviRo.WinPc.WinUI.Comm
                 {
                     if (!df.Visible)
                     {
-                        df.Visible = true;
-                        df.Show();
+                        // 隐藏的桌面窗口重新显示时也载入它自己的列表
+                        df.ShowNoActivate();
                     }
                     df.Focus();
                 }
@@ -1529,14 +1530,14 @@ namespace Selvetix.dorviRo.WinPc.WinUI.Comm
             }
             // Also writes the in-memory collection outside the lock, so the value reads back even
             // if the refresh has not taken effect.
+            // Mono 的 AppSettings 只读, RefreshSection 后也读不到新值: 记在 savedSettings (GetString 先读它, 所以每次都记)
+            savedSettings[key] = value;
             try
             {
                 ConfigurationManager.AppSettings[key] = value;
             }
             catch (NotSupportedException)
             {
-                // Mono 的 AppSettings 只读, RefreshSection 后也读不到新值: 记在 savedSettings
-                savedSettings[key] = value;
             }
         }
 
@@ -1583,6 +1584,8 @@ namespace Selvetix.dorviRo.WinPc.WinUI.Comm
             cSys.LoadClientConfig();
             cSys.LoadUserConfig();
             new UserVerify().Init(UserEmail, UserPw, EndDate);
+            // 默认文件夹是此账户的, 切换账户后重新读
+            mDefFolderId = "";
 
             // InitZone ignores its argument and always starts from the computer's local zone.
             InitZone(ConfigSys.TimeZone);
@@ -1636,6 +1639,8 @@ namespace Selvetix.dorviRo.WinPc.WinUI.Comm
             }
             dbPtah = "data\\" + userEmail + ".db";
             this.InitDBConn(dbPtah);
+            // 客户端配置缓存换成此账户的, 否则登录窗口读写 AutoLogin 时用的是上一个数据库的缓存
+            new ConfigSys().LoadClientConfig();
 
             NameValueCollection config = new ConfigSys().GetClientConfig();
             new UserVerify().Init(config["UserEmail"], config["UserPw"], config["EndDate"]);

@@ -76,6 +76,8 @@ namespace Selvetix.dorviRo.WinPc.WinUI.Comm
 
                 Label lbl = new Label();
                 lbl.Text = msg;
+                // 按窗体字体量尺寸 (未加入窗体前标签还是默认字体, 量出的高度放不下一行, 文字不显示)
+                lbl.Font = Font;
                 // Long text wraps at 420 px.
                 lbl.Size = lbl.GetPreferredSize(new Size(420, 0));
                 lbl.Location = new Point(60, 14);

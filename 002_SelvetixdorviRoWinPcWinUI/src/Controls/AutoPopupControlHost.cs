@@ -232,6 +232,12 @@ namespace Selvetix.dorviRo.WinPc.WinUI.Controls
 
             Show(_regionControl, pos, _dropDownDirection);
             BringToFront();
+            // Mono: 显示的下拉框会截走全部按键 (KeyboardActive); 不取焦点时把按键还给下面的输入框
+            if (!_openFocused && Type.GetType("Mono.Runtime") != null)
+            {
+                var keyboardActive = typeof(ToolStrip).GetProperty("KeyboardActive", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+                if (keyboardActive != null) keyboardActive.SetValue(this, false, null);
+            }
         }
 
     }

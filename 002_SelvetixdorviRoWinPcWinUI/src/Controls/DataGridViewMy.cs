@@ -44,6 +44,26 @@ namespace Selvetix.dorviRo.WinPc.WinUI.Controls {
         #region Override Test
 
 
+        protected override void OnMouseDown(MouseEventArgs e) {
+            // Mono: 右键按下也改选中行; 在多选中的一行上右键时保留多选 (同 Windows), 右键菜单作用于所选各行
+            if (e.Button == MouseButtons.Right && Type.GetType("Mono.Runtime") != null) {
+                bool isMore = SelectionMode == DataGridViewSelectionMode.FullRowSelect ? SelectedRows.Count > 1 : SelectedCells.Count > 1;
+                HitTestInfo hit = HitTest(e.X, e.Y);
+                if (isMore && hit.RowIndex >= 0 && hit.ColumnIndex >= 0 && this[hit.ColumnIndex, hit.RowIndex].Selected) return;
+            }
+            base.OnMouseDown(e);
+        }
+
+        protected override void OnMouseClick(MouseEventArgs e) {
+            int rowCount = RowCount;
+            try {
+                base.OnMouseClick(e);
+            }
+            catch (ArgumentOutOfRangeException) when (RowCount != rowCount) {
+                // Mono: 单击处理 (如打开文件夹、树) 重绑了行, 之后 Mono 仍按原行号取单元格; 行已换, 忽略
+            }
+        }
+
         protected override void OnCellMouseDown(DataGridViewCellMouseEventArgs e) {
             base.OnCellMouseDown(e);
             if (DesignMode) return;

@@ -259,7 +259,17 @@ namespace Selvetix.dorviRo.WinPc.WinUI.Controls
         protected override void OnMouseDown(MouseEventArgs e)
         {
             base.OnMouseDown(e);
-            HideCaret(this.Handle);
+            try
+            {
+                HideCaret(this.Handle);
+            }
+            catch (EntryPointNotFoundException)
+            {
+                // 没有 user32 (Mono): 光标照常显示
+            }
+            catch (DllNotFoundException)
+            {
+            }
         }
 
         protected override void OnMouseClick(MouseEventArgs e)

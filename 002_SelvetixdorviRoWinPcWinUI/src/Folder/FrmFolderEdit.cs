@@ -21,7 +21,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.Folder
         private void FrmFolderEdit_Load(object sender, EventArgs e)
         {
             cbxParnet.ValueMember = "ThingId";
-            cbxParnet.DisplayMember = "Body";
+            cbxParnet.DisplayMember = "Title";
             // Folders are added in depth-first order, so each parent is listed before its
             // children.
             BindParent(ThingSys.GetFolderCache().ChildList);
@@ -30,9 +30,9 @@ namespace Selvetix.dorviRo.WinPc.WinUI.Folder
             t.Title = t.Body = "根目录";
             // The root entry uses id "0", the same id the edit path treats as having no parent.
             this.cbxParnet.Items.Insert(0, t);
-            // Selection is made by display text, so two folders with the same body text select the
+            // Selection is made by display text, so two folders with the same title select the
             // first match.
-            cbxParnet.Text = (mOldFolder == null || mOldFolder.ThingId == "0") ? "根目录" : mOldFolder.Body;
+            cbxParnet.Text = (mOldFolder == null || mOldFolder.ThingId == "0") ? "根目录" : mOldFolder.Title;
             if (mIsEdit)
             {
                 InitEdit();
@@ -71,7 +71,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.Folder
             else
             {
                 Thing t = ThingSys.GetFolderFromCache(mOldFolder.ParentId);
-                this.cbxParnet.Text = (t == null) ? "根目录" : t.Body;
+                this.cbxParnet.Text = (t == null) ? "根目录" : t.Title;
             }
             cbxOften.Checked = mOldFolder.IsOften;
         }

@@ -127,7 +127,11 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
         /// </summary>
         private void InitWin()
         {
+            // Mono moves only visible anchored controls when the size changes, so the title
+            // buttons that show on hover are made visible while the size is set.
+            btnDel.Visible = btnSkin.Visible = true;
             Size = new Size(ThisConfig.DeskWinProp.w, ThisConfig.DeskWinProp.h);
+            btnDel.Visible = btnSkin.Visible = false;
             SetLocation();
             BackColor = ThisConfig.DeskWinProp.backColor;
 

@@ -785,6 +785,8 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
                 }
             }
             new ThingSys().SetSortNumber(note);
+            // SortChild 不引起本列表重绑 (见 ThingSys_EventHandled), 拖动排序后按新顺序重绑
+            BindDataForNowDisplay();
         }
 
         private void dvList_DragLeave(object sender, EventArgs e)

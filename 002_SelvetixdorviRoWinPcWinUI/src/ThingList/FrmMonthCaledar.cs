@@ -29,6 +29,11 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
         public FrmMonthCaledar()
         {
             InitializeComponent();
+            // Mono's MonthCalendar draws no day numbers at the 9pt font of this form; at 8pt it does.
+            if (Type.GetType("Mono.Runtime") != null)
+            {
+                mth.Font = new Font(this.Font.FontFamily, 8F);
+            }
             // These are static events, so the form must unsubscribe on Disposed or it stays
             // reachable and keeps being called.
             Tool.DataReload += ConfigSys_TimeZoneChanged;
@@ -186,6 +191,8 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
                 {
                     mth.BoldedDates = ls.ToArray();
                 }
+                // Redraws the calendar, also when the last bold date was removed.
+                mth.UpdateBoldedDates();
             }
         }
         /// <summary>

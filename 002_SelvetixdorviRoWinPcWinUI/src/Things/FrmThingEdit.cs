@@ -1346,7 +1346,8 @@ namespace Selvetix.dorviRo.WinPc.WinUI.Things
             }
             if (rs)
             {
-                //更新附件库
+                //更新附件库: 附件名从原html中取, 加密的正文里找不到附件 (t 已存入数据库)
+                t.Body = html;
                 DoUpdateAnnexDb(t, mDoType == emThingDoType.Edit);
                 DisMsg("保存成功");
 

@@ -138,6 +138,7 @@ namespace Selvetix.dorviRo.WinPc.Tests
 			while (!done())
 			{
 				Assert.True(DateTime.Now < end, "sync did not finish");
+				Application.DoEvents();   // a completion posted to a form's context of this thread
 				Thread.Sleep(20);
 			}
 		}
@@ -153,6 +154,7 @@ namespace Selvetix.dorviRo.WinPc.Tests
 			try
 			{
 				StartAndWait(() => Assert.Equal(1, SyncDataSys.GetInstance().BeginSyncData(UserVerify.UserEmail, UserVerify.Pw)), () => r != null);
+				WaitFor(() => !SyncDataSys.GetInstance().IsBusy);   // its worker ends after the event
 			}
 			finally
 			{

@@ -12,6 +12,15 @@ namespace Selvetix.dorviRo.WinPc.Tests
 	/// </summary>
 	public static class TestApp
 	{
+		/// <summary>
+		/// The test host's start folder is kept between runs: each run starts from a new template,
+		/// which Start makes from the schema as Program.Main makes a missing one.
+		/// </summary>
+		static TestApp()
+		{
+			File.Delete(Path.Combine(Application.StartupPath, "bin", "dorviRo.db"));
+		}
+
 		public static string Start(string pw = "pw1")
 		{
 			string email = Guid.NewGuid().ToString("N").Substring(0, 8) + "@test.cn";

@@ -87,8 +87,8 @@ namespace Selvetix.dorviRo.WinPc.WinUI.Comm
         public override string ToString()
         {
             Color c = _deskWinProp.backColor;
-            return "type=" + _listParam.ListType.ToString() + ";factor=" + _listParam.Factor
-                + ";x=" + _deskWinProp.x + ";y=" + _deskWinProp.y + ";w=" + _deskWinProp.w + ";h=" + _deskWinProp.h
+            return _listParam.ToString()
+                + "x=" + _deskWinProp.x + ";y=" + _deskWinProp.y + ";w=" + _deskWinProp.w + ";h=" + _deskWinProp.h
                 + ";hide=" + (_deskWinProp.hide ? "1" : "0") + ";backcolor=" + c.R + "," + c.G + "," + c.B;
         }
 

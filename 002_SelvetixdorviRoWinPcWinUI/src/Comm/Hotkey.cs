@@ -40,19 +40,9 @@ namespace Selvetix.dorviRo.WinPc.WinUI.Comm
         public static bool Regist(IntPtr hWnd, HotkeyModifiers modifiers, Keys vk, HotKeyCallBackHanlder callBack)
         {
             int id = keyid++;
-            try
-            {
-                if (!RegisterHotKey(hWnd, id, (int)modifiers, vk))
-                    return false;
-            }
-            catch (EntryPointNotFoundException)
-            {
+            bool ok = false;
+            if (!WinAPI.TryUser32(() => ok = RegisterHotKey(hWnd, id, (int)modifiers, vk)) || !ok)
                 return false;
-            }
-            catch (DllNotFoundException)
-            {
-                return false;
-            }
             keymap[id] = callBack;
             return true;
         }
@@ -67,16 +57,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.Comm
                 if (var.Value != callBack)
                     continue;
                 keymap.Remove(var.Key);
-                try
-                {
-                    UnregisterHotKey(hWnd, var.Key);
-                }
-                catch (EntryPointNotFoundException)
-                {
-                }
-                catch (DllNotFoundException)
-                {
-                }
+                WinAPI.TryUser32(() => UnregisterHotKey(hWnd, var.Key));
             }
         }
 

@@ -115,7 +115,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.Comm
                 {
                     case emThingListType.Folder:
                         if (_factor == "0")
-                            return (noTypeNote ? "" : "文件夹:") + "根目录";
+                            return (noTypeNote ? "" : "文件夹:") + ThingHelper.ROOT_NAME;
                         Thing folder = ThingSys.GetBase(_factor, "");
                         return folder == null ? "" : (noTypeNote ? "" : "文件夹:") + folder.Title;
                     case emThingListType.Tree:

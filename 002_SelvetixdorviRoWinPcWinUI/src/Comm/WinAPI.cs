@@ -44,7 +44,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.Comm
         /// <summary>
         /// 调用 user32；user32 不存在时返回 false
         /// </summary>
-        private static bool TryUser32(Action call)
+        internal static bool TryUser32(Action call)
         {
             try
             {

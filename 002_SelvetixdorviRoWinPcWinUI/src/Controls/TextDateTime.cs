@@ -259,17 +259,8 @@ namespace Selvetix.dorviRo.WinPc.WinUI.Controls
         protected override void OnMouseDown(MouseEventArgs e)
         {
             base.OnMouseDown(e);
-            try
-            {
-                HideCaret(this.Handle);
-            }
-            catch (EntryPointNotFoundException)
-            {
-                // 没有 user32 (Mono): 光标照常显示
-            }
-            catch (DllNotFoundException)
-            {
-            }
+            // 没有 user32 (Mono) 时光标照常显示
+            WinAPI.TryUser32(() => HideCaret(this.Handle));
         }
 
         protected override void OnMouseClick(MouseEventArgs e)

@@ -300,12 +300,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
             lvThings.Items.Clear();
             foreach (Thing t in sorted)
             {
-                ListViewItem item = new ListViewItem(t.Title);
-                item.SubItems.Add(t.Status == emThingStatus.Finish ? "结束" : "待办");
-                item.SubItems.Add(ThingHelper.GetDtStartStr(t));
-                item.SubItems.Add(ThingHelper.GetDtEndOrFinishStr(t));
-                item.Tag = t;
-                lvThings.Items.Add(item);
+                lvThings.Items.Add(FrmSearch.ToListItem(t));
             }
             lvThings.EndUpdate();
             lblCount.Text = "共 " + lvThings.Items.Count + " 条";

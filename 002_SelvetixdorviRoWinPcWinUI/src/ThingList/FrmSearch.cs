@@ -55,16 +55,24 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
             {
                 foreach (Thing t in ls)
                 {
-                    ListViewItem item = new ListViewItem(t.Title);
-                    item.SubItems.Add(t.Status == emThingStatus.Finish ? "结束" : "待办");
-                    item.SubItems.Add(ThingHelper.GetDtStartStr(t));
-                    item.SubItems.Add(ThingHelper.GetDtEndOrFinishStr(t));
-                    item.Tag = t;
-                    lvResult.Items.Add(item);
+                    lvResult.Items.Add(ToListItem(t));
                 }
             }
             lvResult.EndUpdate();
             lblCount.Text = "共 " + lvResult.Items.Count + " 条";
+        }
+
+        /// <summary>
+        /// 结果列表的一行: 标题, 状态, 起止时间 (FrmReview 也用)
+        /// </summary>
+        internal static ListViewItem ToListItem(Thing t)
+        {
+            ListViewItem item = new ListViewItem(t.Title);
+            item.SubItems.Add(t.Status == emThingStatus.Finish ? "结束" : "待办");
+            item.SubItems.Add(ThingHelper.GetDtStartStr(t));
+            item.SubItems.Add(ThingHelper.GetDtEndOrFinishStr(t));
+            item.Tag = t;
+            return item;
         }
 
         private void lvResult_DoubleClick(object sender, EventArgs e)

@@ -32,7 +32,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
         private emThingStatus mThingStatus;
 
         //记录排序参数
-        private ThingListOrderParam mListOrderParam;
+        private ThingsOrderParam mListOrderParam;
 
         //是否要全部展开
         public bool mIsAllExpland = false;
@@ -79,7 +79,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
         /// <param name="orderParam">排序参数</param>
         /// <param name="isRecoverExpand">是否保持原来的展开关闭状态</param>
         /// <param name="includeRecur">是否包含重复记录</param>
-        public void BindData(ThingListParam listParam, emThingStatus status, ThingListOrderParam orderParam, bool isRecoverExpand, bool includeRecur)
+        public void BindData(ThingListParam listParam, emThingStatus status, ThingsOrderParam orderParam, bool isRecoverExpand, bool includeRecur)
         {
             // The clone is kept so that later changes to the caller's parameter object do not
             // alter this binding.
@@ -157,7 +157,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
         /// 排序
         /// </summary>
         /// <param name="orderParam"></param>
-        public void Sort(ThingListOrderParam orderParam)
+        public void Sort(ThingsOrderParam orderParam)
         {
             // Expanded child and repeat rows are taken out first, so that only top-level rows are
             // sorted; they are left collapsed afterwards.
@@ -455,9 +455,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
             }
             // The list is sorted in place and the same instance is returned; level images are
             // refreshed afterwards because row order changed.
-            // emThingListOrderField/Dir number their members as emThingsOrderField/Dir do (LastMod
-            // is LastEdit).
-            IList<Thing> sorted = ThingSort.SortData(new ThingsOrderParam((emThingsOrderField)mListOrderParam.OrderField, (emThingsOrderDir)mListOrderParam.OrderDir), ls.ToArray());
+            IList<Thing> sorted = ThingSort.SortData(mListOrderParam, ls.ToArray());
             ls.Clear();
             foreach (Thing t in sorted) ls.Add((ThingItemData)t);
             setListImage();

@@ -157,14 +157,9 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
         /// </summary>
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden),
             ToolboxItem(false)]
-        public ThingListOrderParam CurrOrderParam
+        public ThingsOrderParam CurrOrderParam
         {
-            get
-            {
-                // The tool strip keeps a ThingsOrderParam; both enums number their members alike.
-                ThingsOrderParam p = ucListScript.OrderParam;
-                return new ThingListOrderParam { OrderField = (emThingListOrderField)p.OrderField, OrderDir = (emThingListOrderDir)p.OrderDir };
-            }
+            get { return ucListScript.OrderParam; }
         }
 
 
@@ -1089,8 +1084,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
                 // part, an empty string is used.
                 string[] ids = CurrListParam.Factor.Split(',');
 
-                Thing ev = ThingSys.GetBase(ids[0], ids.Length > 1 ? ids[1] : "");
-                FrmAdd f = new FrmAdd(emThingDoType.AddChild, "", ev.ThingId, "", "");
+                FrmAdd f = new FrmAdd(emThingDoType.AddChild, "", ids[0], "", "");
 
                 f.Show();
 
@@ -1388,7 +1382,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
 
             // Dragging only reorders under custom ordering. If the user agrees, custom ascending
             // order is set, but this drop is not applied and must be repeated.
-            if (CurrOrderParam.OrderField != emThingListOrderField.Custom)
+            if (CurrOrderParam.OrderField != emThingsOrderField.Custom)
             {
                 if (MessageBoxMy.MsgBoxMy(this.FindForm(), "只有用户排序模式可以拖动排序，设置为用户排序模式吗？") == DialogResult.OK)
                 {

@@ -48,21 +48,7 @@ namespace Selvetix.dorviRo.WinPc.Sys
 
         public string Encrypt(string source, string key)
         {
-            byte[] bKey = PadKey(key);
-            byte[] bSource = System.Text.Encoding.UTF8.GetBytes(source);
-
-            RijndaelManaged rijndaelCipher = new RijndaelManaged();
-            rijndaelCipher.BlockSize = 128;
-            rijndaelCipher.KeySize = 128;
-            rijndaelCipher.FeedbackSize = 128;
-            rijndaelCipher.Padding = System.Security.Cryptography.PaddingMode.PKCS7;
-            rijndaelCipher.Key = bKey;
-            rijndaelCipher.IV = PubSecurity.IV;
-            rijndaelCipher.Mode = System.Security.Cryptography.CipherMode.CBC;
-
-            ICryptoTransform transform = rijndaelCipher.CreateEncryptor();
-            byte[] cipherBytes = transform.TransformFinalBlock(bSource, 0, bSource.Length);
-            rijndaelCipher.Clear();
+            byte[] cipherBytes = Transform(System.Text.Encoding.UTF8.GetBytes(source), key, true);
             return Convert.ToBase64String(cipherBytes, 0, cipherBytes.Length);
         }
 
@@ -70,22 +56,7 @@ namespace Selvetix.dorviRo.WinPc.Sys
         {
             try
             {
-                byte[] bKey = PadKey(key);
-                byte[] bSource = Convert.FromBase64String(source);
-
-                RijndaelManaged rijndaelCipher = new RijndaelManaged();
-                rijndaelCipher.BlockSize = 128;
-                rijndaelCipher.KeySize = 128;
-                rijndaelCipher.FeedbackSize = 128;
-                rijndaelCipher.Padding = System.Security.Cryptography.PaddingMode.PKCS7;
-                rijndaelCipher.Key = bKey;
-                rijndaelCipher.IV = PubSecurity.IV;
-                rijndaelCipher.Mode = System.Security.Cryptography.CipherMode.CBC;
-
-                ICryptoTransform transform = rijndaelCipher.CreateDecryptor();
-                byte[] plainBytes = transform.TransformFinalBlock(bSource, 0, bSource.Length);
-                rijndaelCipher.Clear();
-
+                byte[] plainBytes = Transform(Convert.FromBase64String(source), key, false);
                 return System.Text.Encoding.UTF8.GetString(plainBytes);
             }
             catch

@@ -545,6 +545,7 @@ namespace Selvetix.dorviRo.WinPc.Sys
             oldU.DTEnd = DateTimeSys.ToUtcTime(oldU.DTEnd);
             bool isDateChange = oldU.DTStart != n.DTStart || oldU.DTEnd != n.DTEnd;
             bool isRecurChange = isDateChange || oldThing.RecurRule != n.RecurRule;
+            bool isAllReAlarm = false;
             bool isTagChange = oldThing.Tags != n.Tags;
             ThingDao dao = new ThingDao();
             bool r;
@@ -586,7 +587,8 @@ namespace Selvetix.dorviRo.WinPc.Sys
                     n.IsDel = oldThing.IsDel;
                     n.Status = oldThing.Status;
                     SetAlarms(n);
-                    r = dao.EditAll(oldU, n, isRecurChange, isRecurChange || IsAlarmChange(oldThing.AlarmList, n.AlarmList), isTagChange);
+                    isAllReAlarm = isRecurChange || IsAlarmChange(oldThing.AlarmList, n.AlarmList);
+                    r = dao.EditAll(oldU, n, isRecurChange, isAllReAlarm, isTagChange);
                     break;
                 default:
                     return false;
@@ -595,7 +597,7 @@ namespace Selvetix.dorviRo.WinPc.Sys
             {
                 if ((oldThing.RecuType == emThingRecurType.NoRecur && n.RecuType != emThingRecurType.NoRecur)
                     || range == emThingDoRange.Next
-                    || (range == emThingDoRange.All && (isRecurChange || IsAlarmChange(oldThing.AlarmList, n.AlarmList))))
+                    || (range == emThingDoRange.All && isAllReAlarm))
                 {
                     this.ReBuildOneRecurThing(n);
                 }
@@ -909,17 +911,10 @@ namespace Selvetix.dorviRo.WinPc.Sys
             if (t.RecuType == emThingRecurType.EvRecur)
             {
                 //重复性事件 元事件  更新状态
-                Thing meta = GetBase(t.ThingId, "");
+                Thing meta = ThingDao.GetBase(t.ThingId, "");
                 if (meta != null)
                 {
-                    meta.DTFinish = null;
-                    meta.Status = emThingStatus.Todo;
-                    if (dao.IsCompleteAllRecurThing(meta))
-                    {
-                        meta.Status = emThingStatus.Finish;
-                        meta.DTFinish = DateTimeSys.ToUtcTime(DateTime.Now);
-                    }
-                    dao.SetComplete(meta);
+                    SetMetaStatus(dao, meta);
                 }
             }
             return true;
@@ -1283,15 +1278,7 @@ namespace Selvetix.dorviRo.WinPc.Sys
             if (r != emThingDoRange.All)
             {
                 //重复性事件 元事件  更新状态
-                Thing meta = ThingDao.GetBase(ev.ThingId, "");
-                if (meta != null)
-                {
-                    dao.SetThingIsDel(meta, dao.IsInRecycleAllRecurThing(meta));
-                    bool isFinish = dao.IsCompleteAllRecurThing(meta);
-                    meta.Status = isFinish ? emThingStatus.Finish : emThingStatus.Todo;
-                    meta.DTFinish = isFinish ? (DateTime?)DateTimeSys.ToUtcTime(DateTime.Now) : null;
-                    dao.SetComplete(meta);
-                }
+                RecountRecurMeta(dao, ev.ThingId);
             }
             return true;
         }
@@ -1312,21 +1299,37 @@ namespace Selvetix.dorviRo.WinPc.Sys
                 }
                 if (t.RecuType != emThingRecurType.NoRecur)
                 {
-                    Thing meta = ThingDao.GetBase(t.ThingId, "");
-                    if (meta != null)
-                    {
-                        dao.SetThingIsDel(meta, dao.IsInRecycleAllRecurThing(meta));
-                        bool isFinish = dao.IsCompleteAllRecurThing(meta);
-                        meta.Status = isFinish ? emThingStatus.Finish : emThingStatus.Todo;
-                        meta.DTFinish = isFinish ? (DateTime?)DateTimeSys.ToUtcTime(DateTime.Now) : null;
-                        dao.SetComplete(meta);
-                    }
+                    RecountRecurMeta(dao, t.ThingId);
                 }
             }
             SetFolderCacheNull();
             TagSys.ReSetTagCacheTodoNum();
             OnHandled(null, emThingHandleType.Revert);
             return flag;
+        }
+
+        /// <summary>
+        /// 重复事情的源事件: 删除标记与状态按其实例重算
+        /// </summary>
+        private static void RecountRecurMeta(ThingDao dao, string thingId)
+        {
+            Thing meta = ThingDao.GetBase(thingId, "");
+            if (meta != null)
+            {
+                dao.SetThingIsDel(meta, dao.IsInRecycleAllRecurThing(meta));
+                SetMetaStatus(dao, meta);
+            }
+        }
+
+        /// <summary>
+        /// 源事件的实例全部完成时为完成, 否则为待办
+        /// </summary>
+        private static void SetMetaStatus(ThingDao dao, Thing meta)
+        {
+            bool isFinish = dao.IsCompleteAllRecurThing(meta);
+            meta.Status = isFinish ? emThingStatus.Finish : emThingStatus.Todo;
+            meta.DTFinish = isFinish ? (DateTime?)DateTimeSys.ToUtcTime(DateTime.Now) : null;
+            dao.SetComplete(meta);
         }
 
         /// <summary>
@@ -1338,9 +1341,7 @@ namespace Selvetix.dorviRo.WinPc.Sys
             ThingDao dao = new ThingDao();
             foreach (Thing t in ls)
             {
-                Thing ev = t.Clone();
-                ev.DTStart = DateTimeSys.ToUtcTime(ev.DTStart);
-                if (!dao.DelFromRecycle(ev))
+                if (!dao.DelFromRecycle(t))
                 {
                     flag = false;
                 }
@@ -1389,7 +1390,7 @@ namespace Selvetix.dorviRo.WinPc.Sys
                 if (event2.RecuType == emThingRecurType.MetaRecur)
                 {
                     RecurRule rRule = new RecurRule(event2.RecurRule);
-                    if ((rRule.Count >= 1) || rRule.UntilDate.HasValue)
+                    if (!rRule.IsNotEnd)
                     {
                         if (dal.GetRecurThingCount(event2.ThingId) == 1)
                         {
@@ -1414,7 +1415,7 @@ namespace Selvetix.dorviRo.WinPc.Sys
             {
                 DateTime time;
                 RecurRule r = new RecurRule(event2.RecurRule);
-                if (r.Count <= 0 && !r.UntilDate.HasValue && DateTimeSys.TryParseCaleDateStr(dal.GetRecurThingLastItemRId(event2), out time))
+                if (r.IsNotEnd && DateTimeSys.TryParseCaleDateStr(dal.GetRecurThingLastItemRId(event2), out time))
                 {
                     DateTime now = DateTime.Now;
                     // The stored id holds UTC. The builders work in software time and convert back
@@ -1456,12 +1457,6 @@ namespace Selvetix.dorviRo.WinPc.Sys
                     break;
 
                 case RecurRule.emFreqType.WEEKLY:
-                    if (time.AddDays(100.0) >= lastTime)
-                    {
-                        flag = true;
-                    }
-                    break;
-
                 case RecurRule.emFreqType.DAILY:
                     if (time.AddDays(100.0) >= lastTime)
                     {
@@ -1616,7 +1611,7 @@ namespace Selvetix.dorviRo.WinPc.Sys
         {
             if (!string.IsNullOrEmpty(ev.RecurRule))
             {
-                new ThingDao().DelAndAddRecurThingAndAlarm(this.BuildRecurThingOne(ev, null));
+                new ThingDao().DelAndAddRecurThingAndAlarm(this.BuildRecurThingOne(ev));
             }
         }
 
@@ -1625,15 +1620,12 @@ namespace Selvetix.dorviRo.WinPc.Sys
         /// DTEnd are rewritten to software time as a side effect, so callers must not convert them
         /// again.
         /// </summary>
-        private IList<Thing> BuildRecurThingOne(Thing ev, RecurRule r)
+        private IList<Thing> BuildRecurThingOne(Thing ev)
         {
             IList<Thing> list = new List<Thing>();
             if ((!string.IsNullOrEmpty(ev.RecurRule) && ev.DTStart.HasValue) && ev.DTEnd.HasValue)
             {
-                if (r == null)
-                {
-                    r = new RecurRule(ev.RecurRule);
-                }
+                RecurRule r = new RecurRule(ev.RecurRule);
                 ev.DTStart = DateTimeSys.UtcToSoftwareTime(ev.DTStart);
                 ev.DTEnd = DateTimeSys.UtcToSoftwareTime(ev.DTEnd);
                 switch (r.FreqType)
@@ -1674,7 +1666,7 @@ namespace Selvetix.dorviRo.WinPc.Sys
             DateTime day = d.Date;
             DateTime day1 = new DateTime(d.Year, 1, 1, d.Hour, d.Minute, d.Second);
             bool isCount = r.Count > 0;
-            DateTime endTime = r.UntilDate ?? this.GetRecurNoEnd_EndTime(ev, r);
+            DateTime endTime = r.UntilDate ?? this.GetRecurNoEnd_EndTime(ev.DTStart.Value, r);
             int count = 0;
             if (isCount)
             {
@@ -1768,7 +1760,7 @@ namespace Selvetix.dorviRo.WinPc.Sys
             DateTime day1 = d.AddDays((double)(-1.0 * d.Day + 1));
 
             bool isCount = r.Count > 0;
-            DateTime endTime = r.UntilDate ?? this.GetRecurNoEnd_EndTime(ev, r);
+            DateTime endTime = r.UntilDate ?? this.GetRecurNoEnd_EndTime(ev.DTStart.Value, r);
             int count = 0;
             if (isCount)
             {
@@ -1851,7 +1843,7 @@ namespace Selvetix.dorviRo.WinPc.Sys
             DateTime day = d.Date;
             DateTime day1 = d.AddDays((double) -(int) d.DayOfWeek);
             bool isCount = r.Count > 0;
-            DateTime endTime = r.UntilDate ?? this.GetRecurNoEnd_EndTime(ev, r);
+            DateTime endTime = r.UntilDate ?? this.GetRecurNoEnd_EndTime(ev.DTStart.Value, r);
             int count = 0;
             // The first week can begin before DTStart. Days earlier than DTStart's date are
             // skipped, so the series never starts before the event itself.
@@ -1932,7 +1924,7 @@ namespace Selvetix.dorviRo.WinPc.Sys
             {
                 // Without a count, the series runs to UntilDate, or else to the horizon from
                 // GetRecurNoEnd_EndTime. Both limits are inclusive.
-                for (DateTime time2 = r.UntilDate ?? this.GetRecurNoEnd_EndTime(ev, r); time <= time2; time = this.GetRecurNextTime(time, r))
+                for (DateTime time2 = r.UntilDate ?? this.GetRecurNoEnd_EndTime(ev.DTStart.Value, r); time <= time2; time = this.GetRecurNextTime(time, r))
                 {
                     this.InsertRecurList(ev, time, ts, ref ls);
                 }
@@ -1952,18 +1944,6 @@ namespace Selvetix.dorviRo.WinPc.Sys
             // Only daily and hourly rules step by a fixed span. Other frequencies are expanded by
             // their own calendar builders and must not reach here.
             throw new Exception("GetRecurNextTime not get this type freq time");
-        }
-
-        private DateTime GetRecurNoEnd_EndTime(Thing ev, RecurRule r)
-        {
-            DateTime? untilDate = r.UntilDate;
-            if (untilDate.HasValue)
-            {
-                DateTime? nullable2 = r.UntilDate;
-                return nullable2.Value;
-            }
-            DateTime time = this.GetRecurNoEnd_EndTime(ev.DTStart.Value, r);
-            return time;
         }
 
         /// <summary>

@@ -1005,23 +1005,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI
             {
                 return;
             }
-            string msg = "";
-            // 1 set, 0 failure, -2 condition tags refused, -3 the thing already has the tag.
-            switch (new ThingSys().ThingAddOneTag(thing, t))
-            {
-                case 0:
-                    msg = "设置标签失败";
-                    break;
-                case 1:
-                    msg = "设置标签成功";
-                    break;
-                case -2:
-                    msg = "禁止设置条件类标签";
-                    break;
-                case -3:
-                    msg = "此事务已有此标签";
-                    break;
-            }
+            string msg = ThingList.UcThingList.AddOneTagMsg(new ThingSys().ThingAddOneTag(thing, t), t);
             if (msg != string.Empty) this.Msg(msg);
         }
 

@@ -1217,26 +1217,8 @@ namespace Selvetix.dorviRo.WinPc.WinUI.Comm
         /// </summary>
         public static NameValueCollection OutlineTagTreeStatus
         {
-            get
-            {
-                NameValueCollection c = new NameValueCollection();
-                foreach (string s1 in GetString(KeyOutlineTagTreeStatus, "").Split(';'))
-                {
-                    string[] ss = s1.Split(',');
-                    if (ss.Length >= 2)
-                        c.Add(ss[0], ss[1]);
-                }
-                return c;
-            }
-            set
-            {
-                StringBuilder sb = new StringBuilder();
-                for (int i = 0; value != null && i < value.Count; i++)
-                {
-                    sb.Append(value.GetKey(i) + "," + value[i] + ";");
-                }
-                SaveAppSettings(KeyOutlineTagTreeStatus, sb.ToString());
-            }
+            get { return ParsePairs(GetString(KeyOutlineTagTreeStatus, "")); }
+            set { SaveAppSettings(KeyOutlineTagTreeStatus, value == null ? "" : JoinPairs(value)); }
         }
 
         /// <summary>
@@ -1719,30 +1701,43 @@ namespace Selvetix.dorviRo.WinPc.WinUI.Comm
                 // Copied so later changes to the caller's collection do not change the cached
                 // state without being saved.
                 _navTreeStatus = new NameValueCollection(value);
-                StringBuilder sb = new StringBuilder();
-                for (int i = 0, e = _navTreeStatus.Count; i < e; i++)
-                {
-                    sb.Append(_navTreeStatus.GetKey(i) + "," + _navTreeStatus[i] + ";");
-                }
-                ConfigSys.NavTreeStatus = sb.ToString();
+                ConfigSys.NavTreeStatus = JoinPairs(_navTreeStatus);
             }
+        }
+
+        /// <summary>
+        /// 树的展开状态存为 "key,value;key,value;"
+        /// </summary>
+        private static string JoinPairs(NameValueCollection v)
+        {
+            StringBuilder sb = new StringBuilder();
+            for (int i = 0, e = v.Count; i < e; i++)
+            {
+                sb.Append(v.GetKey(i) + "," + v[i] + ";");
+            }
+            return sb.ToString();
+        }
+
+        /// <summary>
+        /// Pieces without a comma, including the empty one after the trailing ';', are skipped.
+        /// A duplicate key gets a second value appended rather than replacing the first.
+        /// </summary>
+        private static NameValueCollection ParsePairs(string s)
+        {
+            NameValueCollection c = new NameValueCollection();
+            foreach (string s1 in (s ?? "").Split(';'))
+            {
+                string[] ss = s1.Split(',');
+                if (ss.Length >= 2)
+                    c.Add(ss[0], ss[1]);
+            }
+            return c;
         }
 
         private void InitTreeStatus(string s)
         {
             _navTreeStatus.Clear();
-            if (string.IsNullOrWhiteSpace(s))
-            {
-                return;
-            }
-            // Pieces without a comma, including the empty one after the trailing ';', are skipped.
-            // A duplicate key gets a second value appended rather than replacing the first.
-            foreach (string s1 in s.Split(';'))
-            {
-                string[] ss = s1.Split(',');
-                if (ss.Length >= 2)
-                    _navTreeStatus.Add(ss[0], ss[1]);
-            }
+            _navTreeStatus.Add(ParsePairs(s));
         }
         #endregion
 

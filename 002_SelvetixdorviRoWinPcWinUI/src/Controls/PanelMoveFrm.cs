@@ -9,38 +9,63 @@ namespace Selvetix.dorviRo.WinPc.WinUI.Controls
     /// </summary>
     public class PanelMoveFrm : Panel
     {
-        private bool dragging = false;
-        private Point downCursor;
-        private Point downFormLocation;
+        private readonly FormDragger dragger = new FormDragger();
 
         protected override void OnMouseDown(MouseEventArgs e)
         {
             base.OnMouseDown(e);
-            Form frm = TopLevelControl as Form;
-            dragging = !DesignMode && e.Button == MouseButtons.Left && frm != null && frm.WindowState == FormWindowState.Normal;
-            if (!dragging)
-                return;
-            downCursor = Cursor.Position;
-            downFormLocation = frm.Location;
+            dragger.Down(this, e, DesignMode);
         }
 
         protected override void OnMouseMove(MouseEventArgs e)
         {
             base.OnMouseMove(e);
-            if (!dragging)
+            dragger.Move();
+        }
+
+        protected override void OnMouseUp(MouseEventArgs e)
+        {
+            base.OnMouseUp(e);
+            dragger.Up();
+        }
+    }
+
+    /// <summary>
+    /// 拖动控件所在的顶层窗口 (PanelMoveFrm, LabalMoveFrm 用)；不经 user32，Mono 下也可用。
+    /// </summary>
+    internal sealed class FormDragger
+    {
+        private Form frm;
+        private Point downCursor;
+        private Point downFormLocation;
+
+        public void Down(Control c, MouseEventArgs e, bool designMode)
+        {
+            frm = c.TopLevelControl as Form;
+            if (designMode || e.Button != MouseButtons.Left || frm == null || frm.WindowState != FormWindowState.Normal)
+            {
+                frm = null;
+                return;
+            }
+            downCursor = Cursor.Position;
+            downFormLocation = frm.Location;
+        }
+
+        public void Move()
+        {
+            if (frm == null)
                 return;
             Point p = Cursor.Position;
             // Moves under 3 pixels on both axes are ignored, so a click or double click does not
             // move the form.
             if (Math.Abs(p.X - downCursor.X) < 3 && Math.Abs(p.Y - downCursor.Y) < 3)
                 return;
-            ((Form)TopLevelControl).Location = new Point(downFormLocation.X + p.X - downCursor.X, downFormLocation.Y + p.Y - downCursor.Y);
+            frm.Location = new Point(downFormLocation.X + p.X - downCursor.X, downFormLocation.Y + p.Y - downCursor.Y);
         }
 
-        protected override void OnMouseUp(MouseEventArgs e)
+        public void Up()
         {
-            base.OnMouseUp(e);
-            dragging = false;
+            frm = null;
         }
     }
 }

@@ -1337,6 +1337,21 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
             }
         }
 
+        /// <summary>
+        /// ThingAddOneTag 的结果提示: 0 失败, 1 成功, -2 条件标签, -3 已有此标签; 其他代码无提示
+        /// </summary>
+        internal static string AddOneTagMsg(int returnCode, Tag tag)
+        {
+            switch (returnCode)
+            {
+                case 0: return "设置标签失败";
+                case 1: return "设置" + (tag.TagType == emTagType.InTime ? "时间" : "") + "标签成功";
+                case -2: return "禁止设置条件类标签";
+                case -3: return "此事务已有此标签";
+            }
+            return "";
+        }
+
         private void dvUser_DragDrop(object sender, DragEventArgs e)
         {
             mDraging = false;
@@ -1352,17 +1367,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
             Tag tag = (Tag)e.Data.GetData(typeof(Tag));
             if (tag != null)
             {
-                string s = "";
-                int returnCode = new ThingSys().ThingAddOneTag((Thing)dvUser.Rows[index].Cells[0].Value, tag);
-                switch (returnCode)
-                {
-                    case 0: s = "设置标签失败"; break;
-                    // ThingAddOneTag returns 0 for failure, 1 for success, -2 for a condition tag
-                    // and -3 for a duplicate. Any other code shows no message.
-                    case 1: s = "设置" + (tag.TagType == emTagType.InTime ? "时间" : "") + "标签成功"; break;
-                    case -2: s = "禁止设置条件类标签"; break;
-                    case -3: s = "此事务已有此标签"; break;
-                }
+                string s = AddOneTagMsg(new ThingSys().ThingAddOneTag((Thing)dvUser.Rows[index].Cells[0].Value, tag), tag);
                 if (s != string.Empty) DisMsg(s, false);
                 return;
             }

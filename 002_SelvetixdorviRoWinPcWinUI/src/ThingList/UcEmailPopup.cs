@@ -114,11 +114,12 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
 
         private void dvUser_CellClick(object sender, DataGridViewCellEventArgs e)
         {
-            if (dvUser.SelectedRows.Count < 1)
+            // 取点击的行 (Mono 下触发 CellClick 时选中行还没移到点击的行)
+            if (e.RowIndex < 0)
             {
                 return;
             }
-            _selectStr = dvUser.SelectedRows[0].Cells[1].Value.ToString();
+            _selectStr = dvUser.Rows[e.RowIndex].Cells[1].Value.ToString();
 
             if (Selected != null)
             {

@@ -121,6 +121,22 @@ namespace Selvetix.dorviRo.WinPc.Tests
 		}
 
 		[Fact]
+		public void EditKeepsAnUnchangedFixedTimeAlarm()
+		{
+			var sys = Sys();
+			var t = NewThing("交报告");
+			t.DTStart = new DateTime(2026, 12, 20, 9, 0, 0);
+			t.AlarmList = new List<Alarm> { new Alarm { Trigger = AlarmSys.TRIGGER_VALUE_STR + "20261220T083000" } };
+			sys.Add(t);
+
+			Thing old = sys.Get(t);
+			Thing edited = sys.Get(t);
+			edited.Title = "交周报";
+			Assert.True(sys.Edit(old, edited, emThingDoRange.One));
+			Assert.Equal(old.AlarmList.Single().AlarmId, sys.Get(t).AlarmList.Single().AlarmId);
+		}
+
+		[Fact]
 		public void SetTimeMovesThingAndItsAlarm()
 		{
 			var sys = Sys();

@@ -566,7 +566,7 @@ namespace Selvetix.dorviRo.WinPc.Sys
                         n.RecurRule = "";
                     }
                     SetAlarms(n);
-                    r = dao.EditOne(oldU, n, isDateChange || IsAlarmChange(oldThing.AlarmList, n.AlarmList), isTagChange);
+                    r = dao.EditOne(oldU, n, isDateChange || IsAlarmChange(oldThing.AlarmList, t.AlarmList), isTagChange);
                     break;
                 case emThingDoRange.Next:
                     if (oldThing.RecuType != emThingRecurType.EvRecur)
@@ -587,7 +587,7 @@ namespace Selvetix.dorviRo.WinPc.Sys
                     n.IsDel = oldThing.IsDel;
                     n.Status = oldThing.Status;
                     SetAlarms(n);
-                    isAllReAlarm = isRecurChange || IsAlarmChange(oldThing.AlarmList, n.AlarmList);
+                    isAllReAlarm = isRecurChange || IsAlarmChange(oldThing.AlarmList, t.AlarmList);
                     r = dao.EditAll(oldU, n, isRecurChange, isAllReAlarm, isTagChange);
                     break;
                 default:
@@ -816,7 +816,8 @@ namespace Selvetix.dorviRo.WinPc.Sys
 
         /// <summary>
         /// Two null lists count as unchanged. One null list counts as changed. Otherwise the lists
-        /// are compared by order and by Alarm equality.
+        /// are compared by order and by trigger text, so both must be in the same (software) time
+        /// form: callers pass the thing as given, not the copy that SetAlarms put into UTC.
         /// </summary>
         private static bool IsAlarmChange(IList<Alarm> a1, IList<Alarm> a2)
         {

@@ -127,6 +127,37 @@ namespace Selvetix.dorviRo.WinPc.Tests
 		}
 
 		[Fact]
+		public void AutoLoginChoiceGoesToTheAccountThatLogsIn()
+		{
+			string first = TestApp.Start();
+			ConfigCenter.AutoLogin = true;
+			string email = Guid.NewGuid().ToString("N").Substring(0, 8) + "@new.cn";
+			var f = new FrmLogon(FrmLogon.emLoginType.Click);
+			Field<ComboBox>(f, "cbxEmail").Text = email;
+			Field<TextBox>(f, "txtPw").Text = "pw9";
+			Field<CheckBox>(f, "chkAutoLogon").Checked = false;
+			Call(f, "btnLogon_Click", f, EventArgs.Empty);
+			Assert.Equal(DialogResult.OK, f.DialogResult);
+			Assert.True(new ConfigCenter().SetTempConfigForLogin(email));
+			Assert.False(ConfigCenter.AutoLogin);
+			Assert.True(new ConfigCenter().SetTempConfigForLogin(first));
+			Assert.True(ConfigCenter.AutoLogin);
+		}
+
+		[Fact]
+		public void VerifyErrStartShowsTheLastAccount()
+		{
+			string email = TestApp.Start();
+			// A new process, as FrmMain's restart makes it: nobody is logged in yet.
+			UserVerify.UserEmail = UserVerify.Pw = "";
+			var f = new FrmLogon(FrmLogon.emLoginType.VerifyErr);
+			Call(f, "frmLogon_Load", f, EventArgs.Empty);
+			Assert.Equal(email, Field<ComboBox>(f, "cbxEmail").Text);
+			Assert.True(Field<CheckBox>(f, "chkWebVerify").Checked);
+			f.Dispose();
+		}
+
+		[Fact]
 		public void SwitchAccountFromTheMenuOpensTheOther()
 		{
 			string first = TestApp.Start();
@@ -140,6 +171,8 @@ namespace Selvetix.dorviRo.WinPc.Tests
 				Assert.Equal(first, ConfigCenter.UserEmail);
 				// The settings are the first account's own.
 				Assert.Equal("inbox", ConfigCenter.DefaultFolderId);
+				// Its lists open at the root folder, where its quick-add line adds.
+				Assert.Equal(new ThingListParam(emThingListType.Folder, "0"), ConfigCenter.DefViewListParam);
 			}
 			finally
 			{

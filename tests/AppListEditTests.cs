@@ -26,6 +26,11 @@ namespace Selvetix.dorviRo.WinPc.Tests
 	{
 		const BindingFlags Any = BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public;
 
+		static AppListEditTests()
+		{
+			TestApp.CopyLevelImages();
+		}
+
 		static T Field<T>(object o, string name)
 		{
 			return (T)o.GetType().GetField(name, Any).GetValue(o);
@@ -247,8 +252,8 @@ namespace Selvetix.dorviRo.WinPc.Tests
 			type("周会 ");
 			type("^");
 			popupOpen(typeof(UcPriorSimplePopup));
-			key(Keys.Down);
-			key(Keys.Return);
+			type("3");
+			key(Keys.Space);
 			type(" #");
 			type("项");
 			popupOpen(typeof(UcTagSimplePopup));
@@ -270,7 +275,7 @@ namespace Selvetix.dorviRo.WinPc.Tests
 
 			Assert.Equal("", box.Text);
 			Thing t = new ThingSys().Get(ByTitle("inbox", "周会").ThingId, "");
-			Assert.Equal(2, t.Priority);
+			Assert.Equal(3, t.Priority);
 			Assert.Equal(",项目,", t.Tags);
 			Assert.Equal(DateTime.Today.AddDays(1), t.DTStart.Value.Date);
 			Assert.Single(t.AlarmList);

@@ -23,18 +23,9 @@ namespace Selvetix.dorviRo.WinPc.Tests
 	{
 		const BindingFlags Any = BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public;
 
-		/// <summary>
-		/// The program reads its level images from img/ beside the exe; under the test host that
-		/// folder is the host's, so the copies built beside the program are put there first.
-		/// </summary>
 		static AppRecycleRepeatAlarmTests()
 		{
-			string from = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "img");
-			string to = Path.Combine(Application.StartupPath, "img");
-			Directory.CreateDirectory(to);
-			foreach (string f in Directory.GetFiles(from))
-				File.Copy(f, Path.Combine(to, Path.GetFileName(f)), true);
-			typeof(ThingHelper).GetField("levelImgLs", Any).SetValue(null, null);
+			TestApp.CopyLevelImages();
 		}
 
 		static T Field<T>(object o, string name)
@@ -186,6 +177,19 @@ namespace Selvetix.dorviRo.WinPc.Tests
 			Call(pop, "btnKnowAll_Click", pop, EventArgs.Empty);
 			Assert.Empty(AlarmSys.GetDueAlarms());
 			Assert.False(pop.Visible);
+		}
+
+		[Fact]
+		public void WeeklyRepeatShowsAllSevenDayBoxes()
+		{
+			var f = new FrmRepeatSet();
+			f.Show();
+			Field<ComboBox>(f, "cbxFreq").SelectedIndex = 1;
+			Application.DoEvents();
+			var pan = Field<FlowLayoutPanel>(f, "panWeek");
+			Assert.True(pan.Visible);
+			Assert.All(Field<CheckBox[]>(f, "chkWeeks"), c => Assert.True(pan.ClientRectangle.Contains(c.Bounds), c.Text + c.Bounds));
+			f.Dispose();
 		}
 
 		[Fact]

@@ -243,6 +243,12 @@ namespace Selvetix.dorviRo.WinPc.Tests
 				Assert.Equal("type=Often;factor=", ConfigSys.ToolBtns);
 				nav.Close();
 
+				// Its list opens; a folder opened in that list leaves the button's own list alone.
+				Call(m, "toolBtn_Click", tools.Items[1], EventArgs.Empty);
+				var list = Field<FrmListParallel>(Field<FrmListThing>(ConfigCenter.InnerForm, "thingListView"), "mParallelListFrm");
+				Call(list, "OpenThing", ThingSys.GetFolderFromCache("inbox"));
+				Assert.Equal("type=Often;factor=;", tools.Items[1].Tag.ToString());
+
 				// Its context menu removes it and saves the rest.
 				Field<ContextMenuStrip>(m, "cmsTagTool").Tag = tools.Items[1];
 				Click(m, "tsmiTagToolBtnRemove_Click");

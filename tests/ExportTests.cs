@@ -94,6 +94,21 @@ namespace Selvetix.dorviRo.WinPc.Tests
 			Assert.Contains("子项正文", doc);
 		}
 
+		[Fact]
+		public void WordFileOfOneThingAsItsEditorExportsIt()
+		{
+			// FrmThingEdit.OutWord's steps; its page goes through temp\ in the program folder,
+			// which a new install does not have.
+			string temp = Path.Combine(System.Windows.Forms.Application.StartupPath, "temp");
+			if (Directory.Exists(temp))
+				Directory.Delete(temp, true);
+			var sh = new ShareHelper();
+			string path = Path.Combine(NewDir(), "one.doc");
+			string page = sh.ToWebFile("一件", "<html><body>" + sh.GetWordHtml("<p>正文内容</p>", "一件") + "</body></html>");
+			Assert.True(sh.Htm2Wrod(page, path));
+			Assert.Contains("正文内容", File.ReadAllText(path));
+		}
+
 		static bool CanConnect(int port)
 		{
 			try

@@ -21,6 +21,19 @@ namespace Selvetix.dorviRo.WinPc.Tests
 			File.Delete(Path.Combine(Application.StartupPath, "bin", "dorviRo.db"));
 		}
 
+		/// <summary>
+		/// The program reads its level images from img/ beside the exe; under the test host that
+		/// folder is the host's, so the copies built beside the program are put there first.
+		/// </summary>
+		public static void CopyLevelImages()
+		{
+			string from = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "img");
+			string to = Path.Combine(Application.StartupPath, "img");
+			Directory.CreateDirectory(to);
+			foreach (string f in Directory.GetFiles(from))
+				File.Copy(f, Path.Combine(to, Path.GetFileName(f)), true);
+		}
+
 		public static string Start(string pw = "pw1")
 		{
 			string email = Guid.NewGuid().ToString("N").Substring(0, 8) + "@test.cn";

@@ -139,7 +139,6 @@ namespace Selvetix.dorviRo.WinPc.WinUI
             this.chkAutoLogon.TabIndex = 3;
             this.chkAutoLogon.Text = "自动登录";
             this.chkAutoLogon.UseVisualStyleBackColor = true;
-            this.chkAutoLogon.CheckedChanged += new System.EventHandler(this.chkAutoLogon_CheckedChanged);
             // 
             // txtPw
             // 
@@ -295,6 +294,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI
                 case emLoginType.Cancel:
                 case emLoginType.Click:
                 case emLoginType.AutoRun:
+                case emLoginType.VerifyErr:
                     new ConfigCenter().SetTempConfigForLogin(ConfigCenter.DefUser);
                     if(!ConfigCenter.UserAccounts.Contains(ConfigCenter.DefUser))
                         ConfigCenter.DefUser = "";
@@ -481,7 +481,8 @@ namespace Selvetix.dorviRo.WinPc.WinUI
                     return;
             }
 
-            //通过
+            //通过, 自动登录的选择存入登录的账户
+            ConfigCenter.AutoLogin = chkAutoLogon.Checked;
             ConfigCenter.DefUser = email;
             this.DialogResult = DialogResult.OK;
             this.Close();
@@ -579,11 +580,6 @@ namespace Selvetix.dorviRo.WinPc.WinUI
         private void txtPw_TextChanged(object sender, EventArgs e)
         {
             SetMsg("", false);
-        }
-
-        private void chkAutoLogon_CheckedChanged(object sender, EventArgs e)
-        {
-            ConfigCenter.AutoLogin = chkAutoLogon.Checked;
         }
 
         private void lblReg_Click(object sender, EventArgs e)

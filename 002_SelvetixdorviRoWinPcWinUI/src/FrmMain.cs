@@ -622,7 +622,8 @@ namespace Selvetix.dorviRo.WinPc.WinUI
             ThingListParam param = (ThingListParam)((ToolStripButton)sender).Tag;
             // A button without a ThingListParam tag does nothing when clicked.
             if (param == null) return;
-            SetListList(param);
+            // 列表拿到的是副本, 在列表中打开文件夹不改按钮自己的参数
+            SetListList(param.Clone());
         }
 
         private void SetOutTimeBtn()

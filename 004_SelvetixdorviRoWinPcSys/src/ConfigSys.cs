@@ -309,9 +309,9 @@ namespace Selvetix.dorviRo.WinPc.Sys {
 			}
 		}
 
-		/// <summary>默认视图参数</summary>
+		/// <summary>默认视图参数, 没有时为根目录</summary>
 		public static string DefListViewParam {
-			get { return GetString(DefListViewParamKey, "", true); }
+			get { return GetString(DefListViewParamKey, "type=Folder;factor=0;", true); }
 			set { SetValue(DefListViewParamKey, value, true); }
 		}
 

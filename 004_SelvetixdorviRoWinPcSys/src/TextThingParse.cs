@@ -106,7 +106,7 @@ namespace Selvetix.dorviRo.WinPc.Sys
             {
                 case emThingMarkType.Alarm: reg = "(?<=((，|,|\\!|\\*|(/a|/alarm)\\.)\\d*))[^,，\\s\\d]+$"; break;
                 case emThingMarkType.Repeat: reg = "(?<=((，|,|\\!|\\*|(/r|/repeat)\\.)\\d*))[^,，\\s\\d]+$"; break;
-                case emThingMarkType.Priority: reg = "(?<=((\\^|l|(level))\\.))[^\\s]+$"; break;
+                case emThingMarkType.Priority: reg = "(?<=(\\^|/l\\.|(/level\\.)))[^\\s]+$"; break;
                 case emThingMarkType.Time: reg = "(?<=((\\~|&|/d\\.|(/date\\.))\\d*))[^\\s]+$"; break;
                 case emThingMarkType.Tag: reg = "(?<=(，|,|#|\\$|/[t]\\.|(/tag\\.)))[^/,，]+$"; break;
                 default: reg = "(?<=([\\^\\&\\.]))[^/,，]+$"; break;

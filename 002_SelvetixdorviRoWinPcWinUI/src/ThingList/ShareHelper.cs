@@ -95,6 +95,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList {
 		public string ToWebFile( string fileName, string body ) {
 			// The random suffix is 0 to 99. It lowers the chance that two calls with the same name
 			// overwrite each other, but does not rule it out.
+			Directory.CreateDirectory( Application.StartupPath + "\\temp" );
 			string path = Application.StartupPath + "\\temp\\" + fileName + new Random().Next( 100 ) + ".htm";
 			File.WriteAllText( path, body, Encoding.UTF8 );
 			return path;

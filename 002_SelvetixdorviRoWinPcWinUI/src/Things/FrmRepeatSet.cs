@@ -36,6 +36,8 @@ namespace Selvetix.dorviRo.WinPc.WinUI.Things
             {
                 chkWeeks[i] = new CheckBox();
                 chkWeeks[i].AutoSize = true;
+                // 没有左右边距, 七个框排在一行里
+                chkWeeks[i].Margin = new Padding(0, 3, 0, 3);
                 chkWeeks[i].Text = names[i];
                 chkWeeks[i].Tag = (DayOfWeek)((i + 1) % 7);
                 panWeek.Controls.Add(chkWeeks[i]);

@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -8,6 +10,7 @@ using Selvetix.dorviRo.WinPc.Entity;
 using Selvetix.dorviRo.WinPc.Sys;
 using Selvetix.dorviRo.WinPc.WinUI;
 using Selvetix.dorviRo.WinPc.WinUI.Alarms;
+using Selvetix.dorviRo.WinPc.WinUI.Annex;
 using Selvetix.dorviRo.WinPc.WinUI.Comm;
 using Selvetix.dorviRo.WinPc.WinUI.Controls;
 using Selvetix.dorviRo.WinPc.WinUI.Tags;
@@ -375,6 +378,71 @@ namespace Selvetix.dorviRo.WinPc.Tests
 			Assert.Single(saved.AlarmList);
 			Assert.Equal(3, new RecurRule(saved.RecurRule).Count);
 			Assert.Equal("inbox", saved.ParentId);
+		}
+
+		[Fact]
+		public void NoteEditKeepsItsPictureAndADeletedMarkerDropsIt()
+		{
+			TestApp.Start();
+			string dir = AnnexUtil.GetAnnexDirPath();
+			Directory.CreateDirectory(dir);
+			string name = "AttAnnex" + Guid.NewGuid().ToString("N") + ".png";
+			File.WriteAllBytes(dir + name, new byte[] { 1, 2, 3 });
+			string img = "<img src=\"../annex/" + name + "\" tag=\"attAnnex\">";
+			var t = new Thing { Title = "日记", ParentId = Thing.ROOT_ID, Body = "<p>今天[图片]</p>" + img };
+			Assert.True(new ThingSys().Add(t));
+			Assert.True(new AnnexSys().AddAnnex(new Entity.Annex { ThingId = t.ThingId, ThingRId = t.RecurId, FileName = name, FileLastModify = DateTime.UtcNow }));
+
+			var frm = new FrmEdit(ThingSys.GetBase(t.ThingId, ""));
+			frm.Show();
+			FrmThingEdit te = Field<FrmThingEdit>(frm, "frmEdit");
+			UcHtmlEdit note = Field<UcHtmlEdit>(te, "ucHtmEdit");
+			// The first marker is the note's own text, the second its picture.
+			Assert.Equal("今天[图片]\n[图片]", note.Text);
+			note.SelectionStart = note.TextLength;
+			note.SelectedText = " more";
+			Assert.True(te.Save(false, false));
+			Assert.Equal("<p>今天[图片]</p><p>" + img + " more</p>", ThingSys.GetBase(t.ThingId, "").Body);
+			System.Threading.Thread.Sleep(300);
+			Assert.Single(AnnexSys.GetByThing(t.ThingId, ""));
+
+			note.Text = "今天[图片]\n more";
+			Assert.True(te.Save(false, false));
+			WaitFor(() => AnnexSys.GetByThing(t.ThingId, "").Count == 0 && !File.Exists(dir + name));
+			frm.Close();
+		}
+
+		[Fact]
+		public void PictureButtonInsertsAPictureThatIsSavedAsAnAttachment()
+		{
+			TestApp.Start();
+			string src = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+			using (var bmp = new Bitmap(8, 8))
+				bmp.Save(src + ".png", ImageFormat.Png);
+			File.WriteAllText(src + ".txt", "不是图片");
+			File.Copy(src + ".png", src + ".webp");
+			Thing t = AddThing("带图");
+
+			var frm = new FrmEdit(ThingSys.GetBase(t.ThingId, ""));
+			frm.Show();
+			FrmThingEdit te = Field<FrmThingEdit>(frm, "frmEdit");
+			UcHtmlEdit note = Field<UcHtmlEdit>(te, "ucHtmEdit");
+			Assert.True(Field<Button>(note, "btnImage").Visible);
+			note.Text = "看图";
+			note.SelectionStart = 1;
+			// Refused: not a picture, and webp.
+			note.InsertImage(src + ".txt");
+			note.InsertImage(src + ".webp");
+			Assert.Equal("看图", note.Text);
+			note.InsertImage(src + ".png");
+			Assert.Equal("看[图片]图", note.Text);
+			Assert.True(te.Save(false, false));
+
+			WaitFor(() => AnnexSys.GetByThing(t.ThingId, "").Count == 1);
+			string name = AnnexSys.GetByThing(t.ThingId, "")[0].FileName;
+			Assert.Equal(File.ReadAllBytes(src + ".png"), File.ReadAllBytes(AnnexUtil.GetAnnexDirPath() + name));
+			Assert.Equal("<p>看<img src=\"../annex/" + name + "\" tag=\"attAnnex\">图</p>", ThingSys.GetBase(t.ThingId, "").Body);
+			frm.Close();
 		}
 
 		[Fact]

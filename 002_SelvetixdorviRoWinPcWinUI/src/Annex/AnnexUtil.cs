@@ -33,7 +33,9 @@ namespace Selvetix.dorviRo.WinPc.WinUI.Annex {
     /// </summary>
     /// <returns></returns>
     public static string GetAnnexDirPath() {
-      return Selvetix.dorviRo.WinPc.Entity.Log.AppPath + @"\annex\";
+      // 本机的路径分隔符: 压缩后的图片由 GDI+ 按此路径保存
+      char sep = Path.DirectorySeparatorChar;
+      return Selvetix.dorviRo.WinPc.Entity.Log.AppPath + sep + "annex" + sep;
     }
 
     #region image
@@ -126,8 +128,9 @@ namespace Selvetix.dorviRo.WinPc.WinUI.Annex {
         else {
           Image image = Image.FromFile(path);
           string format = "";
+          // 其它格式的图片存为 jpg
           if (GetImageFormat(image, out format) == null)
-            return format = ".jpg";
+            format = ".jpg";
 
 
 

@@ -148,12 +148,15 @@ namespace Selvetix.dorviRo.WinPc.Tests
 		public void VerifyErrStartShowsTheLastAccount()
 		{
 			string email = TestApp.Start();
+			ConfigCenter.AutoLogin = false;
 			// A new process, as FrmMain's restart makes it: nobody is logged in yet.
 			UserVerify.UserEmail = UserVerify.Pw = "";
 			var f = new FrmLogon(FrmLogon.emLoginType.VerifyErr);
 			Call(f, "frmLogon_Load", f, EventArgs.Empty);
 			Assert.Equal(email, Field<ComboBox>(f, "cbxEmail").Text);
 			Assert.True(Field<CheckBox>(f, "chkWebVerify").Checked);
+			// The box shows the account's own choice, which logging in stores.
+			Assert.False(Field<CheckBox>(f, "chkAutoLogon").Checked);
 			f.Dispose();
 		}
 

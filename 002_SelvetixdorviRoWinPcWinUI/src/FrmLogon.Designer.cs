@@ -311,6 +311,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI
                     break;
                 case emLoginType.VerifyErr:
                     chkWebVerify.Checked = true;
+                    chkAutoLogon.Checked = ConfigCenter.AutoLogin;
                     break;
                 default:
                     if (String.IsNullOrEmpty(UserVerify.UserEmail) || String.IsNullOrEmpty(UserVerify.Pw))

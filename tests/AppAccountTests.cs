@@ -47,12 +47,13 @@ namespace Selvetix.dorviRo.WinPc.Tests
 		}
 
 		/// <summary>FrmLogon as the user fills and clicks it.</summary>
-		static FrmLogon LogOn(string email, string pw, bool web)
+		static FrmLogon LogOn(string email, string pw, bool web, bool autoLogon = true)
 		{
 			var f = new FrmLogon(FrmLogon.emLoginType.Click);
 			Field<ComboBox>(f, "cbxEmail").Text = email;
 			Field<TextBox>(f, "txtPw").Text = pw;
 			Field<CheckBox>(f, "chkWebVerify").Checked = web;
+			Field<CheckBox>(f, "chkAutoLogon").Checked = autoLogon;
 			Call(f, "btnLogon_Click", f, EventArgs.Empty);
 			return f;
 		}
@@ -132,12 +133,7 @@ namespace Selvetix.dorviRo.WinPc.Tests
 			string first = TestApp.Start();
 			ConfigCenter.AutoLogin = true;
 			string email = Guid.NewGuid().ToString("N").Substring(0, 8) + "@new.cn";
-			var f = new FrmLogon(FrmLogon.emLoginType.Click);
-			Field<ComboBox>(f, "cbxEmail").Text = email;
-			Field<TextBox>(f, "txtPw").Text = "pw9";
-			Field<CheckBox>(f, "chkAutoLogon").Checked = false;
-			Call(f, "btnLogon_Click", f, EventArgs.Empty);
-			Assert.Equal(DialogResult.OK, f.DialogResult);
+			Assert.Equal(DialogResult.OK, LogOn(email, "pw9", true, false).DialogResult);
 			Assert.True(new ConfigCenter().SetTempConfigForLogin(email));
 			Assert.False(ConfigCenter.AutoLogin);
 			Assert.True(new ConfigCenter().SetTempConfigForLogin(first));

@@ -300,9 +300,6 @@ namespace Selvetix.dorviRo.WinPc.WinUI
                         ConfigCenter.DefUser = "";
                     cbxEmail.Text = ConfigCenter.DefUser;
                     break;
-                default:
-                    cbxEmail.Text = UserVerify.UserEmail;
-                    break;
             }
             switch (logType)
             {

@@ -79,7 +79,6 @@ namespace Selvetix.dorviRo.WinPc.WinUI.Controls
                 {
                     return _html;
                 }
-                SyncImgMarks();
                 int i = 0;
                 return Regex.Replace(TextToHtml(this.Text), Regex.Escape(IMG_MARK), m => _imgs[i++] ?? m.Value);
             }

@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.IO;
 using System.Linq;
+using System.Net;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -72,7 +74,17 @@ namespace Selvetix.dorviRo.WinPc.Tests
 		static void EndMain()
 		{
 			new ConfigCenter().IsLock = false;
-			ConfigCenter.MainForm.Dispose();
+			// Its syncs (the one it starts with, and those its timers or a verification start) would
+			// write the server's answer into the next test's database: they are stopped, and it goes
+			// once no step of one has run or waited to run for a few polls.
+			FrmMain m = ConfigCenter.MainForm;
+			m.CancelSync();
+			SyncDataSys sync = SyncDataSys.GetInstance();
+			Func<bool> running = () => Field<BackgroundWorker>(m, "bwUserVerify")?.IsBusy == true || sync.IsBusy
+				|| Field<WebClient>(sync, "webClient").IsBusy || Field<BackgroundWorker>(AnnexSync.GetInstance(), "bw").IsBusy;
+			int quiet = 0;
+			WaitFor(() => (quiet = running() ? 0 : quiet + 1) > 5);
+			m.Dispose();
 			ConfigCenter.MainForm = null;
 			typeof(ConfigCenter).GetField("_innerForm", Any).SetValue(null, null);
 		}

@@ -29,11 +29,6 @@ namespace Selvetix.dorviRo.WinPc.Tests
 	{
 		const BindingFlags Any = BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public;
 
-		static AppListEditTests()
-		{
-			TestApp.CopyLevelImages();
-		}
-
 		static T Field<T>(object o, string name)
 		{
 			return (T)o.GetType().GetField(name, Any).GetValue(o);
@@ -573,6 +568,7 @@ namespace Selvetix.dorviRo.WinPc.Tests
 		[Fact]
 		public void PopupClickTakesTheClickedRow()
 		{
+			TestApp.Start();   // puts the level images it shows beside the test host
 			var p = new UcPriorSimplePopup();
 			p.BindData("");
 			bool selected = false;

@@ -23,11 +23,6 @@ namespace Selvetix.dorviRo.WinPc.Tests
 	{
 		const BindingFlags Any = BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public;
 
-		static AppRecycleRepeatAlarmTests()
-		{
-			TestApp.CopyLevelImages();
-		}
-
 		static T Field<T>(object o, string name)
 		{
 			return (T)o.GetType().GetField(name, Any).GetValue(o);

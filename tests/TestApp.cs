@@ -15,18 +15,12 @@ namespace Selvetix.dorviRo.WinPc.Tests
 		/// <summary>
 		/// The test host's start folder is kept between runs: each run starts from a new template,
 		/// which Start makes from the schema as Program.Main makes a missing one.
+		/// The program reads its level images from img/ beside the exe; under the test host that
+		/// folder is the host's, so the copies built beside the program are put there first.
 		/// </summary>
 		static TestApp()
 		{
 			File.Delete(Path.Combine(Application.StartupPath, "bin", "dorviRo.db"));
-		}
-
-		/// <summary>
-		/// The program reads its level images from img/ beside the exe; under the test host that
-		/// folder is the host's, so the copies built beside the program are put there first.
-		/// </summary>
-		public static void CopyLevelImages()
-		{
 			string from = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "img");
 			string to = Path.Combine(Application.StartupPath, "img");
 			Directory.CreateDirectory(to);

@@ -85,6 +85,11 @@ namespace Selvetix.dorviRo.WinPc.WinUI.Annex
         {
             SyncDataHandleArgs args;
             SyncAnnex(out args);
+            if (bw.CancellationPending)
+            {
+                e.Cancel = true;
+                return;
+            }
             e.Result = args;
         }
 
@@ -140,6 +145,12 @@ namespace Selvetix.dorviRo.WinPc.WinUI.Annex
             #endregion
 
             #region 上传附件
+
+            if (bw.CancellationPending)
+            {
+                arg = null;
+                return;
+            }
 
             // The upload runs even if the download failed.
             UploadFiles();

@@ -910,7 +910,6 @@ namespace Selvetix.dorviRo.WinPc.WinUI.Comm
                 config.Save(ConfigurationSaveMode.Modified);
                 ConfigurationManager.RefreshSection("appSettings");
             }
-            ConfigurationManager.AppSettings[key] = value;
         }
 
         private void SaveAppSettings(NameValueCollection v)

@@ -33,7 +33,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.Comm
                 // Items without '=' (for example the empty item after a trailing ';') have only
                 // kv[0], and unknown keys are skipped; a known key written without '=' would throw
                 // an IndexOutOfRangeException.
-                var kv = item.Split('=');
+                var kv = item.Split(new[] { '=' }, 2);
                 switch (kv[0])
                 {
                     case "type":

@@ -72,8 +72,8 @@ namespace Selvetix.dorviRo.WinPc.WinUI.Comm
                     new ThingEncoding("明后", GetTimeEncoding(n.AddDays(1),1)),
                     new ThingEncoding("本周", GetTimeEncoding(n,(DateTimeSys.GetWeekOneDate(n).AddDays(7)-n).Days)),
                     new ThingEncoding("下周", GetTimeEncoding(DateTimeSys.GetWeekOneDate(n).AddDays(7),6)),
-                    new ThingEncoding("本月", GetTimeEncoding(n,n.AddDays(-n.Day).AddMonths(1))),
-                    new ThingEncoding("下月", GetTimeEncoding(n.AddDays(-n.Day+1).AddMonths(1),n.AddDays(-n.Day).AddMonths(2))),
+                    new ThingEncoding("本月", GetTimeEncoding(n,n.AddDays(-n.Day+1).AddMonths(1).AddDays(-1))),
+                    new ThingEncoding("下月", GetTimeEncoding(n.AddDays(-n.Day+1).AddMonths(1),n.AddDays(-n.Day+1).AddMonths(2).AddDays(-1))),
                     new ThingEncoding("今年", GetTimeEncoding(n,n.AddDays(-n.DayOfYear).AddYears(1))),
                     new ThingEncoding("明年", GetTimeEncoding(n.AddDays(-n.DayOfYear + 1).AddYears(1),n.AddDays(-n.DayOfYear).AddYears(2))) };
             }

@@ -120,9 +120,8 @@ namespace Selvetix.dorviRo.WinPc.WinUI.Comm
         {
             if (str.ToLower() == "computer")
             {//如果是计算机时间模式
-                // BaseUtcOffset excludes daylight saving, so during summer time the offset is one
-                // hour below local clock time.
-                DateTimeSys.SysUtcOffset = TimeZoneInfo.Local.BaseUtcOffset;
+                // GetUtcOffset includes daylight saving, so the offset matches local clock time.
+                DateTimeSys.SysUtcOffset = TimeZoneInfo.Local.GetUtcOffset(DateTime.Now);
                 DateTimeSys.SysZoneName = TimeZoneInfo.Local.DisplayName;
             }
             else
@@ -134,7 +133,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.Comm
                     String[] ts = za[1].Split(':');  //TIM Span
                     // Parses "name;hh:mm:..."; anything after the minutes is ignored. Any parse
                     // failure falls back to the computer time zone and saves that choice.
-                    DateTimeSys.SysUtcOffset = new TimeSpan(int.Parse(ts[0]), int.Parse(ts[1]), 0);
+                    DateTimeSys.SysUtcOffset = new TimeSpan(int.Parse(ts[0]), ts[0].Trim().StartsWith("-") ? -int.Parse(ts[1]) : int.Parse(ts[1]), 0);
                     isComputerTimeZone = false;
                 }
                 catch

@@ -79,9 +79,8 @@ namespace Selvetix.dorviRo.WinPc.WinUI.Controls
         protected override bool ProcessDialogKey(System.Windows.Forms.Keys keyData)
         {
 
-            // Escape has no bit of its own, so this test also matches some other keys whose codes
-            // contain the same bits.
-            if ((keyData & Keys.Escape) == Keys.Escape)
+            // Escape has no bit of its own, so the key code is compared whole, ignoring modifiers.
+            if ((keyData & Keys.KeyCode) == Keys.Escape)
             {
                 Close();
             }

@@ -64,9 +64,8 @@ namespace Selvetix.dorviRo.WinPc.WinUI.Controls
             {
                 using (SolidBrush brush = new SolidBrush(Color.LightGray))
                 {//菜单栏的背景色
-                    // ConnectedArea is the strip area joined to an open drop-down, not the whole
-                    // strip.
-                    e.Graphics.FillRectangle(brush, e.ConnectedArea);
+                    // AffectedBounds covers the whole strip area being painted.
+                    e.Graphics.FillRectangle(brush, e.AffectedBounds);
                 }
             }
         }

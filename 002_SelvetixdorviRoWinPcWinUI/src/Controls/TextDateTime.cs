@@ -97,7 +97,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.Controls
                     }
                     else
                     {
-                        this.Value = null;
+                        // Unparsable text keeps the last committed value; leaving the box commits the text.
                     }
                 }
 
@@ -706,6 +706,12 @@ namespace Selvetix.dorviRo.WinPc.WinUI.Controls
             // Text is edited directly, not through Value, so the event is raised here. Readers
             // still get the new date because the getter re-parses the text.
             SetTextFromDateArrPadLeft();
+            // A day past the end of the month, e.g. 31 after stepping to April, becomes the last day.
+            while (!TryDateArrIsDate() && int.Parse(dateArr[2]) > 28)
+            {
+                dateArr[2] = ( int.Parse(dateArr[2]) - 1 ).ToString();
+                SetTextFromDateArrPadLeft();
+            }
             SetSelection(curLoca);
             if (ValueChanged != null)
             {
@@ -746,6 +752,12 @@ namespace Selvetix.dorviRo.WinPc.WinUI.Controls
 
             }
             SetTextFromDateArrPadLeft();
+            // A day past the end of the month, e.g. 29 February in another year, becomes the last day.
+            while (!TryDateArrIsDate() && int.Parse(dateArr[2]) > 28)
+            {
+                dateArr[2] = ( int.Parse(dateArr[2]) - 1 ).ToString();
+                SetTextFromDateArrPadLeft();
+            }
             SetSelection(curLoca);
             if (ValueChanged != null)
             {

@@ -48,6 +48,8 @@ namespace Selvetix.dorviRo.WinPc.WinUI.EventList
     {
         public DataGridViewEventTextBoxCell() : base() { }
 
+        private bool paintSelected;
+
         public override void InitializeEditingControl(int rowIndex, object initialFormattedValue, DataGridViewCellStyle dataGridViewCellStyle)
         {
             // A negative RowIndex means a shared or template cell with no row of its own, so the
@@ -83,6 +85,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.EventList
             }
 
 
+            paintSelected = (cellState & DataGridViewElementStates.Selected) != 0;
             Event ev = (Event)value;
             Font f = cellStyle.Font;
             // One glyph gives the line height. Line one holds the title; line two holds the rest
@@ -111,7 +114,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.EventList
             // margin. For example, 222 - (60 + 40 + 20) = 102.
             int width = newrect.Width - (timeWidth.Width + tagWidth.Width + 20);
             bool finishedEvent = ev.Status == emEventStatus.finanish;
-            System.Drawing.Color tcolor = Selected ? cellStyle.SelectionForeColor : finishedEvent ? System.Drawing.SystemColors.GrayText : cellStyle.ForeColor;
+            System.Drawing.Color tcolor = paintSelected ? cellStyle.SelectionForeColor : finishedEvent ? System.Drawing.SystemColors.GrayText : cellStyle.ForeColor;
             //标题
             string tit = ev.Title;
             // With no room on line two, the title is one line ending in an ellipsis.
@@ -156,7 +159,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.EventList
                 Rectangle tagrect = new Rectangle(r.X, r.Y,
                     r.Width, tagWidth.Height);
                 TextRenderer.DrawText(g, s, f, tagrect,
-                    Selected ? cellStyle.SelectionForeColor : Color.SteelBlue, TextFormatFlags.EndEllipsis);
+                    paintSelected ? cellStyle.SelectionForeColor : Color.SteelBlue, TextFormatFlags.EndEllipsis);
                 return new Size(r.Width, tagWidth.Height);
             }
 
@@ -165,7 +168,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.EventList
                 tagWidth.Width, tagWidth.Height);
 
             TextRenderer.DrawText(g, s, f, tagrect2,
-                Selected ? cellStyle.SelectionForeColor : Color.SteelBlue);
+                paintSelected ? cellStyle.SelectionForeColor : Color.SteelBlue);
             return tagWidth;
         }
 
@@ -179,7 +182,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.EventList
                 timeWidth.Width, timeWidth.Height);
             // Overdue is Tomato, finished is Green, otherwise DimGray.
             TextRenderer.DrawText(g, shortTime, f, timerect,
-                Selected ? cellStyle.SelectionForeColor
+                paintSelected ? cellStyle.SelectionForeColor
                 : (ev.IsTimeout()) ? Color.Tomato : ev.DTFinish != null ? Color.Green : Color.DimGray);
 
             string shortTime2 = EventHelper.GetDtStartStr(ev);
@@ -192,7 +195,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.EventList
             Rectangle fromrect = new Rectangle(r.X + r.Width - fromWidth.Width - timeWidth.Width, r.Y,
                 fromWidth.Width, fromWidth.Height);
             TextRenderer.DrawText(g, shortTime2, f, fromrect,
-                Selected ? cellStyle.SelectionForeColor : Color.DimGray);
+                paintSelected ? cellStyle.SelectionForeColor : Color.DimGray);
             // The width covers both the start and end text.
             return new Size(timeWidth.Width + fromWidth.Width, fromWidth.Height);
         }

@@ -398,7 +398,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.EventList
 
             string newTags = ucTags.TagsName == null ? "" : string.Join(",", ucTags.TagsName.ToArray());
             StringBuilder sbOldTags = new StringBuilder();
-            foreach (Tag tag in _oldEvent.TagList)
+            foreach (Tag tag in _oldEvent.TagList ?? new List<Tag>())
             {
                 sbOldTags.Append(tag.FullName + ",");
             }

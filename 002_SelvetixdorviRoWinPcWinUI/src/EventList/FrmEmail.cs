@@ -177,9 +177,10 @@ namespace Selvetix.dorviRo.WinPc.WinUI.EventList
 
             if (e.NewValue == CheckState.Checked)
             {
-                // Matching is case-insensitive and by substring, so an address contained in
-                // another one already present is not added again.
-                if (addr.ToLower().Contains(val.ToLower())) return;
+                // Matching is case-insensitive and by whole address, so an address already
+                // present is not added again.
+                if (addr.Replace(",", ";").Replace("，", ";").Replace("；", ";").Split(';')
+                    .Any(a => string.Equals(a.Trim(), val, StringComparison.OrdinalIgnoreCase))) return;
 
                 txtEmail.Text = addr == String.Empty ? val + ";"
                     : addr.EndsWith(";") || addr.EndsWith(",") ? addr + val + ";" : addr + ";" + val + ";";
@@ -353,7 +354,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.EventList
             var currentIndex = txtEmail.SelectionStart;
             // Only text before the caret counts, with all separators turned into ";" so the last
             // one can be found.
-            var currentPre = txtEmail.Text.Substring(0, txtEmail.SelectionStart).Trim()
+            var currentPre = txtEmail.Text.Substring(0, txtEmail.SelectionStart).TrimStart()
                 .Replace("；", ";").Replace(",", ";").Replace("，", ";");
             var index = currentPre.LastIndexOf(';');
             _key = index < 0 ? currentPre : currentPre.Substring(index + 1); //当前输入的关键字

@@ -70,7 +70,12 @@ namespace Selvetix.dorviRo.WinPc.WinUI.EventList
                     SetEvList(t);         
                     break;
                 case emEventListType.Tag:
-                    this.SetTagList(TagSys.GetFromCacheById(s));
+                    Tag tag = TagSys.GetFromCacheById(s);
+                    this.SetTagList(tag);
+                    if (tag == null)
+                    {
+                        return;
+                    }
                     break;
                 case emEventListType.ExpSearch:
                     SetExpSearchList(s);

@@ -147,7 +147,19 @@ namespace Selvetix.dorviRo.WinPc.WinUI.EventList
         {
             // Waits 200 ms on the pool thread before refreshing the bold dates.
             Thread.Sleep(200);
-            this.DoEventAfter();
+            if (this.IsDisposed || this.Disposing) return;
+            try
+            {
+                this.DoEventAfter();
+            }
+            catch (ObjectDisposedException)
+            {
+            }
+            catch (InvalidOperationException)
+            {
+                // The pane closed while the refresh was waiting; nothing is left to update.
+                if (!this.IsDisposed && !this.Disposing) throw;
+            }
         }
 
         private void DoEventAfter()

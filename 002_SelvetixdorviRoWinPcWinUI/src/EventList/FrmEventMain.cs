@@ -437,8 +437,8 @@ namespace Selvetix.dorviRo.WinPc.WinUI.EventList
 
         public void SetTagTreeFocus()
         {
-            // There is no null check here, unlike the other focus methods; this relies on a tag
-            // panel having been created.
+            // Does nothing when no tag panel has been created.
+            if (tagList == null) return;
             tagList.SetTagTreeFocus();
         }
 

@@ -60,6 +60,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.Events
                     this.ClosePopup();
                     break;
                 case Keys.Delete:
+                    if (ReadOnly) break;
                     // Setting the property also refreshes the text and raises SetComplete.
                     RecuRule = null;
                     WUITool.ToNextControl(this, true);

@@ -793,19 +793,19 @@ namespace Selvetix.dorviRo.WinPc.WinUI
 
         private void ReBindTree()
         {
-            // The expansion state is captured from the current tree before it is rebuilt, since
-            // BindTree clears all nodes and setNodeExpand restores their state from this
-            // collection.
-            this.BuildTreeStatus();
             // Data events can come from a sync worker thread, so the rebuild is marshalled to the
             // UI thread that owns the tree.
             if (base.InvokeRequired)
             {
-                BindTreeDelegate method = new BindTreeDelegate(this.BindTree);
+                BindTreeDelegate method = new BindTreeDelegate(this.ReBindTree);
                 base.Invoke(method);
             }
             else
             {
+                // The expansion state is captured from the current tree before it is rebuilt, since
+                // BindTree clears all nodes and setNodeExpand restores their state from this
+                // collection.
+                this.BuildTreeStatus();
                 this.BindTree();
             }
         }

@@ -468,7 +468,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI
             }
             else
             {
-                for (int i = 2; i < tsTool.Items.Count; i++)
+                for (int i = 1; i < tsTool.Items.Count; i++)
                 {
                     ThingListParam item = (ThingListParam)tsTool.Items[i].Tag;
                     if (item.ListType == emThingListType.Tag && item.Factor == t.TagId)
@@ -489,7 +489,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI
                 DelToolBtn(x);
             }
 
-            for (int i = 2; i < tsTool.Items.Count; i++)
+            for (int i = 1; i < tsTool.Items.Count; i++)
             {
                 ThingListParam item = (ThingListParam)tsTool.Items[i].Tag;
                 if (item.ListType == emThingListType.Tag && item.Factor == t.TagId)
@@ -820,6 +820,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI
             NavNodeData n = (NavNodeData)e.Data.GetData(typeof(NavNodeData));
             if (n != null)
             {
+                this._drapToolBtn = null;
                 switch (n.mNodeType)
                 {
                     case emNavNodeType.FolderRoot:

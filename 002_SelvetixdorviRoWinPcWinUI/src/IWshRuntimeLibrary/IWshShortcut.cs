@@ -8,7 +8,7 @@ namespace IWshRuntimeLibrary
     /// registered type, since calls are bound by these ids.
     /// </summary>
     [TypeIdentifier, Guid("F935DC23-1CF0-11D0-ADB9-00C04FD58A0B"), System.Reflection.DefaultMember("FullName")]
-	[ComImport]
+	[ComImport, InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
     public interface IWshShortcut
     {
         /// <summary>

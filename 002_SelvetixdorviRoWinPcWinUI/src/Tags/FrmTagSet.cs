@@ -131,7 +131,6 @@ namespace Selvetix.dorviRo.WinPc.WinUI.Tags
             #endregion
 
             #region 设置公式项
-            if (string.IsNullOrWhiteSpace(_oldTag.ErrorMsg))
             {
                 emTagType tagType = _oldTag.TagType;
                 switch (tagType)
@@ -150,10 +149,10 @@ namespace Selvetix.dorviRo.WinPc.WinUI.Tags
                         break;
                 }
             }
-            else
+            if (!string.IsNullOrWhiteSpace(_oldTag.ErrorMsg))
                 Tool.DisFrmMsg("定义错误，请更改：" + _oldTag.ErrorMsg, this, 10);
-            // The type is fixed once a tag exists. When ErrorMsg is set, the type radios keep
-            // whatever was checked before.
+            // The type is fixed once a tag exists. When ErrorMsg is set, the type radios still
+            // follow the stored type.
             rdbExp.Enabled = rdbDir.Enabled = rdbGeneral.Enabled = false;//编辑时，不允许更改类型
             #endregion
         }

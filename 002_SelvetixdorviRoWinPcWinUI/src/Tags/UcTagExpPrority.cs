@@ -92,7 +92,8 @@ namespace Selvetix.dorviRo.WinPc.WinUI.Tags
             {
                 cbxValue.Text = s;
             }
-            // Which panel is shown follows the parsed text; cbxType is left as it was.
+            // Which panel is shown and the mode in cbxType both follow the parsed text.
+            cbxType.SelectedIndex = s.Contains('~') ? 1 : 0;
             SetDisType(!s.Contains('~'));
         }
         private void SetDisType(bool isValue)

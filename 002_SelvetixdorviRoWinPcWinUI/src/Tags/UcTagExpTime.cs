@@ -114,6 +114,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.Tags
         private void BindExp(string exp)
         {
             bool isAbsTime = !TagParse.IsRelaTimeExp(exp);
+            cbxTimeType.SelectedIndex = isAbsTime ? 1 : 0;
             SetTimeTypeDis(isAbsTime);
             // "To" or "to" count as the separator; a single value without one is used as both
             // start and end.

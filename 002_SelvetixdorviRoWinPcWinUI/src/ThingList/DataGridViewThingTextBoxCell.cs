@@ -78,7 +78,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
             }
             // The title box starts 27 px past the indent (after the level icon) and gives up the
             // 30 px expander strip when it is shown.
-            Rectangle thingRc = new Rectangle(xpos + 27, cellBounds.Y + 8, cellBounds.Width - 31 - (isRepeatHasNext ? 30 : 0) - xpos, szFont.Height);
+            Rectangle thingRc = new Rectangle(xpos + 27, cellBounds.Y + 8, cellBounds.Width - 31 - (isRepeatHasNext ? 30 : 0) - id.PaddingLeft, szFont.Height);
             if (((DataGridViewMy)this.DataGridView).IsMiniView) { PaintMiniView(graphics, id, thingRc, cellStyle, cellFont, szFont); return; }
             // Time, tags and icons are drawn on the second line, so the box moves down one line
             // height plus 3 px spacing, and moves back before the title.

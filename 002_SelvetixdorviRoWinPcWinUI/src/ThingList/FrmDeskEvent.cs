@@ -724,7 +724,8 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
             string oldTag = ucTags.TagsName == null ? "" : string.Join(",", ucTags.TagsName.ToArray());
 
             StringBuilder sb = new StringBuilder();
-            // This assumes TagList is not null here, unlike LoadEvent which checks for null.
+            // A null TagList counts as no tags, as LoadEvent also checks for null.
+            if (_oldEvent.TagList != null)
             foreach (var item in _oldEvent.TagList)
             {
                 sb.Append(item.FullName + ",");

@@ -366,7 +366,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
             int pos = this.txtEmail.SelectionStart;
             string s = this
                 .txtEmail.Text.Substring(0, this.txtEmail.SelectionStart)
-                .Trim()
+                .TrimStart()
                 .Replace("；", ";")
                 .Replace(",", ";")
                 .Replace("，", ";");

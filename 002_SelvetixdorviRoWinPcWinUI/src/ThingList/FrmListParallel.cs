@@ -708,7 +708,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
         {
             if (!note.DTStart.HasValue || !target.DTStart.HasValue) { return; }
             DateTime dragDT = target.DTStart.Value;
-            DateTime dragED = note.DTEnd.Value;
+            DateTime? dragED = note.DTEnd;
             // Dropped on the first row: the start moves 5 minutes earlier when the target starts
             // in hour 0, which keeps it on the same day where possible, and 30 minutes earlier
             // otherwise.
@@ -747,7 +747,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
             }
             // If the new start is not before the old end, the end moves to 23:59:59 of the start's
             // day, so the range never ends before it begins.
-            if (dragDT.CompareTo(dragED) >= 0)
+            if (dragED.HasValue && dragDT.CompareTo(dragED.Value) >= 0)
             {
                 dragED = dragDT.Date.AddDays(1).AddSeconds(-1);
             }
@@ -1167,7 +1167,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
             }
             else if (dvList.SelectedRows.Count == 1)
             {
-                ListItemData t = (ListItemData)dvList.SelectedCells[1].Value;
+                ListItemData t = (ListItemData)dvList.SelectedRows[0].Cells[1].Value;
                 if (!t.IsThing)
                 {
                     DisMsg("标签请在标签栏删除", false);

@@ -77,16 +77,15 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
                 return;
             }
             mTreeThing = thing;
-            BindDataAndGridView();
             // Selection, test and desk windows do not persist the status filter or the default
             // view. Only the normal tree window remembers them per item.
             if (!IsSelectThingMode && !IsTestMode && !IsInDesk)
             {
-                // The saved filter is applied after the data has already been bound with the
-                // previous filter.
+                // The saved filter is applied before the data is bound.
                 CurrStatus = ConfigCenter.GetThingTreeStatus(mTreeThing.ThingId);
                 ConfigCenter.DefViewListParam = new ThingListParam(emThingListType.Tree, thing.ThingId);
             }
+            BindDataAndGridView();
             if (ListChanged != null)
             {
                 ListChanged(this, EventArgs.Empty);
@@ -620,7 +619,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
             }
             else if (dvList.SelectedCells.Count == 1)
             {
-                ListTreeData d = (ListTreeData)(dvList.SelectedCells[0].Value);
+                ListTreeData d = mDataProvider.Get(dvList.SelectedCells[0].RowIndex);
                 helper.ToRecycle(this, d.Thing);
             }
         }
@@ -896,11 +895,12 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
             }
             // The bound item is reloaded from storage so the title and children reflect the change
             // that triggered the refresh. If it no longer exists, the old view is left as it is.
-            mTreeThing = ThingSys.GetBase(mTreeThing.ThingId, "");
-            if (mTreeThing == null)
+            Thing reloaded = ThingSys.GetBase(mTreeThing.ThingId, "");
+            if (reloaded == null)
             {
                 return;
             }
+            mTreeThing = reloaded;
             // When the bound item has been deleted, the window moves to its parent instead of
             // showing a deleted tree.
             if (mTreeThing.IsDel)//已删除,返回上级

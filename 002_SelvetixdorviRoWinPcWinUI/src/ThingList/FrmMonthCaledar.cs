@@ -140,7 +140,24 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
             // Runs on a pool thread and waits 200 ms so that the related writes finish before
             // dates are re-read.
             Thread.Sleep(200);
-            DoEventAfter();
+            if (mth.IsDisposed)
+            {
+                return;
+            }
+            try
+            {
+                DoEventAfter();
+            }
+            catch (ObjectDisposedException)
+            {
+            }
+            catch (InvalidOperationException)
+            {
+                if (!mth.IsDisposed && !mth.Disposing)
+                {
+                    throw;
+                }
+            }
         }
         private void DoEventAfter()
         {
@@ -151,7 +168,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
                 dgDoEventAfter d = DoEventAfter;
                 mth.Invoke(d);
             }
-            else
+            else if (!mth.IsDisposed)
             {
                 SetBold(true);
             }

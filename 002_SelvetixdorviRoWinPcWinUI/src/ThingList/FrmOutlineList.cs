@@ -687,6 +687,9 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList {
             }
         }
         private void dvList_CellDoubleClick(object sender, DataGridViewCellEventArgs e) {
+            if (e.RowIndex < 0) {
+                return;
+            }
             this.edit((Thing)this.dvList.Rows[e.RowIndex].Cells[1].Value);
         }
 

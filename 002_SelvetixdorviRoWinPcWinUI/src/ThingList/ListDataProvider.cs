@@ -764,9 +764,9 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
                 {
                     if (mRepeaDict.ContainsKey(item.ThingId))
                     {
-                        // ls is the list created for the most recent new ThingId, so the rows of
-                        // one thing are expected to come one after another.
-                        ls.Add(item);
+                        // The row joins the list kept for its own ThingId, wherever it appears in
+                        // the data.
+                        mRepeaDict[item.ThingId].Add(item);
                         removeLs.Add(item);
                         // Only the first occurrence stays visible; the rest are hidden until the
                         // group is expanded.

@@ -48,7 +48,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList {
 			}
 			StringBuilder bodyEml = new StringBuilder();
 			bodyEml.Append( isEmail ? SPEAR_MAIL : SPEAR );
-			bodyEml.Append( t.Title ).Append( SPEAR_MAIL ).Append( isEmail ? SPEAR_MAIL : SPEAR );
+			bodyEml.Append( t.Title ).Append( isEmail ? SPEAR_MAIL : SPEAR ).Append( isEmail ? SPEAR_MAIL : SPEAR );
 			string body = t.Body;
 			if ( body != null && !string.IsNullOrEmpty( body.Trim() ) ) {
 				// The encryption flag is read from the passed item, while the body comes from the
@@ -842,7 +842,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList {
 			preIndex = 0;
 			// The same is done for <br> tags that have attributes. Plain <br> and <hr> are handled
 			// by the Replace calls below.
-			pattern = "<br\\s[\\s\\S]+>";
+			pattern = "<br\\s[\\s\\S]+?>";
 			mc = Regex.Matches( htmlDoc, pattern, RegexOptions.IgnoreCase );
 			foreach ( Match m in mc ) {
 				str = m.Groups[0].Value;

@@ -121,9 +121,9 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
             if (b == null)
                 return -1;
 
-            // Scaling by 1000 before the int cast keeps small fractional gaps. A gap of 0.25
-            // becomes 250, but a gap of 0.0004 becomes 0 and falls through to Priority.
-            int result = (int)((a.SortNumber - b.SortNumber)*1000);
+            // Positions are compared directly, so any fractional gap keeps its order. Only equal
+            // positions fall through to Priority.
+            int result = a.SortNumber.CompareTo(b.SortNumber);
             if (result == 0)
                 result = b.Priority - a.Priority;
 

@@ -733,7 +733,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
             {
                 if (dvUser.SelectedCells.Count < 1) return;
                 // Only the first selected cell's title is copied.
-                Clipboard.SetText(((Thing)dvUser.SelectedCells[0].Value).Title);
+                Clipboard.SetText(((Thing)dvUser.Rows[dvUser.SelectedCells[0].RowIndex].Cells[0].Value).Title);
                 e.Handled = true;
             }
  
@@ -753,13 +753,13 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
             switch (e.KeyCode)
             {
                 case Keys.Delete:
-                    Del((Thing)dvUser.SelectedCells[0].Value);
+                    Del((Thing)dvUser.Rows[dvUser.SelectedCells[0].RowIndex].Cells[0].Value);
                     e.Handled = true;
                     break;
                 case Keys.Space:
                     // Space on the outline root row toggles the whole tree. On any other row it
                     // toggles that row's children.
-                    toggleChild((ThingItemData)dvUser.SelectedCells[0].Value, CurrListParam.isOutline() && dvUser.SelectedCells[0].RowIndex == 0);
+                    toggleChild((ThingItemData)dvUser.Rows[dvUser.SelectedCells[0].RowIndex].Cells[0].Value, CurrListParam.isOutline() && dvUser.SelectedCells[0].RowIndex == 0);
                     break;
             }
         }
@@ -802,7 +802,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
                 // result can be empty but never holds nulls.
                 var ev=  mDataProvider.getThing(s.RowIndex);
 
-                if (ev != null)
+                if (ev != null && !ss.Contains(ev))
                     ss.Add(ev);
             }
             return ss;
@@ -1850,7 +1850,8 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
                 // This runs on a background thread after the sleep. The control or its parent may
                 // have been disposed or lost its handle in the meantime, and BeginInvoke needs a
                 // live handle. The action itself runs on the UI thread.
-                if (this.IsDisposed || !this.Parent.IsHandleCreated || !this.IsHandleCreated) return;
+                var parent = this.Parent;
+                if (this.IsDisposed || parent == null || !parent.IsHandleCreated || !this.IsHandleCreated) return;
                 this.BeginInvoke(new DelegateVoid(action));
             })
             { IsBackground = true }.Start();

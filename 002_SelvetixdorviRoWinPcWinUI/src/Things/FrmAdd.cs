@@ -149,8 +149,8 @@ namespace Selvetix.dorviRo.WinPc.WinUI.Things
         private void btnMoreAdd_Click(object sender, EventArgs e)
         {
             Add(true);
-            // After save-and-continue the title is cleared for the next item, even when the save
-            // failed.
+            // After save-and-continue the focus returns to the title; Save has cleared it only when
+            // the save succeeded.
             this.frmEdit.SetTitleFocus("");
         }
 
@@ -178,8 +178,9 @@ namespace Selvetix.dorviRo.WinPc.WinUI.Things
         private void FrmAdd_Activated(object sender, EventArgs e)
         {
             // Activated can fire before Load creates the editor, and also after a Load that closed
-            // early, so this call relies on frmEdit being set.
-            frmEdit.RestoreFocus();
+            // early, so this call checks that frmEdit is set.
+            if (frmEdit != null)
+                frmEdit.RestoreFocus();
         }
 
         //保存鼠标焦点

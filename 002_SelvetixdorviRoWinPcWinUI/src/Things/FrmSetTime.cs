@@ -133,7 +133,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.Things
 
 		private void SetEndTimeForToTime(DateTime? oldDateStart)
 		{
-			if (dtpStart.Value == null || dtpEnd == null)
+			if (dtpStart.Value == null || dtpEnd.Value == null)
 				return;
 			DateTime newStart = dtpStart.Value.Value;
 			if (oldDateStart != null)

@@ -280,6 +280,15 @@ namespace Selvetix.dorviRo.WinPc.WinUI.Things
             // Clear resets mOldThing, so initEdit always loads the requested thing again.
             Clear(true, true);
             initEdit(t, range);
+            if (mOldThing == null)
+            {
+                // Nothing could be loaded, so the cleared form is left ready for adding.
+                panEntry.Visible = false;
+                lblTitle.Text = "添加";
+                lblTitleTime.Visible = lnkAddChild.Visible = btnOut.Visible = btnOpen.Visible = false;
+                mDoType = emThingDoType.AddChild;
+                return;
+            }
             mDoType = emThingDoType.Edit;
             mDoRange = range;
         }
@@ -428,9 +437,8 @@ namespace Selvetix.dorviRo.WinPc.WinUI.Things
             // the bare icon.
             recurRule = mOldThing.RecurRule == "" ? null : new RecurRule(mOldThing.RecurRule);
             SetRecurDis();
-            // An encrypted body is loaded only when the top panel is hidden; otherwise it stays
-            // unloaded until the user unlocks it with btnDecode.
-            if (!mIsEncrypt || !TopPanelDisplay)
+            // An encrypted body stays unloaded until the user unlocks it with btnDecode.
+            if (!mIsEncrypt)
             {
                 SetEditHtml();
             }
@@ -588,11 +596,11 @@ namespace Selvetix.dorviRo.WinPc.WinUI.Things
 
                     if (strParentId == "" && t.ParentId != "")
                     {
-                        // The trailing comma makes the match cover a whole id in the "id,recurId"
-                        // list, so a parent that is itself being merged is skipped. The first
-                        // parent found outside the merged set wins.
+                        // The id part of each entry is compared whole, so a parent that is itself
+                        // being merged is skipped. The first parent found outside the merged set
+                        // wins.
                         string parentStr = t.ParentId + ",";
-                        if (!thingIds.Contains(parentStr))
+                        if (!thingIdLs.Any(s => s.Split(',')[0] == t.ParentId))
                         {
                             strParentId = parentStr;
                         }
@@ -1053,14 +1061,15 @@ namespace Selvetix.dorviRo.WinPc.WinUI.Things
                     // The new start is midnight, seven days after the first day of the current
                     // week as DateTimeSys returns it. It is based on the current date, not on the
                     // old start.
-                    if (chkStart.Checked) { dtpStart.Value = DateTimeSys.GetWeekOneDate(DateTime.Now).Date.AddDays(7); }
+                    // When the end is recomputed below, the start handler is kept from moving it.
+                    if (chkStart.Checked) { isInit = chkEnd.Checked && dtpEnd.Value.HasValue; dtpStart.Value = DateTimeSys.GetWeekOneDate(DateTime.Now).Date.AddDays(7); isInit = false; }
                     if (chkEnd.Checked) { SetEndTimeForToTime(oldDateStart); }
                     break;
                 case "1m":
                     DateTime? oldDateStart2 = dtpStart.Value;
                     // This is the first day of next month at 00:00; on day 17, going back 16 days
                     // reaches day 1, then one month is added.
-                    if (chkStart.Checked) { dtpStart.Value = DateTime.Now.AddDays(-(DateTime.Now.Day - 1)).Date.AddMonths(1); }
+                    if (chkStart.Checked) { isInit = chkEnd.Checked && dtpEnd.Value.HasValue; dtpStart.Value = DateTime.Now.AddDays(-(DateTime.Now.Day - 1)).Date.AddMonths(1); isInit = false; }
                     if (chkEnd.Checked) { SetEndTimeForToTime(oldDateStart2); }
                     break;
                 case "1mm":
@@ -1109,8 +1118,8 @@ namespace Selvetix.dorviRo.WinPc.WinUI.Things
         /// </summary>
         private void SetEndTimeForToTime(DateTime? oldDateStart)
         {
-            // Without a start there is nothing to anchor the end to, so the end is left as it is.
-            if (!dtpStart.Value.HasValue || dtpEnd == null)
+            // Without a start or an end there is nothing to keep, so the end is left as it is.
+            if (!dtpStart.Value.HasValue || !dtpEnd.Value.HasValue)
             {
                 return;
             }
@@ -1119,7 +1128,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.Things
             if (oldDateStart.HasValue)
             {
                 // The original span is kept; 09:00–11:00 moved to a new start of 09:00 gives an
-                // end of 11:00 on the new day. If the end is empty, .Value throws.
+                // end of 11:00 on the new day.
                 dtpEnd.Value = newStart.AddTicks((dtpEnd.Value.Value - oldDateStart.Value).Ticks);
             }
             else

@@ -87,8 +87,8 @@ namespace Selvetix.dorviRo.WinPc.WinUI.Things
                     new ThingEncoding("明后", GetTimeEncoding(date.AddDays(1),1)),
                     new ThingEncoding("本周", GetTimeEncoding(date,(DateTimeSys.GetWeekOneDate(date).AddDays(7)-date).Days)),
                     new ThingEncoding("下周", GetTimeEncoding(DateTimeSys.GetWeekOneDate(date).AddDays(7),6)),
-                    new ThingEncoding("本月", GetTimeEncoding(date, date.AddDays(-date.Day).AddMonths(1))),
-                    new ThingEncoding("下月", GetTimeEncoding(date.AddDays(-date.Day+1).AddMonths(1), date.AddDays(-date.Day).AddMonths(2))),
+                    new ThingEncoding("本月", GetTimeEncoding(date, date.AddDays(-date.Day+1).AddMonths(1).AddDays(-1))),
+                    new ThingEncoding("下月", GetTimeEncoding(date.AddDays(-date.Day+1).AddMonths(1), date.AddDays(-date.Day+1).AddMonths(2).AddDays(-1))),
                     new ThingEncoding("今年", GetTimeEncoding(date, date.AddDays(-date.DayOfYear).AddYears(1))),
                     new ThingEncoding("明年", GetTimeEncoding(date.AddDays(-date.DayOfYear+1).AddYears(1), date.AddDays(-date.DayOfYear).AddYears(2)))
                 };

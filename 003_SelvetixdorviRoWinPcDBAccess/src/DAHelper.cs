@@ -442,13 +442,19 @@ namespace Selvetix.dorviRo.WinPc.DBAccess
                     string tname = sqlstr[i];
                     // Table names come from the word after the first " from ". Only the first
                     // query's " from " is found, so "select a from tbX where..." gives table tbX.
-                    // If no " from " exists, IndexOf gives -1 and +5 starts at index 4. Two
-                    // queries on the same table throw, because DataSet table names must be unique.
+                    // If no " from " exists, IndexOf gives -1 and +5 starts at index 4. A repeated
+                    // name gets a numeric suffix, because DataSet table names must be unique.
                     tname = tname.Substring(tname.IndexOf(" from ", StringComparison.OrdinalIgnoreCase) + 5).TrimStart();
                     int end = tname.IndexOf(" ");
                     if (end >= 0)
                     {
                         tname = tname.Substring(0, end);
+                    }
+                    string baseName = tname;
+                    int n = i;
+                    while (result.Tables.Contains(tname))
+                    {
+                        tname = baseName + n++;
                     }
                     result.Tables.Add(tname);
                     // Tables[i] matches the table just added, since tables are added in the same

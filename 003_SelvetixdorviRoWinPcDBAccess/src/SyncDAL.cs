@@ -668,7 +668,7 @@ namespace Selvetix.dorviRo.WinPc.DBAccess
             // still splits into the right number of fields. ReFsSync must undo these replacements
             // in mirrored form, so change both together. A null or whitespace-only value is
             // returned unchanged.
-            return s.Replace(",", "\"^~\"").Replace("\\r", "\"\r\"").Replace("\\n", "\"\n\"");
+            return s.Replace(",", "\"^~\"").Replace("\r", "\"\\r\"").Replace("\n", "\"\\n\"");
         }
 
         public static string ReFsSync(string s)
@@ -679,7 +679,7 @@ namespace Selvetix.dorviRo.WinPc.DBAccess
             }
             // This reverses FsSync's replacements. Applying it to text that never went through
             // FsSync also rewrites any of the markers that text already contains.
-            return s.Replace("\"^~\"", ",").Replace("\"\r\"", "\\r").Replace("\"\n\"", "\\n");
+            return s.Replace("\"^~\"", ",").Replace("\"\\r\"", "\r").Replace("\"\\n\"", "\n");
         }
         #endregion
     }

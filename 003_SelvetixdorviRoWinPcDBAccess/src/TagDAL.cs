@@ -281,11 +281,20 @@ namespace Selvetix.dorviRo.WinPc.DBAccess
                 "Tags" + ",',"
                 + Esc(tag.Name) + ",',',"
                 + Esc(tagTo.Name) + ",')," + LAST_MOD_FD + "=" + now + " where " + "UId" + " in (select " + ET_EVENT_ID_FD + " from " +
-                EVENT_TAG_TB + " where " + ET_TAG_ID_FD + "='" + Esc(tag.UId) + "');");
+                EVENT_TAG_TB + " where " + ET_TAG_ID_FD + "='" + Esc(tag.UId) + "') and " + "UId" + " not in (select " + ET_EVENT_ID_FD + " from " +
+                EVENT_TAG_TB + " where " + ET_TAG_ID_FD + "='" + Esc(tagTo.UId) + "');");
+            ls.Add("update " + "tbEvent" + " set " + "Tags" + "=replace(" +
+                "Tags" + ",',"
+                + Esc(tag.Name) + ",',','),"
+                + LAST_MOD_FD + "=" + now + " where " + "UId" + " in (select " + ET_EVENT_ID_FD + " from " +
+                EVENT_TAG_TB + " where " + ET_TAG_ID_FD + "='" + Esc(tag.UId) + "') and " + "UId" + " in (select " + ET_EVENT_ID_FD + " from " +
+                EVENT_TAG_TB + " where " + ET_TAG_ID_FD + "='" + Esc(tagTo.UId) + "');");
             // Child tags of the merged tag are reparented under the target, so they are not left
             // under a deleted parent.
             ls.Add(DAHelper.GetUpdateSql(
                 "update " + TAG_TB + " set " + PARENT_ID_FD + "=" + DAHelper.Q(tagTo.UId) + "," + LAST_MOD_FD + "=" + now, "where " + PARENT_ID_FD + "=" + DAHelper.Q(tag.UId)));
+            ls.Add("delete from " + EVENT_TAG_TB + " where " + ET_TAG_ID_FD + "=" + DAHelper.Q(tag.UId) + " and " + ET_EVENT_ID_FD + " in (select " +
+                ET_EVENT_ID_FD + " from " + EVENT_TAG_TB + " where " + ET_TAG_ID_FD + "=" + DAHelper.Q(tagTo.UId) + ");");
             ls.Add(DAHelper.GetUpdateSql(
                 "update " + EVENT_TAG_TB + " set " + ET_TAG_ID_FD + "=" + DAHelper.Q(tagTo.UId) + "," + LAST_MOD_FD + "=" + now, "where " + ET_TAG_ID_FD + "=" + DAHelper.Q(tag.UId)));
             // The source tag is removed last, after every reference to it has been moved.

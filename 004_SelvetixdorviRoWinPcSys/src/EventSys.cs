@@ -439,7 +439,7 @@ namespace Selvetix.dorviRo.WinPc.Sys
             }
             RRule rRule = new RRule(oldEv.RRule)
                           {
-                              UntilDate = new DateTime?(DateTimeSys.ToUtcTime(oldEv.DTStart.Value.AddDays(-1.0))),
+                              UntilDate = new DateTime?(DateTimeSys.UtcToSoftwareTime(oldEv.DTStart.Value).AddDays(-1.0)),
                               Count = 0
                           };
             oldEv.RRule = rRule.ToICalString();
@@ -802,7 +802,10 @@ namespace Selvetix.dorviRo.WinPc.Sys
                 }
             }
             var isSuccess = new AlarmDAL().SetAlarm(ev, alarmLs);
-            ev.DTStart = DateTimeSys.UtcToSoftwareTime(ev.DTStart);
+            if (alarmLs != null)
+            {
+                ev.DTStart = DateTimeSys.UtcToSoftwareTime(ev.DTStart);
+            }
             if (isSuccess && eventHandledEvent != null)
             {
                 eventHandledEvent(new TtEventHandleArgs(ev, emEventHandleType.SetAlarm));
@@ -1119,7 +1122,7 @@ namespace Selvetix.dorviRo.WinPc.Sys
                 RRule rRule = new RRule(eBase.RRule);
                 if (rRule.IsNotEnd)
                 {
-                    DateTime time2 = ev.DTStart.Value;
+                    DateTime time2 = DateTimeSys.UtcToSoftwareTime(ev.DTStart.Value);
                     rRule.UntilDate = new DateTime?((rRule.FreqType == RRule.emFreqType.HOURLY) ? time2.AddHours(-1.0) : time2.AddDays(-1.0));
                     ev.RRule = rRule.ToICalString();
                 }
@@ -1882,11 +1885,11 @@ namespace Selvetix.dorviRo.WinPc.Sys
                     time = d.AddYears(1);
                     break;
             }
-            // If the horizon is already behind the current time, it becomes one step after now.
-            // This call throws for any frequency other than daily or hourly.
+            // If the horizon is already behind the current time, it becomes one step after now
+            // for daily and hourly rules, and the horizon counted from now for other rules.
             if (time <= DateTime.Now)
             {
-                time = this.GetRecuNextTime(DateTime.Now, r);
+                time = ((r.FreqType == RRule.emFreqType.DAILY) || (r.FreqType == RRule.emFreqType.HOURLY)) ? this.GetRecuNextTime(DateTime.Now, r) : this.GetRecuNoEnd_EndTime(DateTime.Now, r);
             }
             return time;
         }

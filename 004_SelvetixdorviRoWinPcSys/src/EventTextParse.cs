@@ -103,13 +103,16 @@ namespace Selvetix.dorviRo.WinPc.Sys
             ev.AlarmList = new AlarmSys().ParseAlarmStr(
                 result.ToLower().Replace("!", "").Replace("/a.", ""));
            
-            // This runs after the alarm step, so ParseTime can see AlarmList. It runs before the
-            // repeat step, so ev.RRule is still unset here.
+            // The repeat step runs before the time step, so ParseTime can see ev.RRule. The rule is
+            // built again after ParseTime so that it follows the final start.
+            result = GetParsedStr(ref s, @"(?<!/)(\*|/r\.)\w+\s?");
+            string rruleStr = result.ToLower().Replace("*", "").Replace("/r.","");
+            ev.RRule = ParseRRuleStr(rruleStr,ev); 
+
+            // This runs after the alarm step, so ParseTime can see AlarmList.
             result = GetParsedStr(ref s, @"(?<!/)(&|/d\.)([\d-tT\~:：/])*\s?");
             ParseTime(ref ev, result, defDTStart);
-
-            result = GetParsedStr(ref s, @"(?<!/)(\*|/r\.)\w+\s?");
-            ev.RRule = ParseRRuleStr(result.ToLower().Replace("*", "").Replace("/r.",""),ev); 
+            ev.RRule = ParseRRuleStr(rruleStr,ev);
 
             // Accepts straight double or single quotes, where doubled quotes escape, or curly
             // quote pairs. The first and last characters are then removed as the delimiters.
@@ -167,8 +170,8 @@ namespace Selvetix.dorviRo.WinPc.Sys
                 }
             }
 
-            // ev.RRule is assigned only after Parse calls this method, so this check depends on
-            // the value a new Event starts with.
+            // Parse assigns ev.RRule before it calls this method, so this check sees the parsed
+            // rule.
             if (ev.RRule != "")
             {
                 if(!ev.DTStart.HasValue)
@@ -256,20 +259,19 @@ namespace Selvetix.dorviRo.WinPc.Sys
                     d = d.AddYears(1);
                     break;
                 case "week":
-                    // The weekday, month day and month are taken from today, not from the event
-                    // start.
-                    result += "WEEKLY;BYDAY=" + DateTime.Now.DayOfWeek.ToString().Substring(0, 2).ToUpper()
+                    // The weekday, month day and month are taken from the event start.
+                    result += "WEEKLY;BYDAY=" + d.DayOfWeek.ToString().Substring(0, 2).ToUpper()
                         + ";INTERVAL=" + count;
                     d = d.AddYears(1);
                     break;
                 case "month":
-                    result += "MONTHLY;BYMONTHDAY=" + DateTime.Now.Day.ToString()
+                    result += "MONTHLY;BYMONTHDAY=" + d.Day.ToString()
                         + ";INTERVAL=" + count;
                     d = d.AddYears(1);
                     break;
                 case "year":
-                    result += "YEARLY;BYMONTH=" + DateTime.Now.Month.ToString()
-                        + ";BYMONTHDAY=" + DateTime.Now.Day.ToString()
+                    result += "YEARLY;BYMONTH=" + d.Month.ToString()
+                        + ";BYMONTHDAY=" + d.Day.ToString()
                         + ";INTERVAL=" + count;
                     // Yearly rules end 60 years after the start. Every other frequency ends one
                     // year after the start.

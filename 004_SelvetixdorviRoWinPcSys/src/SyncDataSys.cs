@@ -242,11 +242,11 @@ namespace Selvetix.dorviRo.WinPc.Sys
 
         public void InitConfig(string _LastSyncTime, string _serverSyncTime, string _syncUrl, string _syncVerifyUrl, string _deviceId)
         {
-            // If a stored time is missing or unreadable, it falls back to ten years ago in UTC, so
-            // the next sync sends everything changed since then.
+            // If a stored last sync time is missing or unreadable, it falls back to ten years
+            // before 2015-1-1 in UTC, so the next sync sends everything changed since then.
             if (!DateTime.TryParse(_LastSyncTime, out lastSyncTime))
             {
-                lastSyncTime = DateTimeSys.ToUtcTime(DateTime.Now.AddYears(-10));
+                lastSyncTime = DateTimeSys.ToUtcTime(DateTime.Parse("2015-1-1").AddYears(-10));
             }
             if (!DateTime.TryParse(_serverSyncTime, out serverSyncTime))
             {
@@ -268,6 +268,7 @@ namespace Selvetix.dorviRo.WinPc.Sys
             {
                 return 0;//async is in syncing.
             }
+            isInSync = true;
             userEmail = uEmail;
             userPw = uPw;
             // Taken before the upload, so the time saved after the last page does not run later
@@ -389,8 +390,17 @@ namespace Selvetix.dorviRo.WinPc.Sys
         #region bw_DoWork parse and save data
         void bw_DoWork(object sender, DoWorkEventArgs e)
         {
+            if (bw.CancellationPending)
+            {
+                e.Cancel = true;
+                return;
+            }
             SyncDataHandleArgs arg;
             ParseDoSyncServerData(e.Argument.ToString(), out arg);
+            if (bw.CancellationPending && !arg.IsEnd)
+            {
+                e.Cancel = true;
+            }
             e.Result = arg;
         }
         private void bw_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
@@ -436,6 +446,10 @@ namespace Selvetix.dorviRo.WinPc.Sys
                         //continue Sync Do
                         BeginNextSyncData();
                     }
+                }
+                else
+                {
+                    isInSync = false;
                 }
                 //finish
                 if (SyncDataCompleted != null)

@@ -130,10 +130,10 @@ namespace Selvetix.dorviRo.WinPc.Sys
         {
             // The synthetic root has id "0"; top-level tags are those whose ParentId is "0", and
             // Add falls back to this root when no parent is given.
-            _tagCache = new Tag();
-            _tagCache.TagId = "0";
-            _tagCache.Name = "root";
-            _tagCache.Parent = null;
+            Tag root = new Tag();
+            root.TagId = "0";
+            root.Name = "root";
+            root.Parent = null;
 
             //从最顶层开始
             IList<Tag> ls = new TagDao().GetAll();
@@ -143,18 +143,19 @@ namespace Selvetix.dorviRo.WinPc.Sys
             foreach (Tag tag in lv1)
             {
                 tag.FullName = tag.Name;
-                tag.Parent = _tagCache;
+                tag.Parent = root;
                 tag.TagType = TagParse.GetTagType(tag.Expression, true);
                 //只有我的标签
                 if (tag.TagType >= emTagType.General)
                 {
-                    _tagCache.ChildTags.Add(tag);
+                    root.ChildTags.Add(tag);
                     BuildTagCache(tag, ls);
                 }
             }
 
             //标签的事项数量
-            SetTodoSum(_tagCache, TagDao.GetTagThingSum());
+            SetTodoSum(root, TagDao.GetTagThingSum());
+            _tagCache = root;
         }
 
         /// <summary>

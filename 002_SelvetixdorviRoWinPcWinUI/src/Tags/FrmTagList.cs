@@ -244,15 +244,15 @@ namespace Selvetix.dorviRo.WinPc.WinUI.Tags
         #endregion
         void BindTagRe()
         {
-            // The expansion state is captured from the old nodes before they are cleared. It is
-            // captured on the calling thread, before marshalling to the UI thread.
-            BuildTreeStatus();
             if (this.InvokeRequired)
             {
-                BindTagDelegate btd = new BindTagDelegate(this.BindTag);
+                BindTagDelegate btd = new BindTagDelegate(this.BindTagRe);
                 this.Invoke(btd);
                 return;
             }
+            // The expansion state is captured from the old nodes before they are cleared, on the
+            // UI thread.
+            BuildTreeStatus();
             BindTag();
         }
         void BindTag()

@@ -400,14 +400,14 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList {
         }
 
         private void BindTagRe() {
-            // The expand state is captured before rebinding, because bindTagTree clears every node
-            // and then restores expansion from this snapshot.
-            BuildTreeStatus();
             // When the call comes from a thread other than the UI thread, the rebuild is
             // marshalled onto the UI thread because tree nodes may only be touched there.
             if (this.InvokeRequired) {
-                this.Invoke(new BindTagDelegate(this.bindTagTree));
+                this.Invoke(new BindTagDelegate(this.BindTagRe));
             } else {
+                // The expand state is captured before rebinding, because bindTagTree clears every node
+                // and then restores expansion from this snapshot.
+                BuildTreeStatus();
                 this.bindTagTree();
             }
         }

@@ -381,15 +381,16 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
         /// </summary>
         private void BindTagRe()
         {
-            BuildTreeStatus();
-
             if (this.InvokeRequired)
             {
-                BindTagDelegate bind = new BindTagDelegate(bindTagTree);
+                BindTagDelegate bind = new BindTagDelegate(BindTagRe);
                 this.Invoke(bind);
             }
             else
+            {
+                BuildTreeStatus();
                 bindTagTree();
+            }
         }
         #endregion
 

@@ -1976,9 +1976,8 @@ namespace Selvetix.dorviRo.WinPc.WinUI.Comm
 
         private void InitZone(string str)
         {
-            // BaseUtcOffset has no daylight saving adjustment, so the offset during DST differs
-            // from the wall-clock offset by the DST amount.
-            DateTimeSys.SysUtcOffset = TimeZoneInfo.Local.BaseUtcOffset;
+            // GetUtcOffset includes daylight saving, so the offset matches local clock time.
+            DateTimeSys.SysUtcOffset = TimeZoneInfo.Local.GetUtcOffset(DateTime.Now);
             DateTimeSys.SysZoneName = TimeZoneInfo.Local.DisplayName;
         }
 
@@ -2004,7 +2003,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.Comm
         {
             ConfigSys.TimeZone = "Computer";
             isComputerTimeZone = true;
-            DateTimeSys.SysUtcOffset = TimeZoneInfo.Local.BaseUtcOffset;
+            DateTimeSys.SysUtcOffset = TimeZoneInfo.Local.GetUtcOffset(DateTime.Now);
             DateTimeSys.SysZoneName = TimeZoneInfo.Local.DisplayName;
             TagSys.SetCacheNullNotTagHandled();
             if (TimeZoneChanged != null)
@@ -2022,7 +2021,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.Comm
                 // Without clearing the cache, TimeZoneInfo.Local would keep returning the zone
                 // found before the change.
                 TimeZoneInfo.ClearCachedData();
-                DateTimeSys.SysUtcOffset = TimeZoneInfo.Local.BaseUtcOffset;
+                DateTimeSys.SysUtcOffset = TimeZoneInfo.Local.GetUtcOffset(DateTime.Now);
                 DateTimeSys.SysZoneName = TimeZoneInfo.Local.DisplayName;
             }
             TagSys.SetCacheNullNotTagHandled();

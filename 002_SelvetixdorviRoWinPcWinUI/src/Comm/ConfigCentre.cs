@@ -1084,7 +1084,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.Comm
         {
             if (str.ToLower() == "computer")
             {
-                DateTimeSys.SysUtcOffset = TimeZoneInfo.Local.BaseUtcOffset;
+                DateTimeSys.SysUtcOffset = TimeZoneInfo.Local.GetUtcOffset(DateTime.Now);
                 DateTimeSys.SysZoneName = TimeZoneInfo.Local.DisplayName;
             }
             else
@@ -1095,7 +1095,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.Comm
                     DateTimeSys.SysZoneName = strArr[0];
 
                     string[] tz = strArr[1].Split(':');
-                    DateTimeSys.SysUtcOffset = new TimeSpan(int.Parse(tz[0]), int.Parse(tz[1]), 0);
+                    DateTimeSys.SysUtcOffset = new TimeSpan(int.Parse(tz[0]), tz[0].Trim().StartsWith("-") ? -int.Parse(tz[1]) : int.Parse(tz[1]), 0);
                     isComputerTimeZone = false;
                 }
                 catch
@@ -1138,7 +1138,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.Comm
             ConfigSys.TimeZone = "Computer";
             isComputerTimeZone = true;
 
-            DateTimeSys.SysUtcOffset = TimeZoneInfo.Local.BaseUtcOffset;
+            DateTimeSys.SysUtcOffset = TimeZoneInfo.Local.GetUtcOffset(DateTime.Now);
             DateTimeSys.SysZoneName = TimeZoneInfo.Local.DisplayName;
 
             TagSys.SetCacheNullNotTagHandled();
@@ -1158,7 +1158,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.Comm
             {
                 TimeZoneInfo.ClearCachedData();
 
-                DateTimeSys.SysUtcOffset = TimeZoneInfo.Local.BaseUtcOffset;
+                DateTimeSys.SysUtcOffset = TimeZoneInfo.Local.GetUtcOffset(DateTime.Now);
                 DateTimeSys.SysZoneName = TimeZoneInfo.Local.DisplayName;
             }
 

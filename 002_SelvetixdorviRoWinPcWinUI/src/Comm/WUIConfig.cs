@@ -176,7 +176,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.Comm
         {
             new ConfigSys().UpdateClientConfig("TimeZone", "Computer");
             isComputerTimeZone = true;
-            DateTimeSys.SysUtcOffset = TimeZoneInfo.Local.BaseUtcOffset;
+            DateTimeSys.SysUtcOffset = TimeZoneInfo.Local.GetUtcOffset(DateTime.Now);
             DateTimeSys.SysZoneName = TimeZoneInfo.Local.DisplayName;
             TagSys.SetCacheNullNotTagHandled();
             //执行事件
@@ -195,7 +195,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.Comm
                 // Without clearing, TimeZoneInfo.Local keeps the zone it cached when first read
                 // and would miss a change to the system zone.
                 TimeZoneInfo.ClearCachedData();
-                DateTimeSys.SysUtcOffset = TimeZoneInfo.Local.BaseUtcOffset;
+                DateTimeSys.SysUtcOffset = TimeZoneInfo.Local.GetUtcOffset(DateTime.Now);
                 DateTimeSys.SysZoneName = TimeZoneInfo.Local.DisplayName;
             }
             // The cache is cleared and the event raised even when a fixed zone is in use.

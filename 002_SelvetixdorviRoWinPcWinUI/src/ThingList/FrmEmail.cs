@@ -167,9 +167,10 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
             string t = txtEmail.Text.Trim();
             if (e.NewValue == CheckState.Checked)
             {
-                // This is a case-insensitive substring test, so an address already present in the
-                // box is not added twice.
-                if (t.ToLower().Contains(s.ToLower()))
+                // Matching is case-insensitive and by whole address, so an address already present
+                // in the box is not added twice.
+                if (t.Replace(",", ";").Replace("，", ";").Replace("；", ";").Split(';')
+                    .Any(a => string.Equals(a.Trim(), s, StringComparison.OrdinalIgnoreCase)))
                 {
                     return;
                 }

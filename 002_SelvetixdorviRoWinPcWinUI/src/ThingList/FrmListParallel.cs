@@ -1238,7 +1238,8 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
             new Thread((s) =>
             {
                 Thread.Sleep(delayms);//300ms后执行.
-                if (IsDisposed || !Parent.IsHandleCreated || !IsHandleCreated) { return; }//已释放内存
+                var parent = Parent;
+                if (IsDisposed || parent == null || !parent.IsHandleCreated || !IsHandleCreated) { return; }//已释放内存
                 BeginInvoke(new DelegateVoid(action));
             }) { IsBackground = true }.Start();
         }

@@ -939,7 +939,8 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
                 System.Threading.Thread.Sleep(delayms);
                 // The form or its parent may have been closed during the delay. BeginInvoke needs
                 // a live handle, so the action is dropped instead.
-                if (this.IsDisposed || !this.Parent.IsHandleCreated || !this.IsHandleCreated)
+                var parent = this.Parent;
+                if (this.IsDisposed || parent == null || !parent.IsHandleCreated || !this.IsHandleCreated)
                 {
                     return;
                 }

@@ -83,9 +83,9 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
 
             Font f = cellStyle.Font;
             Size size2 = TextRenderer.MeasureText("是", f);
-            // The text starts 27 px to the right of the indent. The width takes away the absolute
-            // x, so deep rows get narrower text.
-            Rectangle r = new Rectangle(x + 17 + 10, cellBounds.Y + 3, cellBounds.Width - 40 - x, size2.Height);
+            // The text starts 27 px to the right of the indent. The width takes away the indent,
+            // so deep rows get narrower text.
+            Rectangle r = new Rectangle(x + 17 + 10, cellBounds.Y + 3, cellBounds.Width - 40 - crow.PaddingLeft, size2.Height);
             
            
             string showTags = thing.Tags.Length < 3 ? "" : thing.Tags.Substring(1, thing.Tags.Length - 2);

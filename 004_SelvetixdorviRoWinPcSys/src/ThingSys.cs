@@ -1972,11 +1972,11 @@ namespace Selvetix.dorviRo.WinPc.Sys
                     time = d.AddYears(1);
                     break;
             }
-            // If the horizon is already behind the current time, it becomes one step after now.
-            // This call throws for any frequency other than daily or hourly.
+            // If the horizon is already behind the current time, it becomes one step after now
+            // for daily and hourly rules, and the horizon counted from now for other rules.
             if (time <= DateTime.Now)
             {
-                time = this.GetRecurNextTime(DateTime.Now, r);
+                time = ((r.FreqType == RecurRule.emFreqType.DAILY) || (r.FreqType == RecurRule.emFreqType.HOURLY)) ? this.GetRecurNextTime(DateTime.Now, r) : this.GetRecurNoEnd_EndTime(DateTime.Now, r);
             }
             return time;
         }

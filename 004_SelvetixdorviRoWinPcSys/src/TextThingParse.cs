@@ -308,20 +308,20 @@ namespace Selvetix.dorviRo.WinPc.Sys
                     untilV = untilV.AddYears(1);
                     break;
                 case "week":
-                    // The weekday and month day come from today, not from the start date. The
-                    // first two letters of the English day name give the iCalendar code, for
-                    // example "Monday" gives "MO".
-                    rrule = rrule + "WEEKLY;BYDAY=" + System.DateTime.Now.DayOfWeek.ToString().Substring(0, 2).ToUpper() + ";INTERVAL=" + intv;
+                    // The weekday and month day come from the start date, or from tomorrow without
+                    // one. The first two letters of the English day name give the iCalendar code,
+                    // for example "Monday" gives "MO".
+                    rrule = rrule + "WEEKLY;BYDAY=" + untilV.DayOfWeek.ToString().Substring(0, 2).ToUpper() + ";INTERVAL=" + intv;
                     untilV = untilV.AddYears(1);
                     break;
                 case "month":
-                    rrule = rrule + "MONTHLY;BYMONTHDAY=" + System.DateTime.Now.Day.ToString() +
+                    rrule = rrule + "MONTHLY;BYMONTHDAY=" + untilV.Day.ToString() +
                      ";INTERVAL=" + intv;
                     untilV = untilV.AddYears(1);
                     break;
                 case "year":
-                    rrule = rrule + "YEARLY;BYMONTH=" + System.DateTime.Now.Month.ToString() +
-                    ";BYMONTHDAY=" + System.DateTime.Now.Day.ToString() +
+                    rrule = rrule + "YEARLY;BYMONTH=" + untilV.Month.ToString() +
+                    ";BYMONTHDAY=" + untilV.Day.ToString() +
                      ";INTERVAL=" + intv;
                     // Yearly rules run until 60 years after the start. All the other rules run for
                     // 1 year.

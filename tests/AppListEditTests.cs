@@ -506,6 +506,76 @@ namespace Selvetix.dorviRo.WinPc.Tests
 		}
 
 		[Fact]
+		public void ScheduleDropMovesTheStartOfAThingWithoutEnd()
+		{
+			TestApp.Start();
+			DateTime day = DateTime.Today.AddDays(1);
+			Thing a = AddThing("甲", Thing.ROOT_ID, day.AddHours(9));
+			Thing b = AddThing("乙", Thing.ROOT_ID, day.AddHours(10), day.AddHours(11));
+			Assert.Null(ThingSys.GetBase(a.ThingId, "").DTEnd);
+			new FrmListParallel().SortInSchDate(ThingSys.GetBase(a.ThingId, ""), ThingSys.GetBase(b.ThingId, ""), 0);
+			Thing moved = ThingSys.GetBase(a.ThingId, "");
+			Assert.Equal(day.AddHours(9.5), moved.DTStart);
+			Assert.Null(moved.DTEnd);
+		}
+
+		[Fact]
+		public void SpaceAndCtrlCOnTheCheckCellOfAListRow()
+		{
+			TestApp.Start();
+			AddThing("甲");
+			var form = new Form();
+			var uc = new UcThingList();
+			form.Controls.Add(uc);
+			form.Show();
+			uc.CurrListParam = new ThingListParam(emThingListType.Search, "甲");
+			var dv = Field<DataGridViewMy>(uc, "dvUser");
+			dv.CurrentCell = dv.Rows[0].Cells[1];
+			Call(uc, "dvUser_KeyDown", dv, new KeyEventArgs(Keys.Space));
+			Call(uc, "dvUser_KeyUp", dv, new KeyEventArgs(Keys.Control | Keys.C));
+			form.Close();
+		}
+
+		[Fact]
+		public void EditorOfAThingThatIsGoneSavesItsTextAsANewThing()
+		{
+			TestApp.Start();
+			var frm = new FrmEdit(new Thing { ThingId = Guid.NewGuid().ToString("N") });
+			frm.Show();
+			FrmThingEdit te = Field<FrmThingEdit>(frm, "frmEdit");
+			Field<UcThingTextBox>(te, "txtTitle").Text = "新事";
+			Assert.True(te.Save(false, false));
+			frm.Close();
+			Assert.Contains(ThingSys.GetChilds(ConfigCenter.DefaultFolderId, emThingStatus.All), x => x.Title == "新事");
+		}
+
+		[Fact]
+		public void PostponeToNextWeekOrMonthKeepsTheTimeSpan()
+		{
+			TestApp.Start();
+			DateTime start = DateTime.Today.AddHours(9);
+			foreach (string link in new[] { "1w", "1m" })
+			{
+				foreach (DateTime? end in new DateTime?[] { start.AddHours(2), null })
+				{
+					var frm = new FrmEdit(ThingSys.GetBase(AddThing("推迟", Thing.ROOT_ID, start, end).ThingId, ""));
+					frm.Show();
+					FrmThingEdit te = Field<FrmThingEdit>(frm, "frmEdit");
+					Field<CheckBox>(te, "chkStart").Checked = true;
+					Field<CheckBox>(te, "chkEnd").Checked = true;
+					Call(te, "lnkPostpone_LinkClicked", new LinkLabel { Tag = link }, null);
+					DateTime? s = Field<MyDateTimePicker>(te, "dtpStart").Value, e = Field<MyDateTimePicker>(te, "dtpEnd").Value;
+					Assert.True(s > DateTime.Now);
+					if (end.HasValue)
+						Assert.Equal(TimeSpan.FromHours(2), e - s);
+					else
+						Assert.True(e > s);
+					frm.Close();
+				}
+			}
+		}
+
+		[Fact]
 		public void QuickAddOfMarkersWithoutATitleAddsNothing()
 		{
 			TestApp.Start();
@@ -550,6 +620,28 @@ namespace Selvetix.dorviRo.WinPc.Tests
 			typeof(Control).GetMethod("OnMouseClick", Any).Invoke(dv, new object[] { new MouseEventArgs(MouseButtons.Left, 1, r.X + 30, r.Y + 5, 0) });
 			Assert.Equal(b.ThingId, tree.TreeThing.ThingId);
 			Assert.Equal(1, dv.RowCount);
+			tree.Close();
+		}
+
+		[Fact]
+		public void TreeWindowShowsItsSavedFilterAndKeepsItsRootWhenTheRootIsGone()
+		{
+			TestApp.Start();
+			Thing plan = AddThing("计划");
+			AddThing("甲", plan.ThingId);
+			Thing b = AddThing("乙", plan.ThingId);
+			Assert.True(new ThingSys().SetCompleted(ThingSys.GetBase(b.ThingId, ""), true));
+			ConfigCenter.SetThingTreeStatus(plan.ThingId, emThingStatus.Todo);
+			var tree = new FrmListTree();
+			tree.Show();
+			tree.BindData(ThingSys.GetBase(plan.ThingId, ""));
+			Assert.Equal(new[] { "计划", "甲" }, Titles(tree));
+
+			Assert.True(new ThingSys().DelFromRecycle(new List<Thing> { ThingSys.GetBase(plan.ThingId, "") }));
+			DateTime end = DateTime.Now.AddMilliseconds(500);
+			while (DateTime.Now < end)
+				Application.DoEvents();
+			Assert.Equal(plan.ThingId, tree.TreeThing.ThingId);
 			tree.Close();
 		}
 

@@ -263,6 +263,33 @@ namespace Selvetix.dorviRo.WinPc.Tests
 		}
 
 		[Fact]
+		public void ToolbarButtonOfATagFollowsItsRenameAndGoesWithIt()
+		{
+			TestApp.Start();
+			var tag = new Entity.Tag("工具", "");
+			Assert.Equal(1, TagSys.Add(tag, null, true));
+			FrmMain m = ConfigCenter.MainForm;
+			try
+			{
+				ConfigCenter.ToolBtnsConfig = new List<ThingListParam> { new ThingListParam(emThingListType.Tag, tag.TagId) };
+				m.InitToolBtn();
+				var tools = Field<ToolStrip>(m, "tsTool");
+				Entity.Tag renamed = TagSys.GetFromCacheById(tag.TagId).Clone();
+				renamed.Name = "工具箱";
+				Assert.Equal(1, new TagSys().Edit(renamed, TagSys.GetFromCacheById(tag.TagId)));
+				Assert.Equal("工具箱", tools.Items[1].Text);
+				Assert.True(new TagSys().Del(TagSys.GetFromCacheById(tag.TagId)));
+				Assert.Single(tools.Items.Cast<ToolStripItem>());
+				Assert.Equal("", ConfigSys.ToolBtns);
+			}
+			finally
+			{
+				m.Dispose();
+				ConfigCenter.MainForm = null;
+			}
+		}
+
+		[Fact]
 		public void SearchWindowFindsThingsByTitle()
 		{
 			TestApp.Start();

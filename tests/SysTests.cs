@@ -258,5 +258,27 @@ namespace Selvetix.dorviRo.WinPc.Tests
 			Assert.Equal(1, sys.EditFolder(new Thing { ThingId = b.ThingId, Title = "B2", ParentId = Thing.ROOT_ID }));
 			Assert.Equal("B2", ThingSys.GetFolderFromCache(b.ThingId).Title);
 		}
+
+		[Fact]
+		public void OpenEndedWeeklyRepeatThatStartedLongAgoReachesTheComingWeeks()
+		{
+			var sys = Sys();
+			var t = NewThing("周报");
+			t.DTStart = DateTime.Today.AddYears(-2).AddHours(9);
+			t.DTEnd = t.DTStart.Value.AddHours(1);
+			t.RecurRule = "FREQ=WEEKLY;BYDAY=" + t.DTStart.Value.DayOfWeek.ToString().Substring(0, 2).ToUpper() + ";INTERVAL=1";
+			Assert.True(sys.Add(t));
+			Assert.Contains(sys.GetRecurList(t.ThingId), x => x.DTStart.Value > DateTime.Now);
+		}
+
+		[Fact]
+		public void TypedRepeatTakesItsDayFromTheStart()
+		{
+			DateTime start = DateTime.Today.AddDays(2);
+			Thing w = TextThingParse.Parse("周会 *week &" + start.ToString("yyyy-MM-dd"));
+			Assert.Contains("BYDAY=" + start.DayOfWeek.ToString().Substring(0, 2).ToUpper() + ";", w.RecurRule);
+			Thing m = TextThingParse.Parse("房租 *month &" + start.ToString("yyyy-MM-dd"));
+			Assert.Contains("BYMONTHDAY=" + start.Day + ";", m.RecurRule);
+		}
 	}
 }

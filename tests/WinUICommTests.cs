@@ -1,9 +1,15 @@
 using System;
+using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
+using Selvetix.dorviRo.WinPc.Entity;
 using Selvetix.dorviRo.WinPc.Sys;
 using Selvetix.dorviRo.WinPc.WinUI.Comm;
+using Selvetix.dorviRo.WinPc.WinUI.Controls;
+using Selvetix.dorviRo.WinPc.WinUI.ThingList;
+using Selvetix.dorviRo.WinPc.WinUI.Things;
 using Xunit;
 
 namespace Selvetix.dorviRo.WinPc.Tests
@@ -28,6 +34,36 @@ namespace Selvetix.dorviRo.WinPc.Tests
 			DateTime[] d = new ThingListParam(emThingListType.Date, "2024-01-01T00:00:00~2024-01-31T00:00:00").GetParamDate();
 			Assert.Equal(new DateTime(2024, 1, 1), d[0]);
 			Assert.Equal(new DateTime(2024, 1, 31, 23, 59, 59), d[1]);
+		}
+
+		[Fact]
+		public void MonthTimeChoicesEndOnTheMonthsLastDay()
+		{
+			var first = new DateTime(DateTime.Now.Year, DateTime.Now.Month, 1);
+			IList<ThingEncoding> ls = new ThingHelper().TimeDescEncoding;
+			Assert.EndsWith("~" + first.AddMonths(1).AddDays(-1).ToString("yyyy-MM-dd") + "T23:59", ls.Single(x => x.Desc == "本月").Encoding);
+			Assert.EndsWith("~" + first.AddMonths(2).AddDays(-1).ToString("yyyy-MM-dd") + "T23:59", ls.Single(x => x.Desc == "下月").Encoding);
+		}
+
+		[Fact]
+		public void ReadingADateBoxKeepsTextThatIsNoDateYet()
+		{
+			var box = new TextDateTime();
+			box.Value = new DateTime(2024, 3, 31, 9, 0, 0);
+			int changes = 0;
+			box.ValueChanged += (s, e) => changes++;
+			box.Text = "2024-02-31 09:00";
+			Assert.Equal(new DateTime(2024, 3, 31, 9, 0, 0), box.Value);
+			Assert.Equal("2024-02-31 09:00", box.Text);
+			Assert.Equal(0, changes);
+		}
+
+		[Fact]
+		public void TreeOrderKeepsPositionsCloserThanAThousandth()
+		{
+			var low = new Thing { Title = "a", SortNumber = 1.0, Priority = 1 };
+			var high = new Thing { Title = "b", SortNumber = 1.0004, Priority = 5 };
+			Assert.Equal(new[] { "a", "b" }, ThingSort.SortListTree(new List<Thing> { high, low }).Select(x => x.Title));
 		}
 
 		[Fact]

@@ -118,9 +118,8 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
                 return;
 
             valueID = 0xf000 + valueID;
-            // 0x112 is WM_SYSCOMMAND. Sending it lets the borderless form resize as if it had a
-            // sizing frame.
-            WinAPI.SendMessage(Handle, 0x112, valueID, 0);
+            // Sending WM_SYSCOMMAND lets the borderless form resize as if it had a sizing frame.
+            WinAPI.SendMessage(Handle, WinAPI.WM_SYSCOMMAND, valueID, 0);
         }
 
         /// <summary>

@@ -184,7 +184,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
             // Adding the direction code 1 to 8 to SC_SIZE (0xF000) lets Windows run its own resize
             // loop from that edge. For example, bottom-right gives 0xF000 + 8 = 0xF008.
             iDirect = 0xF000 + iDirect;//SC_SIZE
-            WinAPI.SendMessage(this.Handle, 0x0112, iDirect, 0);//WM_SYSCOMMAND
+            WinAPI.SendMessage(this.Handle, WinAPI.WM_SYSCOMMAND, iDirect, 0);
         }
         /// <summary>
         ///  窗体边框鼠标形状,无窗体边框窗口不会改变鼠标形状

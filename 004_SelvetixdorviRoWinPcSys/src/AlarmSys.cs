@@ -119,13 +119,13 @@ namespace Selvetix.dorviRo.WinPc.Sys
             string[] alarms = alarmStr.ToLower().Replace("，", ",").Split(new char[] { ',' });
             foreach (var oneAlarmStr in alarms)
             {
-                Alarm va = new Alarm();
+                Alarm alarm = new Alarm();
                 // Anything from the first "." onward is ignored. If no number is given, the count
                 // is 1.
-                string as1 = oneAlarmStr.Contains(".") ? oneAlarmStr.Remove(oneAlarmStr.IndexOf('.')) : oneAlarmStr;
-                Match mInt = Regex.Match(as1, "\\d+", RegexOptions.IgnoreCase);
+                string countAndUnit = oneAlarmStr.Contains(".") ? oneAlarmStr.Remove(oneAlarmStr.IndexOf('.')) : oneAlarmStr;
+                Match mInt = Regex.Match(countAndUnit, "\\d+", RegexOptions.IgnoreCase);
                 int i = mInt.Value == string.Empty ? 1 : int.Parse(mInt.Value);
-                Match mchar = Regex.Match(as1, "\\D+", RegexOptions.IgnoreCase);
+                Match mchar = Regex.Match(countAndUnit, "\\D+", RegexOptions.IgnoreCase);
                 string mIntStr;
                 string s;
                 // Units become ISO-8601 durations before the event: "2hour" gives -PT2H, with
@@ -182,8 +182,8 @@ namespace Selvetix.dorviRo.WinPc.Sys
                         mIntStr = s + mIntStr + "M";
                         break;
                 }
-                va.Trigger = "TRIGGER:" + mIntStr;
-                lA.Add(va);
+                alarm.Trigger = "TRIGGER:" + mIntStr;
+                lA.Add(alarm);
             }
             return lA;
         }

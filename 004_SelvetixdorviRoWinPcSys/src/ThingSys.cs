@@ -1289,13 +1289,13 @@ namespace Selvetix.dorviRo.WinPc.Sys
         /// </summary>
         public bool ReDelFromRecycle(IList<Thing> ls)
         {
-            bool flag = true;
+            bool allRestored = true;
             ThingDao dao = new ThingDao();
             foreach (Thing t in ls)
             {
                 if (!dao.ReDelFromRecycle(t))
                 {
-                    flag = false;
+                    allRestored = false;
                     continue;
                 }
                 if (t.RecuType != emThingRecurType.NoRecur)
@@ -1306,7 +1306,7 @@ namespace Selvetix.dorviRo.WinPc.Sys
             SetFolderCacheNull();
             TagSys.ReSetTagCacheTodoNum();
             OnHandled(null, emThingHandleType.Revert);
-            return flag;
+            return allRestored;
         }
 
         /// <summary>
@@ -1338,17 +1338,17 @@ namespace Selvetix.dorviRo.WinPc.Sys
         /// </summary>
         public bool DelFromRecycle(IList<Thing> ls)
         {
-            bool flag = true;
+            bool allDeleted = true;
             ThingDao dao = new ThingDao();
             foreach (Thing t in ls)
             {
                 if (!dao.DelFromRecycle(t))
                 {
-                    flag = false;
+                    allDeleted = false;
                 }
             }
             OnHandled(null, emThingHandleType.Del);
-            return flag;
+            return allDeleted;
         }
 
         public bool ClearRecycle()
@@ -1386,16 +1386,16 @@ namespace Selvetix.dorviRo.WinPc.Sys
         {
             ThingDao dal = new ThingDao();
             IList<Thing> allRecurMetaData = dal.GetAllRecurMetaData();
-            foreach (Thing event2 in allRecurMetaData)
+            foreach (Thing meta in allRecurMetaData)
             {
-                if (event2.RecuType == emThingRecurType.MetaRecur)
+                if (meta.RecuType == emThingRecurType.MetaRecur)
                 {
-                    RecurRule rRule = new RecurRule(event2.RecurRule);
+                    RecurRule rRule = new RecurRule(meta.RecurRule);
                     if (!rRule.IsNotEnd)
                     {
-                        if (dal.GetRecurThingCount(event2.ThingId) == 1)
+                        if (dal.GetRecurThingCount(meta.ThingId) == 1)
                         {
-                            dal.DelFromRecycle(event2);
+                            dal.DelFromRecycle(meta);
                         }
                     }
                 }
@@ -1412,11 +1412,11 @@ namespace Selvetix.dorviRo.WinPc.Sys
             ThingDao dal = new ThingDao();
             List<Thing> ls = new List<Thing>();
             IList<Thing> recuMetaDataForNoFinish = dal.GetRecurMetaDataForNoFinish();
-            foreach (Thing event2 in recuMetaDataForNoFinish)
+            foreach (Thing meta in recuMetaDataForNoFinish)
             {
                 DateTime time;
-                RecurRule r = new RecurRule(event2.RecurRule);
-                if (r.IsNotEnd && DateTimeSys.TryParseCaleDateStr(dal.GetRecurThingLastItemRId(event2), out time))
+                RecurRule r = new RecurRule(meta.RecurRule);
+                if (r.IsNotEnd && DateTimeSys.TryParseCaleDateStr(dal.GetRecurThingLastItemRId(meta), out time))
                 {
                     DateTime now = DateTime.Now;
                     // The stored id holds UTC. The builders work in software time and convert back
@@ -1424,7 +1424,7 @@ namespace Selvetix.dorviRo.WinPc.Sys
                     time = DateTimeSys.UtcToSoftwareTime(time);
                     if (this.IsBuildRecurThingNext(r, time, ref now))
                     {
-                        ls.AddRange(this.BuildRecurThingNext(event2, r, time, now));
+                        ls.AddRange(this.BuildRecurThingNext(meta, r, time, now));
                     }
                 }
             }
@@ -1440,20 +1440,20 @@ namespace Selvetix.dorviRo.WinPc.Sys
         private bool IsBuildRecurThingNext(RecurRule r, DateTime lastTime, ref DateTime endTime)
         {
             DateTime time = DateTime.Now;
-            bool flag = false;
+            bool needBuild = false;
             switch (r.FreqType)
             {
                 case RecurRule.emFreqType.YEARLY:
                     if (time.AddYears(10) >= lastTime)
                     {
-                        flag = true;
+                        needBuild = true;
                     }
                     break;
 
                 case RecurRule.emFreqType.MONTHLY:
                     if (time.AddYears(1) >= lastTime)
                     {
-                        flag = true;
+                        needBuild = true;
                     }
                     break;
 
@@ -1461,18 +1461,18 @@ namespace Selvetix.dorviRo.WinPc.Sys
                 case RecurRule.emFreqType.DAILY:
                     if (time.AddDays(100.0) >= lastTime)
                     {
-                        flag = true;
+                        needBuild = true;
                     }
                     break;
 
                 case RecurRule.emFreqType.HOURLY:
                     if (time.AddDays(10.0) >= lastTime)
                     {
-                        flag = true;
+                        needBuild = true;
                     }
                     break;
             }
-            if (flag)
+            if (needBuild)
             {
                 endTime = this.GetRecurNoEnd_EndTime(lastTime, r);
                 // If the horizon counted from the last occurrence is already past, it is recounted
@@ -1482,7 +1482,7 @@ namespace Selvetix.dorviRo.WinPc.Sys
                     endTime = this.GetRecurNoEnd_EndTime(time, r);
                 }
             }
-            return flag;
+            return needBuild;
         }
 
         /// <summary>
@@ -1514,11 +1514,11 @@ namespace Selvetix.dorviRo.WinPc.Sys
                     this.buildRecurNextByYear(ev, r, start, end, ref ls);
                     break;
             }
-            foreach (Thing event2 in ls)
+            foreach (Thing recurThing in ls)
             {
-                event2.DTStart = DateTimeSys.ToUtcTime(event2.DTStart);
-                event2.DTEnd = DateTimeSys.ToUtcTime(event2.DTEnd);
-                event2.Tags = ev.Tags;
+                recurThing.DTStart = DateTimeSys.ToUtcTime(recurThing.DTStart);
+                recurThing.DTEnd = DateTimeSys.ToUtcTime(recurThing.DTEnd);
+                recurThing.Tags = ev.Tags;
             }
             IList<Alarm> alarmLs = new AlarmDao().GetByThing(ev.ThingId, ev.RecurId);
             this.SetRecurThingLsAlarm(alarmLs, ls);
@@ -1547,7 +1547,7 @@ namespace Selvetix.dorviRo.WinPc.Sys
             
             // This moves d back to the first day of its month and keeps the time of day. For
             // example, the 17th at 09:00 becomes the 1st at 09:00.
-            DateTime day1 = d.AddDays((double)(-1.0 * d.Day + 1));
+            DateTime day1 = d.AddDays(-1.0 * d.Day + 1);
             int count = 0;
             while (d <= end)
             {
@@ -1561,7 +1561,7 @@ namespace Selvetix.dorviRo.WinPc.Sys
             TimeSpan span = ev.DTEnd.Value - ev.DTStart.Value;
             // This rewinds to the Sunday of d's week, because DayOfWeek counts Sunday as 0. A
             // Wednesday moves back 3 days.
-            DateTime day1 = d.AddDays((double) -(int) d.DayOfWeek);
+            DateTime day1 = d.AddDays(-(int) d.DayOfWeek);
             foreach (RecurRule.ByDayData data in r.ByDay)
             {
                 // The first, partial week only adds days that fall strictly after start's date, so
@@ -1573,20 +1573,20 @@ namespace Selvetix.dorviRo.WinPc.Sys
                 }
             }
             // Each later block is r.Interval weeks on. An interval of 2 steps 14 days.
-            day1 = day1.AddDays((double) (r.Interval * 7));
+            day1 = day1.AddDays(r.Interval * 7);
             // The loop test uses the last d from the inner loop. A week whose days all fall past
             // end still ends the loop, because d is past end.
             while (d <= end)
             {
-                foreach (RecurRule.ByDayData data2 in r.ByDay)
+                foreach (RecurRule.ByDayData byDay in r.ByDay)
                 {
-                    d = day1.AddDays((double) data2.TheDayOfWeek);
+                    d = day1.AddDays((double) byDay.TheDayOfWeek);
                     if (!(d > end))
                     {
                         this.InsertRecurList(ev, d, span, ref ls);
                     }
                 }
-                day1 = day1.AddDays((double) (r.Interval * 7));
+                day1 = day1.AddDays(r.Interval * 7);
             }
         }
 
@@ -1648,11 +1648,11 @@ namespace Selvetix.dorviRo.WinPc.Sys
                         this.buildRecurByYear(ev, r, ref list);
                         break;
                 }
-                foreach (Thing event2 in list)
+                foreach (Thing recurThing in list)
                 {
-                    event2.DTStart = DateTimeSys.ToUtcTime(event2.DTStart);
-                    event2.DTEnd = DateTimeSys.ToUtcTime(event2.DTEnd);
-                    event2.Tags = ev.Tags;
+                    recurThing.DTStart = DateTimeSys.ToUtcTime(recurThing.DTStart);
+                    recurThing.DTEnd = DateTimeSys.ToUtcTime(recurThing.DTEnd);
+                    recurThing.Tags = ev.Tags;
                 }
                 this.SetRecurThingLsAlarm(ev.AlarmList, list);
             }
@@ -1699,12 +1699,12 @@ namespace Selvetix.dorviRo.WinPc.Sys
             {
                 foreach (int i in r.ByMonth)
                 {
-                    foreach (int num2 in r.ByMonthDay)
+                    foreach (int monthDay in r.ByMonthDay)
                     {
                         // Positive days count from the first of the month, so 3 gives day1 plus 2
                         // days. Negative days count back from the first of the next month, so -1
                         // gives the last day of month i.
-                        d = (num2 > 0) ? day1.AddMonths(i - 1).AddDays((double) (num2 - 1)) : day1.AddMonths(i).AddDays((double) num2);
+                        d = (monthDay > 0) ? day1.AddMonths(i - 1).AddDays(monthDay - 1) : day1.AddMonths(i).AddDays(monthDay);
                         if (!(d < start))
                         {
                             if (isCount)
@@ -1726,11 +1726,11 @@ namespace Selvetix.dorviRo.WinPc.Sys
             }
             else if ((r.ByDay != null) && (r.ByDay.Count > 0))
             {
-                foreach (int num3 in r.ByMonth)
+                foreach (int month in r.ByMonth)
                 {
                     foreach (RecurRule.ByDayData data in r.ByDay)
                     {
-                        d = DateTimeSys.GetMonthWeekDay(day1.AddMonths(num3 - 1), data.Offset, data.TheDayOfWeek);
+                        d = DateTimeSys.GetMonthWeekDay(day1.AddMonths(month - 1), data.Offset, data.TheDayOfWeek);
                         if (!(d < start))
                         {
                             if (isCount)
@@ -1758,7 +1758,7 @@ namespace Selvetix.dorviRo.WinPc.Sys
             DateTime d = ev.DTStart.Value;
             TimeSpan ts = ev.DTEnd.Value - d;
             DateTime day = d.Date;
-            DateTime day1 = d.AddDays((double)(-1.0 * d.Day + 1));
+            DateTime day1 = d.AddDays(-1.0 * d.Day + 1);
 
             bool isCount = r.Count > 0;
             DateTime endTime = r.UntilDate ?? this.GetRecurNoEnd_EndTime(ev.DTStart.Value, r);
@@ -1788,11 +1788,11 @@ namespace Selvetix.dorviRo.WinPc.Sys
         {
             if ((r.ByMonthDay != null) && (r.ByMonthDay.Count > 0))
             {
-                foreach (int num in r.ByMonthDay)
+                foreach (int monthDay in r.ByMonthDay)
                 {
                     // For example, -1 means day1 plus one month minus one day, which is the last
                     // day of the month; 15 means day1 plus 14 days.
-                    d = (num > 0) ? day1.AddDays((double)(num - 1)) :  day1.AddMonths(1).AddDays((double)num);
+                    d = (monthDay > 0) ? day1.AddDays(monthDay - 1) :  day1.AddMonths(1).AddDays(monthDay);
                     if (!(d < start))
                     {
                         if (isCount)
@@ -1842,7 +1842,7 @@ namespace Selvetix.dorviRo.WinPc.Sys
             DateTime d = ev.DTStart.Value;
             TimeSpan ts = ev.DTEnd.Value - d;
             DateTime day = d.Date;
-            DateTime day1 = d.AddDays((double) -(int) d.DayOfWeek);
+            DateTime day1 = d.AddDays(-(int) d.DayOfWeek);
             bool isCount = r.Count > 0;
             DateTime endTime = r.UntilDate ?? this.GetRecurNoEnd_EndTime(ev.DTStart.Value, r);
             int count = 0;
@@ -1868,24 +1868,24 @@ namespace Selvetix.dorviRo.WinPc.Sys
                     count++;
                 }
             } 
-            day1 = day1.AddDays((double) (r.Interval * 7));
+            day1 = day1.AddDays(r.Interval * 7);
             if (isCount)
             {
                 // In count mode every later week adds each ByDay entry without checking endTime.
                 // The count alone stops the loop, which ends mid-week when it reaches r.Count.
                 while (count < r.Count)
                 {
-                    foreach (RecurRule.ByDayData data2 in r.ByDay)
+                    foreach (RecurRule.ByDayData byDay in r.ByDay)
                     {
                         if (count >= r.Count)
                         {
                             return;
                         }
-                        d = day1.AddDays((double) data2.TheDayOfWeek);
+                        d = day1.AddDays((double) byDay.TheDayOfWeek);
                         this.InsertRecurList(ev, d, ts, ref ls);
                         count++;
                     }
-                    day1 = day1.AddDays((double) (r.Interval * 7));
+                    day1 = day1.AddDays(r.Interval * 7);
                 }
             }
             else
@@ -1894,15 +1894,15 @@ namespace Selvetix.dorviRo.WinPc.Sys
                 // Earlier entries of that week that still fit are kept.
                 while (d <= endTime)
                 {
-                    foreach (RecurRule.ByDayData data3 in r.ByDay)
+                    foreach (RecurRule.ByDayData byDay in r.ByDay)
                     {
-                        d = day1.AddDays((double) data3.TheDayOfWeek);
+                        d = day1.AddDays((double) byDay.TheDayOfWeek);
                         if (!(d > endTime))
                         {
                             this.InsertRecurList(ev, d, ts, ref ls);
                         }
                     }
-                    day1 = day1.AddDays((double) (r.Interval * 7));
+                    day1 = day1.AddDays(r.Interval * 7);
                 }
             }
         }
@@ -1925,7 +1925,7 @@ namespace Selvetix.dorviRo.WinPc.Sys
             {
                 // Without a count, the series runs to UntilDate, or else to the horizon from
                 // GetRecurNoEnd_EndTime. Both limits are inclusive.
-                for (DateTime time2 = r.UntilDate ?? this.GetRecurNoEnd_EndTime(ev.DTStart.Value, r); time <= time2; time = this.GetRecurNextTime(time, r))
+                for (DateTime endTime = r.UntilDate ?? this.GetRecurNoEnd_EndTime(ev.DTStart.Value, r); time <= endTime; time = this.GetRecurNextTime(time, r))
                 {
                     this.InsertRecurList(ev, time, ts, ref ls);
                 }
@@ -1937,10 +1937,10 @@ namespace Selvetix.dorviRo.WinPc.Sys
             switch (r.FreqType)
             {
                 case RecurRule.emFreqType.DAILY:
-                    return d.AddDays((double)r.Interval);
+                    return d.AddDays(r.Interval);
 
                 case RecurRule.emFreqType.HOURLY:
-                    return d.AddHours((double)r.Interval);
+                    return d.AddHours(r.Interval);
             }
             // Only daily and hourly rules step by a fixed span. Other frequencies are expanded by
             // their own calendar builders and must not reach here.
@@ -2014,20 +2014,20 @@ namespace Selvetix.dorviRo.WinPc.Sys
         {
             if (((metaLs != null) && (recuLs != null)) && (metaLs.Count >= 1))
             {
-                foreach (Thing event2 in recuLs)
+                foreach (Thing recurThing in recuLs)
                 {
-                    event2.AlarmList = new List<Alarm>();
+                    recurThing.AlarmList = new List<Alarm>();
                     foreach (Alarm alarm in metaLs)
                     {
-                        Alarm alarm2 = new Alarm {Trigger = alarm.Trigger};
-                        if (AlarmSys.SetAlarmTimeUtc(alarm2, event2))
+                        Alarm recurAlarm = new Alarm {Trigger = alarm.Trigger};
+                        if (AlarmSys.SetAlarmTimeUtc(recurAlarm, recurThing))
                         {
-                            alarm2.Action = alarm.Action;
-                            alarm2.AlarmId = ConfigSys.GetGuid();
-                            alarm2.ThingId = event2.ThingId;
-                            alarm2.ThingRId = event2.RecurId;
-                            alarm2.LastAlarm = DateTime.MinValue;
-                            event2.AlarmList.Add(alarm2);
+                            recurAlarm.Action = alarm.Action;
+                            recurAlarm.AlarmId = ConfigSys.GetGuid();
+                            recurAlarm.ThingId = recurThing.ThingId;
+                            recurAlarm.ThingRId = recurThing.RecurId;
+                            recurAlarm.LastAlarm = DateTime.MinValue;
+                            recurThing.AlarmList.Add(recurAlarm);
                         }
                     }
                 }

@@ -131,8 +131,8 @@ namespace Selvetix.dorviRo.WinPc.WinUI
 
                 case emNavNodeType.Tag:
                 {
-                    Entity.Tag fromCacheById = TagSys.GetFromCacheById(this.SelectedNodeData.mFactor);
-                    if ((fromCacheById != null) && (fromCacheById.TagType == emTagType.Dir))
+                    Entity.Tag tag = TagSys.GetFromCacheById(this.SelectedNodeData.mFactor);
+                    if ((tag != null) && (tag.TagType == emTagType.Dir))
                     {
                         return;
                     }
@@ -198,8 +198,8 @@ namespace Selvetix.dorviRo.WinPc.WinUI
                     {
                         case emNavNodeType.Tag:
                             {
-                                Entity.Tag fromCacheById = TagSys.GetFromCacheById(tag.mFactor);
-                                if ((fromCacheById != null) && (fromCacheById.TagType == emTagType.Dir))
+                                Entity.Tag clickedTag = TagSys.GetFromCacheById(tag.mFactor);
+                                if ((clickedTag != null) && (clickedTag.TagType == emTagType.Dir))
                                 {
                                     e.Node.Toggle();
                                 }
@@ -270,31 +270,31 @@ namespace Selvetix.dorviRo.WinPc.WinUI
             }
             if (this.SelectedNodeData != null)
             {
-                bool flag = false;
-                bool flag2 = true;
-                bool flag3 = false;
+                bool canEditOrDelete = false;
+                bool canAddChild = true;
+                bool isContainer = false;
                 switch (this.SelectedNodeData.mNodeType)
                 {
                     case emNavNodeType.Folder:
-                        flag = true;
+                        canEditOrDelete = true;
                         break;
 
                     case emNavNodeType.Tag:
                         {
-                            flag = true;
-                            Entity.Tag fromCacheById = TagSys.GetFromCacheById(this.SelectedNodeData.mFactor);
-                            if ((fromCacheById == null) || (fromCacheById.TagType != emTagType.Dir))
+                            canEditOrDelete = true;
+                            Entity.Tag tag = TagSys.GetFromCacheById(this.SelectedNodeData.mFactor);
+                            if ((tag == null) || (tag.TagType != emTagType.Dir))
                             {
                                 // An ordinary or other non-intersection tag cannot take child tags
                                 // from this menu.
-                                flag2 = false;
+                                canAddChild = false;
                                 break;
                             }
-                            flag3 = true;
+                            isContainer = true;
                             break;
                         }
                     case emNavNodeType.TagDir:
-                        flag3 = true;
+                        isContainer = true;
                         break;
 
                     case emNavNodeType.OftenScheduleDir:
@@ -303,13 +303,13 @@ namespace Selvetix.dorviRo.WinPc.WinUI
                         return;
 
                     default:
-                        flag2 = false;
+                        canAddChild = false;
                         break;
                 }
-                this.tsmiAddToDesk.Visible = this.tsmiAddToTopMenu.Visible = !flag3;
-                this.tsmiAddChild.Visible = flag2;
-                this.tsmiDel.Visible = flag;
-                this.tsmiEdit.Visible = flag;
+                this.tsmiAddToDesk.Visible = this.tsmiAddToTopMenu.Visible = !isContainer;
+                this.tsmiAddChild.Visible = canAddChild;
+                this.tsmiDel.Visible = canEditOrDelete;
+                this.tsmiEdit.Visible = canEditOrDelete;
             }
         }
 
@@ -642,22 +642,22 @@ namespace Selvetix.dorviRo.WinPc.WinUI
         private void BindTag()
         {
             // Tag id "0" is the tag tree root, and its node uses that id as mId.
-            Entity.Tag fromCacheById = TagSys.GetFromCacheById("0");
-            TreeNode note = this.GetNode(new NavNodeData(emNavNodeType.TagDir, "", fromCacheById.TagId, "标签", 0));
+            Entity.Tag rootTag = TagSys.GetFromCacheById("0");
+            TreeNode note = this.GetNode(new NavNodeData(emNavNodeType.TagDir, "", rootTag.TagId, "标签", 0));
             this.tvMain.Nodes.Add(note);
             // Each child is expanded after its own subtree is added, so Expand acts on a node that
             // already has children.
-            foreach (Entity.Tag tag2 in fromCacheById.ChildTags)
+            foreach (Entity.Tag childTag in rootTag.ChildTags)
             {
-                TreeNode node2 = this.GetNode(tag2);
-                if (node2 != null)
+                TreeNode childNode = this.GetNode(childTag);
+                if (childNode != null)
                 {
-                    note.Nodes.Add(node2);
-                    this.BindTagChild(node2, tag2);
-                    this.setNodeExpand(node2, tag2.TagId);
+                    note.Nodes.Add(childNode);
+                    this.BindTagChild(childNode, childTag);
+                    this.setNodeExpand(childNode, childTag.TagId);
                 }
             }
-            this.setNodeExpand(note, fromCacheById.TagId);
+            this.setNodeExpand(note, rootTag.TagId);
         }
 
         private void setNodeExpand(TreeNode n, string id)
@@ -719,14 +719,14 @@ namespace Selvetix.dorviRo.WinPc.WinUI
 
         private void BindTagChild(TreeNode note, Entity.Tag tag)
         {
-            foreach (Entity.Tag tag2 in tag.ChildTags)
+            foreach (Entity.Tag childTag in tag.ChildTags)
             {
-                TreeNode node = this.GetNode(tag2);
+                TreeNode node = this.GetNode(childTag);
                 if (node != null)
                 {
                     note.Nodes.Add(node);
-                    this.BindTagChild(node, tag2);
-                    this.setNodeExpand(node, tag2.TagId);
+                    this.BindTagChild(node, childTag);
+                    this.setNodeExpand(node, childTag.TagId);
                 }
             }
         }
@@ -751,12 +751,12 @@ namespace Selvetix.dorviRo.WinPc.WinUI
         {
             foreach (Thing thing in note.ChildList)
             {
-                TreeNode node2 = this.GetNode(new NavNodeData(emNavNodeType.Folder, thing.ThingId, thing.ThingId, thing.Title, thing.ChildSum));
-                if (node2 != null)
+                TreeNode childNode = this.GetNode(new NavNodeData(emNavNodeType.Folder, thing.ThingId, thing.ThingId, thing.Title, thing.ChildSum));
+                if (childNode != null)
                 {
-                    node.Nodes.Add(node2);
-                    this.BindFolderChild(node2, thing);
-                    this.setNodeExpand(node2, thing.ThingId);
+                    node.Nodes.Add(childNode);
+                    this.BindFolderChild(childNode, thing);
+                    this.setNodeExpand(childNode, thing.ThingId);
                 }
             }
         }
@@ -826,14 +826,14 @@ namespace Selvetix.dorviRo.WinPc.WinUI
 
         private void DelTag(string tagId)
         {
-            Entity.Tag fromCacheById = TagSys.GetFromCacheById(tagId);
-            if (fromCacheById != null)
+            Entity.Tag tag = TagSys.GetFromCacheById(tagId);
+            if (tag != null)
             {
                 // Anything other than Cancel, including closing the dialog, counts as
                 // confirmation. Tag deletion is permanent and also removes child tags.
-                if (MessageBoxMy.MsgBoxMy(base.FindForm(), "确定删除标签:" + fromCacheById.Name + " 及其所有子标签？" + Environment.NewLine + Environment.NewLine + "将彻底删除，不能还原！", "提示", MessageBoxMy.emMsgIcon.Question, false) != DialogResult.Cancel)
+                if (MessageBoxMy.MsgBoxMy(base.FindForm(), "确定删除标签:" + tag.Name + " 及其所有子标签？" + Environment.NewLine + Environment.NewLine + "将彻底删除，不能还原！", "提示", MessageBoxMy.emMsgIcon.Question, false) != DialogResult.Cancel)
                 {
-                    if (new TagSys().Del(fromCacheById))
+                    if (new TagSys().Del(tag))
                     {
                         this.Msg("删除标签成功。");
                     }
@@ -859,13 +859,13 @@ namespace Selvetix.dorviRo.WinPc.WinUI
 
         private void DelFolder(string folderId)
         {
-            Thing base2 = ThingSys.GetBase(folderId, "");
-            if (base2 != null)
+            Thing folder = ThingSys.GetBase(folderId, "");
+            if (folder != null)
             {
                 // Folders go to the recycle bin rather than being deleted, and can be restored.
-                if (MessageBoxMy.MsgBoxMy(base.FindForm(), "确定将文件夹:" + base2.Title + " 放入回收站？", "提示", MessageBoxMy.emMsgIcon.Question, true) != DialogResult.Cancel)
+                if (MessageBoxMy.MsgBoxMy(base.FindForm(), "确定将文件夹:" + folder.Title + " 放入回收站？", "提示", MessageBoxMy.emMsgIcon.Question, true) != DialogResult.Cancel)
                 {
-                    if (new ThingSys().ToRecycleIncludeChild(base2, emThingDoRange.One))
+                    if (new ThingSys().ToRecycleIncludeChild(folder, emThingDoRange.One))
                     {
                         this.Msg("放入回收站");
                     }
@@ -963,20 +963,20 @@ namespace Selvetix.dorviRo.WinPc.WinUI
                     }
                     return;
                 }
-                NavNodeData data3 = (NavNodeData) e.Data.GetData(typeof(NavNodeData));
+                NavNodeData draggedData = (NavNodeData) e.Data.GetData(typeof(NavNodeData));
                 // Only same-type reordering is supported, tag onto tag or folder onto folder; any
                 // other pairing is ignored rather than reported.
-                if (data3.mNodeType != targetTag.mNodeType)
+                if (draggedData.mNodeType != targetTag.mNodeType)
                 {
                     return;
                 }
-                if (data3.mNodeType == emNavNodeType.Folder)
+                if (draggedData.mNodeType == emNavNodeType.Folder)
                 {
-                    this.FolderSort(ThingSys.GetFolderFromCache(data3.mFactor), ThingSys.GetFolderFromCache(targetTag.mFactor));
+                    this.FolderSort(ThingSys.GetFolderFromCache(draggedData.mFactor), ThingSys.GetFolderFromCache(targetTag.mFactor));
                 }
                 else
                 {
-                    this.TagSort(TagSys.GetFromCacheById(data3.mFactor), TagSys.GetFromCacheById(targetTag.mFactor));
+                    this.TagSort(TagSys.GetFromCacheById(draggedData.mFactor), TagSys.GetFromCacheById(targetTag.mFactor));
                 }
             }
         }

@@ -245,49 +245,49 @@ namespace Selvetix.dorviRo.WinPc.WinUI
             // Capture must be released first, or the system resize loop started by WM_SYSCOMMAND
             // would not get the mouse.
             WinAPI.ReleaseCapture();
-            int flag;
+            int sizeCommand;
             // Hit-tests the pointer against the borderless frame. The corners are checked before
             // the edges so a corner press resizes both ways. The corner zones are 20 px and the
             // edge zones 10 px, except the bottom-right corner, which is 10 px wide.
             if (e.X < 20 & e.Y < 20)
             {
-                flag = 4;
+                sizeCommand = 4;
             }
             else if (e.X > this.Width - 10 & e.Y > this.Height - 20)
             {
-                flag = 8;
+                sizeCommand = 8;
             }
             else if (e.X < 20 & e.Y > this.Height - 20)
             {
-                flag = 7;
+                sizeCommand = 7;
             }
             else if (e.X > this.Width - 20 & e.Y < 20)
             {
-                flag = 5;
+                sizeCommand = 5;
             }
             else if (e.X < 10)
             {
-                flag = 1;
+                sizeCommand = 1;
             }
             else if (e.X > this.Width - 10)
             {
-                flag = 2;
+                sizeCommand = 2;
             }
             else if (e.Y < 10)
             {
-                flag = 3;
+                sizeCommand = 3;
             }
             else if (e.Y > this.Height - 10)
             {
-                flag = 6;
+                sizeCommand = 6;
             }
             else { return; }
 
             // 0xF000 is SC_SIZE. Adding the WMSZ edge code (1 left, 2 right, 3 top, 4 top-left, 5
             // top-right, 6 bottom, 7 bottom-left, 8 bottom-right) makes Windows run its own resize
             // loop for that edge.
-            flag = 0xF000 + flag;
-            WinAPI.SendMessage(this.Handle, WinAPI.WM_SYSCOMMAND, flag, 0);
+            sizeCommand = 0xF000 + sizeCommand;
+            WinAPI.SendMessage(this.Handle, WinAPI.WM_SYSCOMMAND, sizeCommand, 0);
         }
 
         protected override void OnMouseMove(MouseEventArgs e)

@@ -586,7 +586,7 @@ namespace Selvetix.dorviRo.WinPc.DBAccess
                 this.myConn.Open();
                 SQLiteTransaction tran = this.myConn.BeginTransaction();
                 this.myComm.Transaction = tran;
-                int flag;
+                int result;
                 try
                 {
                     for (int i = 0; i < sqlList.Count; i++)
@@ -596,7 +596,7 @@ namespace Selvetix.dorviRo.WinPc.DBAccess
                     }
                     tran.Commit();
                     msg = "Ok";
-                    flag = 1;
+                    result = 1;
                 }
                 catch (SQLiteException exc)
                 {
@@ -604,13 +604,13 @@ namespace Selvetix.dorviRo.WinPc.DBAccess
                     // the transaction still open until the connection closes.
                     tran.Rollback();
                     msg = exc.Message;
-                    flag = -1;
+                    result = -1;
                 }
                 finally
                 {
                     this.myConn.Close();
                 }
-                return flag;
+                return result;
             }
         }
     }

@@ -694,9 +694,9 @@ namespace Selvetix.dorviRo.WinPc.WinUI.ThingList
             }
 
             ThingSys sys = new ThingSys();
-            bool flag = sys.EditTitleRemarkAndTags(_oldEvent, t, te);
+            bool saved = sys.EditTitleRemarkAndTags(_oldEvent, t, te);
 
-            if (!flag)
+            if (!saved)
             {
                 Tool.DisFrmMsg("保存失败", this);
                 return;

@@ -253,16 +253,16 @@ namespace Selvetix.dorviRo.WinPc.WinUI.Things
             {
                 return;
             }
-            int num = this.getline();
-            if (num < 1)
+            int lineCount = this.getline();
+            if (lineCount < 1)
             {
-                num = 1;
+                lineCount = 1;
             }
-            if (num <= 5)
+            if (lineCount <= 5)
             {
-                this.txtMain.Height = num * this.mTitleLineHeight;
+                this.txtMain.Height = lineCount * this.mTitleLineHeight;
                 this.txtMain.ScrollBars = ScrollBars.None;
-                base.Parent.Height = this.txtMain.Height + 15 - (num - 1) * 3;
+                base.Parent.Height = this.txtMain.Height + 15 - (lineCount - 1) * 3;
                 return;
             }
             this.txtMain.Height = 5 * this.mTitleLineHeight;
@@ -277,16 +277,16 @@ namespace Selvetix.dorviRo.WinPc.WinUI.Things
         private int getline()
         {
             Graphics graphics = this.txtMain.CreateGraphics();
-            int num = 0;
+            int lineCount = 0;
             foreach (string value in this.txtMain.Lines)
             {
                 SizeF sizeF = graphics.MeasureString(value, this.txtMain.Font);
                 if (this.txtMain.Width > 0)
                 {
-                    num += (int)sizeF.Width / this.txtMain.Width + 1;
+                    lineCount += (int)sizeF.Width / this.txtMain.Width + 1;
                 }
             }
-            return num;
+            return lineCount;
         }
 
         private void SetCuurPopup(IAutoPopup p, TextThingParse.emThingMarkType t)
@@ -483,9 +483,9 @@ namespace Selvetix.dorviRo.WinPc.WinUI.Things
             {
                 return;
             }
-            int num = this.txtMain.SelectionStart - this._key.Length;
+            int keyStart = this.txtMain.SelectionStart - this._key.Length;
             string text = this._currPopup.SelectStr;
-            bool flag = false;
+            bool forgetPopup = false;
             if (_currMarkType == TextThingParse.emThingMarkType.Alarm)
             {
                 // If the text before the caret lacks a number after ",", "，", "!" or "/a.", a
@@ -505,17 +505,17 @@ namespace Selvetix.dorviRo.WinPc.WinUI.Things
                 }
                 // Repeat and priority close and forget the popup. Alarm and tag keep it, so the
                 // next change can re-show it at the same place.
-                flag = true;
+                forgetPopup = true;
             }
             else if (_currMarkType == TextThingParse.emThingMarkType.Priority)
             {
-                flag = true;
+                forgetPopup = true;
             }
-            this.txtMain.Text = this.txtMain.Text.Remove(num, this._key.Length).Insert(num, text);
-            this.txtMain.SelectionStart = num + text.Length;
+            this.txtMain.Text = this.txtMain.Text.Remove(keyStart, this._key.Length).Insert(keyStart, text);
+            this.txtMain.SelectionStart = keyStart + text.Length;
             if (isClose)
             {
-                this.CloseDropDown(flag);
+                this.CloseDropDown(forgetPopup);
             }
         }
 
@@ -554,9 +554,9 @@ namespace Selvetix.dorviRo.WinPc.WinUI.Things
             }
             if (isNewRect)
             {
-                Point positionFromCharIndex = this.txtMain.GetPositionFromCharIndex(this.txtMain.SelectionStart - 1);
+                Point caretPoint = this.txtMain.GetPositionFromCharIndex(this.txtMain.SelectionStart - 1);
                 Rectangle clientRectangle = base.ClientRectangle;
-                this._currDropDownRect = new Rectangle(clientRectangle.Left + positionFromCharIndex.X, clientRectangle.Y, clientRectangle.Width, clientRectangle.Height);
+                this._currDropDownRect = new Rectangle(clientRectangle.Left + caretPoint.X, clientRectangle.Y, clientRectangle.Width, clientRectangle.Height);
             }
             this._host.Show(this._currDropDownRect);
             // Focus and caret are restored after Show so typing continues where it was.
@@ -613,13 +613,13 @@ namespace Selvetix.dorviRo.WinPc.WinUI.Things
                 loaction.Y = frmloaction.Y + Height;
             }
             frmHelp.Location = loaction;
-            int num = this.txtMain.SelectionStart;
+            int caret = this.txtMain.SelectionStart;
             if (!this.frmHelp.Visible)
             {
                 this.frmHelp.Show(this.FindForm());
             }
             this.txtMain.Focus();
-            this.txtMain.SelectionStart = num;
+            this.txtMain.SelectionStart = caret;
         }
 
         public void OpenAddFrm()

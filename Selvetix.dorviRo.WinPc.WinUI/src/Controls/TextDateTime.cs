@@ -606,6 +606,21 @@ namespace Selvetix.dorviRo.WinPc.WinUI.Controls
 
 
         /// <summary>
+        /// 日期数组转成文本，日超出当月时取当月最后一天
+        /// </summary>
+        void SetTextFromDateArrInMonth()
+        {
+            SetTextFromDateArrPadLeft();
+            // A day past the end of the month, e.g. 31 after stepping to April or 29 February in
+            // another year, becomes the last day.
+            while (!TryDateArrIsDate() && int.Parse(dateArr[2]) > 28)
+            {
+                dateArr[2] = ( int.Parse(dateArr[2]) - 1 ).ToString();
+                SetTextFromDateArrPadLeft();
+            }
+        }
+
+        /// <summary>
         /// 日期数组是否能转换成时间
         /// </summary>
         /// <returns></returns>
@@ -705,13 +720,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.Controls
             }
             // Text is edited directly, not through Value, so the event is raised here. Readers
             // still get the new date because the getter re-parses the text.
-            SetTextFromDateArrPadLeft();
-            // A day past the end of the month, e.g. 31 after stepping to April, becomes the last day.
-            while (!TryDateArrIsDate() && int.Parse(dateArr[2]) > 28)
-            {
-                dateArr[2] = ( int.Parse(dateArr[2]) - 1 ).ToString();
-                SetTextFromDateArrPadLeft();
-            }
+            SetTextFromDateArrInMonth();
             SetSelection(curLoca);
             if (ValueChanged != null)
             {
@@ -751,13 +760,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.Controls
                     break;
 
             }
-            SetTextFromDateArrPadLeft();
-            // A day past the end of the month, e.g. 29 February in another year, becomes the last day.
-            while (!TryDateArrIsDate() && int.Parse(dateArr[2]) > 28)
-            {
-                dateArr[2] = ( int.Parse(dateArr[2]) - 1 ).ToString();
-                SetTextFromDateArrPadLeft();
-            }
+            SetTextFromDateArrInMonth();
             SetSelection(curLoca);
             if (ValueChanged != null)
             {

@@ -30,9 +30,9 @@ namespace Selvetix.dorviRo.WinPc.WinUI.Folder
             t.Title = t.Body = "根目录";
             // The root entry uses id "0", the same id the edit path treats as having no parent.
             this.cbxParnet.Items.Insert(0, t);
-            // Selection is made by display text, so two folders with the same title select the
-            // first match.
-            cbxParnet.Text = (mOldFolder == null || mOldFolder.ThingId == "0") ? "根目录" : mOldFolder.Title;
+            // Selection is made by the cached folder object, so two folders with the same title
+            // stay apart.
+            cbxParnet.SelectedItem = (mOldFolder == null || mOldFolder.ThingId == "0") ? t : ThingSys.GetFolderFromCache(mOldFolder.ThingId);
             if (mIsEdit)
             {
                 InitEdit();
@@ -71,7 +71,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.Folder
             else
             {
                 Thing t = ThingSys.GetFolderFromCache(mOldFolder.ParentId);
-                this.cbxParnet.Text = (t == null) ? "根目录" : t.Title;
+                this.cbxParnet.SelectedItem = (t == null) ? cbxParnet.Items[0] : t;
             }
             cbxOften.Checked = mOldFolder.IsOften;
         }

@@ -172,22 +172,22 @@ namespace Selvetix.dorviRo.WinPc.Sys
         public bool SendEmail(string subject, string body, string to, out string msg)
         {
             MailMessage mail = new MailMessage();
-            mail.Subject = subject;
-            mail.From = new MailAddress(_myEmail, _disName);
-
-            mail.Body = body;
-            mail.BodyEncoding = System.Text.UTF8Encoding.UTF8;
-            mail.IsBodyHtml = true;
-
-            // Recipients are separated by ';' and empty entries are skipped. An invalid address
-            // throws from To.Add before the try block, instead of returning false.
-            string[] sendTo = to.Split(new char[] { ';' }, StringSplitOptions.RemoveEmptyEntries);//多个接收人以分号隔开的;
-            foreach (string to1 in sendTo)
-            {
-                mail.To.Add(to1);
-            }
             try
             {
+                mail.Subject = subject;
+                mail.From = new MailAddress(_myEmail, _disName);
+
+                mail.Body = body;
+                mail.BodyEncoding = System.Text.UTF8Encoding.UTF8;
+                mail.IsBodyHtml = true;
+
+                // Recipients are separated by ';' and empty entries are skipped. An invalid
+                // address throws from To.Add inside the try block, so false is returned.
+                string[] sendTo = to.Split(new char[] { ';' }, StringSplitOptions.RemoveEmptyEntries);//多个接收人以分号隔开的;
+                foreach (string to1 in sendTo)
+                {
+                    mail.To.Add(to1);
+                }
                 _smtpClient.Send(mail);
                 // Recipients are recorded only after a successful send.
                 SetEmailList(sendTo);

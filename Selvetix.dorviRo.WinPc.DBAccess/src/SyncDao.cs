@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Collections.Generic;
 using System.Data.Common;
 using System.Text;
@@ -115,7 +116,7 @@ namespace Selvetix.dorviRo.WinPc.DBAccess
 				r["Flag"] + "," +
 				FsSync(r["Remark"].ToString()) + "," +
 				FsSync(r["Tags"].ToString()) + "," +
-				r["SortNumber"] + "," +
+				Convert.ToString(r["SortNumber"], CultureInfo.InvariantCulture) + "," +
 				r["IsDel"] + "," +
 				r["IsGoal"] + "," +
 				r["IsSchedule"] + "," +
@@ -174,7 +175,7 @@ namespace Selvetix.dorviRo.WinPc.DBAccess
 				r["ParentId"] + "," +
 				r["IsOften"] + "," +
 				FsSync(r["Expression"].ToString()) + "," +
-				r["SortNumber"] + "," +
+				Convert.ToString(r["SortNumber"], CultureInfo.InvariantCulture) + "," +
 				FsSync(r["Remark"].ToString()) + "," +
 				GetDateStr(r["LastModify"].ToString()) + "," +
 				GetDateStr(r["CreateTime"].ToString());

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Data.OleDb;
 using System.Collections;
 using System.Collections.Generic;
@@ -104,7 +105,7 @@ namespace Selvetix.dorviRo.WinPc.DBAccess
             v.Add(TagDao.REMARK, DAHelper.Q(DAHelper.Fs(tag.Remark)));
             v.Add(TagDao.IS_OFTEN, tag.IsOften?"1":"0");
             v.Add(TagDao.EXPRESSION, DAHelper.Q(DAHelper.Fs(tag.Expression)));
-            v.Add(TagDao.SORT_NUMBER, tag.SortNumber.ToString());
+            v.Add(TagDao.SORT_NUMBER, tag.SortNumber.ToString(CultureInfo.InvariantCulture));
             // One timestamp is used for both fields, so a new tag has equal CreateTime and
             // LastModify.
             string ti = DAHelper.Q(DateTimeSys.UtcNowIso);
@@ -320,13 +321,13 @@ namespace Selvetix.dorviRo.WinPc.DBAccess
             {
                 foreach (Tag t2 in moveLs)
                 {
-                    ls.Add("update tbTag set SortNumber=" + t2.SortNumber + ",LastModify='" + now + "' where TagId='" + Esc(t2.TagId) + "';");
+                    ls.Add("update tbTag set SortNumber=" + t2.SortNumber.ToString(CultureInfo.InvariantCulture) + ",LastModify='" + now + "' where TagId='" + Esc(t2.TagId) + "';");
                 }
             }
             //修改标记本身
             NameValueCollection nvc = new NameValueCollection();
             nvc.Add(TagDao.PARENT_ID,  DAHelper.Q(t.ParentId));
-            nvc.Add(TagDao.SORT_NUMBER, t.SortNumber.ToString());
+            nvc.Add(TagDao.SORT_NUMBER, t.SortNumber.ToString(CultureInfo.InvariantCulture));
             nvc.Add(TagDao.LAST_MODIFY, DAHelper.Q(now));
             ls.Add(DAHelper.GetUpdateSql(TagDao.TB_TAG, nvc, "where TagId=" + DAHelper.Q(t.TagId)));
 

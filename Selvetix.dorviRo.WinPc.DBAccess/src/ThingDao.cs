@@ -1,5 +1,6 @@
 using Selvetix.dorviRo.WinPc.Entity;
 using System;
+using System.Globalization;
 using System.Collections;
 using System.Collections.Generic;
 using System.Data;
@@ -111,7 +112,7 @@ namespace Selvetix.dorviRo.WinPc.DBAccess
             // New rows start with SetAnnexPath=1; SetNoSetAnnexPath resets the flag for every row
             // in the table.
             nv.Add(SET_ANNEX_PATH, "1");
-            nv.Add(SORT_NUMBER, t.SortNumber.ToString());
+            nv.Add(SORT_NUMBER, t.SortNumber.ToString(CultureInfo.InvariantCulture));
             nv.Add(THING_TYPE, ((Int32)t.ThingType).ToString("D"));
             nv.Add(CREATE_TIME, DAHelper.Q(DateTimeSys.UtcNowIso));
             //--------
@@ -1120,9 +1121,9 @@ namespace Selvetix.dorviRo.WinPc.DBAccess
             foreach (Thing t in ls)
             {
                 // Each item keeps its own SortNumber, which the caller must set for the new
-                // parent; numbers are written with the current culture's formatting.
+                // parent; numbers are written with a dot, whatever the current culture.
                 lsSql.Add("update " + TB_THING + " set " + PARENT_ID + "='" + DAHelper.Fs(parentId)
-                        + "'," + SORT_NUMBER + "=" + t.SortNumber + "," + LAST_MODIFY + "='"
+                        + "'," + SORT_NUMBER + "=" + t.SortNumber.ToString(CultureInfo.InvariantCulture) + "," + LAST_MODIFY + "='"
                         + modify + "'," + LAST_EDIT_TIME + "='" + modify + "' where "
                         + THING_ID + "='" + DAHelper.Fs(t.ThingId) + "';");
             }
@@ -1221,7 +1222,7 @@ namespace Selvetix.dorviRo.WinPc.DBAccess
         //------------------------
         public void SetSortNumber(Thing thing)
         {
-            String sql = "update " + TB_THING + " set " + SORT_NUMBER + "=" + thing.SortNumber
+            String sql = "update " + TB_THING + " set " + SORT_NUMBER + "=" + thing.SortNumber.ToString(CultureInfo.InvariantCulture)
                         + "," + LAST_MODIFY + "='" + DateTimeSys.UtcNowIso + "' where "
                         + THING_ID + "='" + DAHelper.Fs(thing.ThingId) + "';";
             DAHelper.ExecNonQuery(sql);
@@ -1242,13 +1243,13 @@ namespace Selvetix.dorviRo.WinPc.DBAccess
                 foreach (Thing item in moveLs)
                 {
                     ls.Add("update " + TB_THING + " set " + SORT_NUMBER + "="
-                                + item.SortNumber + "," + LAST_MODIFY + "='"
+                                + item.SortNumber.ToString(CultureInfo.InvariantCulture) + "," + LAST_MODIFY + "='"
                                 + modify + "' where " + THING_ID + "='" + DAHelper.Fs(item.ThingId) + "';");
                 }
             }
 
             ls.Add("update " + TB_THING + " set " + SORT_NUMBER + "="
-                            + t.SortNumber + "," + PARENT_ID + "='" + DAHelper.Fs(t.ParentId) + "'," + LAST_MODIFY + "='"
+                            + t.SortNumber.ToString(CultureInfo.InvariantCulture) + "," + PARENT_ID + "='" + DAHelper.Fs(t.ParentId) + "'," + LAST_MODIFY + "='"
                             + modify + "' where " + THING_ID + "='" + DAHelper.Fs(t.ThingId) + "';");
             String err;
             return DAHelper.ExecTranBySql(ls, out err) == 1;

@@ -42,8 +42,9 @@ namespace Selvetix.dorviRo.WinPc.DBAccess
         public bool Update(string fileId, DateTime modify, bool isUpload)
         {
             var scoll = new NameValueCollection();
-            // The time is stored as a UTC ISO string, the same form that SetParameter writes.
-            scoll.Add(FILE_LAST_MODIFY, DateTimeSys.ToISOString(DateTimeSys.ToUtcTime(modify)).Q());
+            // The caller passes UTC, which is stored as a UTC ISO string, the same form that
+            // SetParameter writes.
+            scoll.Add(FILE_LAST_MODIFY, DateTimeSys.ToISOString(modify).Q());
             scoll.Add(SYNC_FLAG, isUpload ? "1" : "0");
             // Returns true only when exactly one row matched. An unknown fileId returns false.
             return DAHelper.ExecNonQuery(DAHelper.GetUpdateSql(TB_ANNEX, scoll, "where FileId='" + fileId.Fs() + "'")) == 1;

@@ -457,7 +457,8 @@ namespace Selvetix.dorviRo.WinPc.WinUI.Annex
             }
 
             DateTime localTime = DateTimeSys.ToUtcTime(local.FileLastModify);
-            DateTime netTime = DateTimeSys.ToUtcTime(annex.FileLastModify);
+            // The server list already holds UTC times.
+            DateTime netTime = annex.FileLastModify;
 
             //如果本地时间小，则下载
             return localTime.CompareTo(netTime) < 0;

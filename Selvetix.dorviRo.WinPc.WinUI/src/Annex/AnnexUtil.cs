@@ -474,7 +474,7 @@ namespace Selvetix.dorviRo.WinPc.WinUI.Annex {
             annexSys.AddAnnex(annexTh);
             isSendMsg = true;
           }
-          else if (file.LastWriteTime.CompareTo(aThings.FileLastModify) > 0) {
+          else if (file.LastWriteTimeUtc.CompareTo(DateTimeSys.ToUtcTime(aThings.FileLastModify)) > 0) {
             annexSys.Update(aThings.FileId, file.LastWriteTimeUtc, false);
             isSendMsg = true;
           }

@@ -145,9 +145,12 @@ namespace Selvetix.dorviRo.WinPc.Entity
 			t.Name = this.name;
 			t.Expression = this.expression;
 			t.SortNumber = this.sortNumber;
+			t.IsOften = this.isOften;
+			t.Status = this.status;
 			t.Remark = this.remark;
 			t.Parent = this.parent;
 			t.ThingSum = this.thingSum;
+			t.TodoThingSum = this.todoThingSum;
 			t.ChildTags = this.childTags;
 			t.FullName = this.fullName;
 			t.Expression = this.expression;

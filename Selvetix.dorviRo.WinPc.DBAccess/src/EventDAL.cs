@@ -555,8 +555,8 @@ namespace Selvetix.dorviRo.WinPc.DBAccess
             nvc.Add(LAST_MOD_FD, DAHelper.Q(DateTimeSys.ToISOString(oldEv.LastMod)));
             spls.Add(DAHelper.GetUpdateSql(EVENT_TB, nvc, @" where UId='" + DAHelper.Fs(oldEv.UId) + @"' and RId=''"));
 
-            spls.Add(@"delete from " + EVENT_TB + @" where UId='" + DAHelper.Fs(oldEv.UId) + @"' and " + DTSTART_FD + @">='" + DateTimeSys.ToISOString(oldEv.DTStart) + @"';");
             spls.Add(@"delete from tbAlarm where EventUId='" + DAHelper.Fs(oldEv.UId) + @"' and EventRId in(select RId from tbEvent where UId='" + DAHelper.Fs(oldEv.UId) + @"' and DTStart>='" + DateTimeSys.ToISOString(oldEv.DTStart) + @"');");
+            spls.Add(@"delete from " + EVENT_TB + @" where UId='" + DAHelper.Fs(oldEv.UId) + @"' and " + DTSTART_FD + @">='" + DateTimeSys.ToISOString(oldEv.DTStart) + @"';");
 
             spls.AddRange(GetAddSql(newEv));
 

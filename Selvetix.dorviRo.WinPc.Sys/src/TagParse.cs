@@ -570,14 +570,15 @@ namespace Selvetix.dorviRo.WinPc.Sys
         {
             if (express.StartsWith(emTagType.General.ToString()))
                 return emTagType.General;
-            // The length limit stops a longer expression that merely starts with AllThings from
-            // taking this type; such an expression reads the tag's own things, as General does.
+            // The length limit keeps a longer tag expression that starts with AllThings, such as
+            // AllThings="" minus title="x", for the multiterm check; a single item that starts
+            // with AllThings reads all things whatever its length.
             if (express.StartsWith(emTagType.AllThings.ToString()) && express.Length < 15)
                 return emTagType.AllThings;
             if (express.StartsWith(emTagType.OutTimeTodo.ToString()))
                 return emTagType.OutTimeTodo;
-            if (express.StartsWith(emTagType.AllThings.ToString()))
-                return emTagType.General;
+            if (express.StartsWith(emTagType.AllThings.ToString()) && !checkMultiterm)
+                return emTagType.AllThings;
             if (express.StartsWith(emTagType.Dir.ToString()))
                 return emTagType.Dir;
 

@@ -132,7 +132,7 @@ namespace Selvetix.dorviRo.WinPc.Sys
             /// <summary>
             /// 备注。
             /// </summary>
-            public const string REMARK = @"\A(remark|re|t)\s*=";
+            public const string REMARK = @"\A(remark|re|r)\s*=";
             /// <summary>
             /// 条目状态
             /// </summary>

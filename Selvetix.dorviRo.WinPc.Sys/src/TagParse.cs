@@ -831,7 +831,9 @@ namespace Selvetix.dorviRo.WinPc.Sys
             // An empty value throws, so time items must not be left blank.
             if (timeStr == string.Empty)
                 throw new TagParseException("time string is null;");
-            timeStr = timeStr.ToLower().Replace("to", "~");
+            // Only "to" is matched without case: an uppercase M (months) must reach the
+            // relative time parse unchanged.
+            timeStr = Regex.Replace(timeStr, "to", "~", RegexOptions.IgnoreCase);
             string[] ds;
             // Text after a second separator is ignored, because only ds[0] and ds[1] are read.
             if (timeStr.Contains('~'))

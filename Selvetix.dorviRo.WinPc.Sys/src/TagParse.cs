@@ -255,11 +255,10 @@ namespace Selvetix.dorviRo.WinPc.Sys
                         // back to itself, so evaluation stops with an error.
                         if (cyclicCallCheckLs.Contains(t.TagId))
                             throw new Exception("this tag express exist cyclic call:" + t.FullName + ";");
-                        // The id is recorded before the nested evaluation, so any deeper reference
-                        // back to this tag is caught. The list is never trimmed, so a tag
-                        // referenced twice in one chain, even without a loop, also trips the
-                        // check.
-                        cyclicCallCheckLs.Add(t.TagId);
+                        // The id is recorded in a copy of the chain before the nested evaluation,
+                        // so any deeper reference back to this tag is caught, while a tag
+                        // referenced twice side by side, without a loop, is not.
+                        cyclicCallCheckLs = new List<string>(cyclicCallCheckLs) { t.TagId };
                         return new TagParse(t).GetThings(status, cyclicCallCheckLs);
                     case emTagType.TagId:
                         Tag t2 = TagSys.GetFromCacheById(mItemValue);
@@ -270,7 +269,7 @@ namespace Selvetix.dorviRo.WinPc.Sys
                             return ts.GetByTag(t2.TagId, status);
                         if (cyclicCallCheckLs.Contains(t2.TagId))
                             throw new Exception("this tag express exist cyclic call:" + t2.FullName + ";");
-                        cyclicCallCheckLs.Add(t2.TagId);
+                        cyclicCallCheckLs = new List<string>(cyclicCallCheckLs) { t2.TagId };
                         return new TagParse(t2).GetThings(status, cyclicCallCheckLs);
                     case emTagType.TagName:
                         return ts.GetByTagName(mItemValue, status);

@@ -179,6 +179,17 @@ namespace Selvetix.dorviRo.WinPc.Tests
 			move.ParentId = parent.ThingId;
 			Assert.Equal(-2, new ThingSys().EditFolder(move));
 			Assert.Equal(Thing.ROOT_ID, ThingSys.GetFolderFromCache(parent.ThingId).ParentId);
+
+			// Of two folders with one name, the editor keeps the later one as the parent.
+			var first = new Thing { Title = "同名", ParentId = Thing.ROOT_ID };
+			var second = new Thing { Title = "同名", ParentId = Thing.ROOT_ID };
+			Assert.True(new ThingSys().AddFolder(first) && new ThingSys().AddFolder(second));
+			var inner = new Thing { Title = "里", ParentId = second.ThingId };
+			Assert.True(new ThingSys().AddFolder(inner));
+			var keep = new FrmFolderEdit(ThingSys.GetFolderFromCache(inner.ThingId), true);
+			keep.Show();
+			Click(keep, "btnSave_Click");
+			Assert.Equal(second.ThingId, ThingSys.GetFolderFromCache(inner.ThingId).ParentId);
 		}
 
 		[Fact]

@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
+using System.Threading;
 using Selvetix.dorviRo.WinPc.DBAccess;
 using Selvetix.dorviRo.WinPc.Entity;
 using Xunit;
@@ -47,6 +49,35 @@ namespace Selvetix.dorviRo.WinPc.Tests
 			Assert.Null(back.DTEnd);
 			Assert.False(back.IsDel);
 			Assert.Equal(new[] { tag.TagId }, new TagDao().GetByThing(t.ThingId).Select(x => x.TagId));
+		}
+
+		[Fact]
+		public void FractionalSortNumbersAreWrittenUnderACommaCulture()
+		{
+			TestDb.New();
+			CultureInfo old = Thread.CurrentThread.CurrentCulture;
+			Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+			try
+			{
+				var t = NewThing("排序");
+				t.SortNumber = 1.5;
+				Assert.True(new ThingDao().Add(t));
+				Assert.Equal(1.5, new ThingDao().Get(t).SortNumber);
+				t.SortNumber = 2.25;
+				Assert.True(new ThingDao().SetParent(new List<Thing> { t }, Thing.ROOT_ID));
+				Assert.Equal(2.25, new ThingDao().Get(t).SortNumber);
+
+				var tag = NewTag("排序");
+				tag.SortNumber = 3.5;
+				Assert.True(new TagDao().Add(tag, null));
+				tag.SortNumber = 4.75;
+				Assert.True(new TagDao().SetSort(tag, null));
+				Assert.Equal(4.75, new TagDao().GetAll().Single(x => x.TagId == tag.TagId).SortNumber);
+			}
+			finally
+			{
+				Thread.CurrentThread.CurrentCulture = old;
+			}
 		}
 
 		[Fact]

@@ -153,6 +153,8 @@ namespace Selvetix.dorviRo.WinPc.Tests
 				string body = Regex.Split(mail, "\r?\n\r?\n", RegexOptions.None)[1];
 				Assert.Contains("邮件正文", Encoding.UTF8.GetString(Convert.FromBase64String(body)));
 				Assert.Contains("you@example.com", em.EmailAddressLs);
+				Assert.False(em.SendEmail("思事测试", "<p>邮件正文</p>", "not an address", out msg));
+				Assert.StartsWith("error!", msg);
 			}
 			finally
 			{

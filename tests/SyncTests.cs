@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.Globalization;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
@@ -186,6 +187,22 @@ namespace Selvetix.dorviRo.WinPc.Tests
 			Assert.True(new ThingSys().Add(t));
 			Thing onB = ToOther(d[0], d[1], t);
 			Assert.Equal("同步添加", onB.Title);
+
+			// a fractional sort number, where the culture writes a decimal comma
+			CultureInfo pool = CultureInfo.DefaultThreadCurrentCulture, own = Thread.CurrentThread.CurrentCulture;
+			CultureInfo.DefaultThreadCurrentCulture = Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+			try
+			{
+				Use(d[0]);
+				t.SortNumber = 1.5;
+				new ThingSys().SetSortNumber(t);
+				Assert.Equal(1.5, ToOther(d[0], d[1], t).SortNumber);
+			}
+			finally
+			{
+				CultureInfo.DefaultThreadCurrentCulture = pool;
+				Thread.CurrentThread.CurrentCulture = own;
+			}
 			Assert.Equal("\r\n", new ThingSys().Get(onB).Body);   // a cell of line breaks only
 
 			Use(d[0]);
@@ -243,6 +260,38 @@ namespace Selvetix.dorviRo.WinPc.Tests
 			File.Delete(onB);
 			Assert.True(AnnexSync.GetInstance().ReDownloadAnnex(ThingSys.GetBase(t.ThingId, t.RecurId)));
 			Assert.Equal(bytes, File.ReadAllBytes(onB));
+
+			// in a zone east of UTC, a picture changed on A and saved again keeps the file's time and reaches B
+			TimeSpan offset = DateTimeSys.SysUtcOffset;
+			DateTimeSys.SysUtcOffset = TimeSpan.FromHours(8);
+			try
+			{
+				Use(d[0]);
+				string onA = Path.Combine(d[0].Dir, "annex", name);
+				byte[] changed = { 0x89, 0x50, 0x4E, 0x47, 4, 5, 6 };
+				File.WriteAllBytes(onA, changed);
+				DateTime written = DateTime.Parse(DateTime.UtcNow.AddMinutes(1).ToString("s"));
+				File.SetLastWriteTimeUtc(onA, written);
+				AnnexUtil.UpdateAnnexDB(ThingSys.GetBase(t.ThingId, t.RecurId), true);
+				Assert.Equal(written.UtcToSoftwareTime(), AnnexSys.GetByThing(t.ThingId, t.RecurId)[0].FileLastModify);
+
+				Use(d[1]);
+				r = null;
+				AnnexSync.SyncAnnexCompleted += h;
+				try
+				{
+					StartAndWait(() => Assert.True(AnnexSync.GetInstance().BeginSyncAnnex()), () => r != null);
+				}
+				finally
+				{
+					AnnexSync.SyncAnnexCompleted -= h;
+				}
+				Assert.Equal(changed, File.ReadAllBytes(onB));
+			}
+			finally
+			{
+				DateTimeSys.SysUtcOffset = offset;
+			}
 		}
 
 		[Fact]

@@ -167,6 +167,33 @@ namespace Selvetix.dorviRo.WinPc.Tests
 		}
 
 		[Fact]
+		public void TagExpressionKeysUnitsAndATagNamedTwice()
+		{
+			var sys = Sys();
+			var home = new Tag("家", "General=''") { IsOften = true };
+			Assert.Equal(1, TagSys.Add(home, null, true));
+			Assert.True(TagSys.GetCloneFromCache("家").IsOften);
+			var lamp = NewThing("修灯");
+			lamp.Body = "<p>灯泡坏了</p>";
+			sys.Add(lamp);
+			var bulb = NewThing("灯泡");
+			sys.Add(bulb);
+			Assert.Equal(1, sys.ThingAddOneTag(lamp, home));
+			Func<string, IList<Thing>> find = e => new TagParse(new Tag("查", e)).GetThings(emThingStatus.All, new List<string>());
+
+			// t is the title's short key.
+			Assert.Equal(new[] { bulb.ThingId }, find("t='灯泡'").Select(x => x.ThingId));
+			// The same tag twice is no loop.
+			Assert.Equal(new[] { lamp.ThingId }, find("fullName='家' or fullName='家'").Select(x => x.ThingId));
+			// An AllThings item of any length reads all things; a longer expression that starts
+			// with one is multiterm.
+			Assert.Equal(sys.GetAll(emThingStatus.All).Count, find("AllThings = \"all things\"").Count);
+			Assert.Equal(emTagType.Multiterm, TagParse.GetTagType("AllThings=\"\" minus fullName='家'", true));
+			// An uppercase M counts months.
+			Assert.Equal(DateTime.Today.AddMonths(-2), TagParse.ParseTimeString("-2M~now")[0]);
+		}
+
+		[Fact]
 		public void ThingAddOneTagRefusesDuplicateAndNonUserTags()
 		{
 			var sys = Sys();

@@ -242,17 +242,21 @@ namespace Selvetix.dorviRo.WinPc.Tests
 			Assert.True(AnnexSys.GetByThing(t.ThingId, t.RecurId)[0].IsUpload);
 
 			Assert.NotNull(ToOther(d[0], d[1], t));
-			SyncDataHandleArgs r = null;
-			SyncDataHandler h = arg => r = arg;
-			AnnexSync.SyncAnnexCompleted += h;
-			try
+			Action syncAnnex = () =>
 			{
-				StartAndWait(() => Assert.True(AnnexSync.GetInstance().BeginSyncAnnex()), () => r != null);
-			}
-			finally
-			{
-				AnnexSync.SyncAnnexCompleted -= h;
-			}
+				SyncDataHandleArgs r = null;
+				SyncDataHandler h = arg => r = arg;
+				AnnexSync.SyncAnnexCompleted += h;
+				try
+				{
+					StartAndWait(() => Assert.True(AnnexSync.GetInstance().BeginSyncAnnex()), () => r != null);
+				}
+				finally
+				{
+					AnnexSync.SyncAnnexCompleted -= h;
+				}
+			};
+			syncAnnex();
 			string onB = Path.Combine(d[1].Dir, "annex", name);
 			Assert.Equal(bytes, File.ReadAllBytes(onB));
 
@@ -276,16 +280,7 @@ namespace Selvetix.dorviRo.WinPc.Tests
 				Assert.Equal(written.UtcToSoftwareTime(), AnnexSys.GetByThing(t.ThingId, t.RecurId)[0].FileLastModify);
 
 				Use(d[1]);
-				r = null;
-				AnnexSync.SyncAnnexCompleted += h;
-				try
-				{
-					StartAndWait(() => Assert.True(AnnexSync.GetInstance().BeginSyncAnnex()), () => r != null);
-				}
-				finally
-				{
-					AnnexSync.SyncAnnexCompleted -= h;
-				}
+				syncAnnex();
 				Assert.Equal(changed, File.ReadAllBytes(onB));
 			}
 			finally
